@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace DeploymentExt.CrmSdk40 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2007/WebServices")]
+    public partial class BookResponse : Response {
+        
+        /// <summary>
+        /// Outcome of the booking; read ValidationSuccess before relying on ActivityId.
+        /// </summary>
+        public ValidationResult ValidationResult;
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,19 @@
+#pragma warning disable 1591
+
+namespace DeploymentExt.CrmSdk40 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2007/WebServices")]
+    public partial class CheckPromoteEmailResponse : Response {
+        
+        public bool ShouldPromote;
+        
+        /// <summary>
+        /// Int code qualifying ShouldPromote; no enum is given for it here.
+        /// </summary>
+        public int ReasonCode;
+    }
+}
+
+#pragma warning restore 1591

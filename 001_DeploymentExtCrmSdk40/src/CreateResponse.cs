@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace DeploymentExt.CrmSdk40 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2007/WebServices")]
+    public partial class CreateResponse : Response {
+        
+        /// <summary>
+        /// Lowercase "id" must match the XML element name; Guid.Empty if missing.
+        /// </summary>
+        public System.Guid id;
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace DeploymentExt.CrmSdk40 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2007/WebServices")]
+    public partial class DeliverIncomingEmailResponse : Response {
+        
+        /// <summary>
+        /// Id of the delivered email; Guid.Empty if not returned.
+        /// </summary>
+        public System.Guid EmailId;
+    }
+}
+
+#pragma warning restore 1591

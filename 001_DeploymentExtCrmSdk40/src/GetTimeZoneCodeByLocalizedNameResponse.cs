@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace DeploymentExt.CrmSdk40 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2007/WebServices")]
+    public partial class GetTimeZoneCodeByLocalizedNameResponse : Response {
+        
+        /// <summary>
+        /// Integer time zone code; 0 if the element is missing.
+        /// </summary>
+        public int TimeZoneCode;
+    }
+}
+
+#pragma warning restore 1591

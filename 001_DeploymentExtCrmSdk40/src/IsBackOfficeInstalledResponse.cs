@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace DeploymentExt.CrmSdk40 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2007/WebServices")]
+    public partial class IsBackOfficeInstalledResponse : Response {
+        
+        /// <summary>
+        /// Defaults to false when the element is absent.
+        /// </summary>
+        public bool IsInstalled;
+    }
+}
+
+#pragma warning restore 1591

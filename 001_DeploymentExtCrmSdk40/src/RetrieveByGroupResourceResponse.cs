@@ -1,0 +1,19 @@
+#pragma warning disable 1591
+
+namespace DeploymentExt.CrmSdk40 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2007/WebServices")]
+    public partial class RetrieveByGroupResourceResponse : Response {
+        
+        /// <summary>
+        /// Serialized in the 2006 WebServices namespace, not the 2007 namespace of the response
+        /// type, so the element matches the service's wire format.
+        /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.microsoft.com/crm/2006/WebServices")]
+        public BusinessEntityCollection BusinessEntityCollection;
+    }
+}
+
+#pragma warning restore 1591

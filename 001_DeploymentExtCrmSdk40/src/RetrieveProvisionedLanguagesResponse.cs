@@ -1,0 +1,17 @@
+#pragma warning disable 1591
+
+namespace DeploymentExt.CrmSdk40 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2007/WebServices")]
+    public partial class RetrieveProvisionedLanguagesResponse : Response {
+        
+        /// <summary>
+        /// Language codes as integers; null or empty when none come back.
+        /// </summary>
+        public int[] RetrieveProvisionedLanguages;
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,18 @@
+#pragma warning disable 1591
+
+namespace DeploymentExt.CrmSdk40 {
+    using System.Xml.Serialization;
+    
+    
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2007/WebServices")]
+    public partial class SearchByKeywordsKbArticleResponse : Response {
+        
+        /// <summary>
+        /// Element is in the 2006 WebServices namespace, not the 2007 one.
+        /// </summary>
+        [System.Xml.Serialization.XmlElementAttribute(Namespace="http://schemas.microsoft.com/crm/2006/WebServices")]
+        public BusinessEntityCollection BusinessEntityCollection;
+    }
+}
+
+#pragma warning restore 1591

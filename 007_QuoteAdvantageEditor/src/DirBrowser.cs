@@ -1,0 +1,57 @@
+using System;
+
+namespace QuoteAdvantageEditor
+{
+	/// <summary>
+	/// Summary description for DirBrowser.
+	/// </summary>
+	public class DirBrowser : System.Windows.Forms.Design.FolderNameEditor
+	{
+		// define folderBrowser object
+		FolderBrowser fb = new FolderBrowser();   
+
+		// define property variables
+		private string _description = "Choose Directory";
+		public string Description
+		{
+			get{ return _description; }
+			set{ _description = value; }
+		}
+
+		private string _returnPath = string.Empty;
+
+		// Property - Returns the chosen directory
+		public string ReturnPath
+		{
+			get { return _returnPath; }
+		}
+
+		public DirBrowser()
+		{
+		}
+
+		/// <summary>
+		/// ReturnPath is reset to empty on any result other than OK, so a path from an earlier call
+		/// never remains.
+		/// </summary>
+		public System.Windows.Forms.DialogResult ShowDialog()
+		{
+			fb.Description = _description;
+			// Browsing always starts at My Computer, whatever was chosen before.
+			fb.StartLocation = FolderBrowserFolder.MyComputer;
+
+			System.Windows.Forms.DialogResult showDialogResult = fb.ShowDialog();
+			if (showDialogResult == System.Windows.Forms.DialogResult.OK)
+			{
+				_returnPath = fb.DirectoryPath;
+			}
+
+			else
+			{
+				_returnPath = String.Empty;
+			}
+
+			return showDialogResult;
+		}
+	}
+}
