@@ -203,7 +203,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			{
 				// Hiding is always stored. Showing the box is stored only when the layout exists
 				// and is not fully read-only; otherwise the assignment is silently ignored.
-				if ((lo != null && lo.ReadOnly != ReadOnly.False) || value)
+				if ((lo != null && lo.ReadOnly == ReadOnly.NotSet) || value)
 					ViewState[ "Hidden" ] = value;
 			}
 		}

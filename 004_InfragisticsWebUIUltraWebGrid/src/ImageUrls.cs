@@ -163,7 +163,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if ( img != null )
 			{
 				if (img.StartsWith("/") || img.StartsWith("./") || img.StartsWith("../") || img.StartsWith("~"))
-					return Util.ClientScript.ResolveUrl(img,grid);
+					return Infragistics.WebUI.Shared.Util.ClientScript.ResolveUrl(img,grid);
 			}
 			if (img == null || img == "")
 				img = defImg;
@@ -173,7 +173,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				ImageDirectory = "";
 			// The resolved directory is expected to end in "/", since the name is appended without
 			// a separator.
-			return Util.ClientScript.ResolveImageDirectory(ImageDirectory, grid) + img;
+			return Infragistics.WebUI.Shared.Util.ClientScript.ResolveImageDirectory(ImageDirectory, grid) + img;
 		}
 		/// <summary>
 		/// Each resolved property passes its own default so an emptied value still yields an image.

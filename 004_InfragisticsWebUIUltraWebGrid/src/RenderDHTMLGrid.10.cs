@@ -10,7 +10,7 @@ using Infragistics.WebUI.Shared.Util;
  
 namespace Infragistics.WebUI.UltraWebGrid
 {
-	internal class RenderDHTMLGrid : GridRendererBase
+	internal partial class RenderDHTMLGrid : GridRendererBase
 	{
 		/// <summary>
 		/// Registers the grid's client script includes and returns the last include path or script

@@ -12,9 +12,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 	/// <summary>
 	/// WebGrid HTML Renderer Class.
 	/// </summary>
-	internal class RenderDHTMLGrid : GridRendererBase
+	internal partial class RenderDHTMLGrid : GridRendererBase
 	{
-		private StringBuilder sb;
 		/// <summary>
 		/// Resolves the Style for the UltraGridColumn or UltraGridCell.
 		/// </summary>

@@ -221,7 +221,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			Unit unit = Unit.Empty;
 			// The expansion-area cell is emitted only for hierarchical, non-flat grids outside
 			// design mode.
-			if (this.lo.Bands.Count > 1 && this.lo.ViewType != ViewType.FlatView && !this.lo.Grid.IsDesign)
+			if (this.lo.Bands.Count > 1 && this.lo.ViewType != ViewType.Flat && !this.lo.Grid.IsDesign)
 			{
 				this.ws(res, "<th", indent);
 				if (band.HasHeaderStyle)

@@ -1053,8 +1053,8 @@ namespace Infragistics.WebUI.UltraWebGrid
         [LocalizedDescription("LD_UltraWebGrid_E_ActiveCellChange")]
 		public event ActiveCellChangeEventHandler ActiveCellChange
 		{
-			add { j += value; }
-			remove { j -= value; }
+			add { activeCellChangeHandler += value; }
+			remove { activeCellChangeHandler -= value; }
 		}
 
 		
@@ -1063,10 +1063,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
 		public virtual bool OnActiveCellChange (UltraGridCell cell)
 		{
-            if (null != j)
+            if (null != activeCellChangeHandler)
             {
                 CellEventArgs args = new CellEventArgs ( cell );
-                j ( this, args );
+                activeCellChangeHandler ( this, args );
                 // Returns true when a handler set Cancel. With no handler, the change is never
                 // cancelled.
                 return args.Cancel;
@@ -1083,10 +1083,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <returns>True if the change was cancelled.</returns>
 		public virtual bool OnActiveCellChange ( UltraGridCell cell, object data )
 		{
-			if ( j != null )
+			if ( activeCellChangeHandler != null )
 			{
 				CellEventArgs args = new CellEventArgs ( cell, data );
-				j ( this, args );
+				activeCellChangeHandler ( this, args );
 				return args.Cancel;
 			}
 			else
@@ -1095,7 +1095,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal bool ActiveCellChangeHandled ()
 		{
-			return null != j;
+			return null != activeCellChangeHandler;
 		}
 		#endregion ActiveCellChange
         //
@@ -1108,8 +1108,8 @@ namespace Infragistics.WebUI.UltraWebGrid
         [LocalizedDescription("LD_UltraWebGrid_E_ActiveRowChange")]
 		public event ActiveRowChangeEventHandler ActiveRowChange
 		{
-			add { k += value; }
-			remove { k -= value; }
+			add { activeRowChangeHandler += value; }
+			remove { activeRowChangeHandler -= value; }
 		}
 		
 		/// <summary>
@@ -1117,10 +1117,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
 		public virtual bool OnActiveRowChange (UltraGridRow row)
 		{
-            if (null != k)
+            if (null != activeRowChangeHandler)
             {
                 RowEventArgs args = new RowEventArgs ( row );
-                k ( this, args );
+                activeRowChangeHandler ( this, args );
                 return args.Cancel;
             }
             else
@@ -1135,10 +1135,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// RowEventArgs object. </param>
 		public virtual bool OnActiveRowChange ( UltraGridRow row, object data )
 		{
-			if ( k != null )
+			if ( activeRowChangeHandler != null )
 			{
 				RowEventArgs args = new RowEventArgs ( row, data );
-				k ( this, args );
+				activeRowChangeHandler ( this, args );
 				return args.Cancel;
 			}
 			else
@@ -1147,7 +1147,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal bool ActiveRowChangeHandled ()
 		{
-			return null != k;
+			return null != activeRowChangeHandler;
 		}
 		#endregion ActiveRowChange
 		#endregion KeyNavEvents
@@ -1162,8 +1162,8 @@ namespace Infragistics.WebUI.UltraWebGrid
         [LocalizedCategory("LC_Data")]
 		public event AddRowEventHandler AddRow
 		{
-			add { l += value; }
-			remove { l -= value; }
+			add { addRowHandler += value; }
+			remove { addRowHandler -= value; }
 		}
 
 		/// <summary>
@@ -1172,10 +1172,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <param name="row">New Row</param>
 		public virtual bool OnAddRow( UltraGridRow row )
 		{
-			if ( l != null)
+			if ( addRowHandler != null)
 			{
 				RowEventArgs rowEvents = new RowEventArgs( row );
-				l( this, rowEvents );
+				addRowHandler( this, rowEvents );
 				return rowEvents.Cancel;
 			}
 			else
@@ -1184,7 +1184,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal bool AddRowHandled()
 		{
-			return null != l;
+			return null != addRowHandler;
 		}
 		#endregion AddRow
         //
@@ -1197,8 +1197,8 @@ namespace Infragistics.WebUI.UltraWebGrid
         [LocalizedDescription("LD_UltraWebGrid_E_AddRowBatch")]
 		public event AddRowBatchEventHandler AddRowBatch
 		{
-			add { n += value; }
-			remove { n -= value; }
+			add { addRowBatchHandler += value; }
+			remove { addRowBatchHandler -= value; }
 		}
 		
 		/// <summary>
@@ -1206,10 +1206,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
 		public virtual bool OnAddRowBatch( UltraGridRow row )
 		{
-			if ( n != null )
+			if ( addRowBatchHandler != null )
 			{
 				RowEventArgs rowArgs = new RowEventArgs( row );
-				n( this, rowArgs );
+				addRowBatchHandler( this, rowArgs );
 				return rowArgs.Cancel;
 			}
 			else
@@ -1218,7 +1218,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal bool AddRowBatchHandled()
 		{
-			return null != n;
+			return null != addRowBatchHandler;
 		}
         #endregion AddRowBatch
         //
@@ -1231,8 +1231,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[LocalizedCategory("LC_Behavior")]
 		public event ClickCellButtonEventHandler ClickCellButton
 		{
-			add { q += value; }
-			remove { q -= value; }
+			add { clickCellButtonHandler += value; }
+			remove { clickCellButtonHandler -= value; }
 		}
 		
 		/// <summary>
@@ -1240,13 +1240,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
 		public virtual void OnClickCellButton (UltraGridCell cell)
 		{
-			if (null != q)
-				q (this, new CellEventArgs (cell));
+			if (null != clickCellButtonHandler)
+				clickCellButtonHandler (this, new CellEventArgs (cell));
 		}
 
 		internal bool ClickCellButtonHandled ()
 		{
-			return null != q;
+			return null != clickCellButtonHandler;
 		}
         #endregion ClickCellButton
         //
@@ -1259,8 +1259,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[LocalizedDescription("LD_UltraWebGrid_E_Click")]
 		public event ClickEventHandler Click
 		{
-			add { u += value; }
-			remove { u -= value; }
+			add { clickHandler += value; }
+			remove { clickHandler -= value; }
 		}
 		
 		/// <summary>
@@ -1268,15 +1268,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
         public virtual void OnClick(UltraGridRow row, UltraGridColumn column, UltraGridCell cell)
 		{
-            if (null != u)
+            if (null != clickHandler)
             {
-                u(this, new ClickEventArgs(row, column, cell));
+                clickHandler(this, new ClickEventArgs(row, column, cell));
 			}
 		}
 
         internal bool ClickHandled()
 		{
-			return null != u;
+			return null != clickHandler;
 		}
         #endregion Click
         //
@@ -1289,8 +1289,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[LocalizedDescription("LD_UltraWebGrid_E_CollapseRow")]
 		public event CollapseRowEventHandler CollapseRow
 		{
-			add { z += value; }
-			remove { z -= value; }
+			add { collapseRowHandler += value; }
+			remove { collapseRowHandler -= value; }
 		}
 		
 		/// <summary>
@@ -1298,10 +1298,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
 		public virtual bool OnCollapseRow( UltraGridRow row )
 		{
-            if ( z != null )
+            if ( collapseRowHandler != null )
             {
                 RowEventArgs rowEvents = new RowEventArgs( row );
-                z(this,rowEvents);
+                collapseRowHandler(this,rowEvents);
                 return rowEvents.Cancel;
             }
             else
@@ -1310,7 +1310,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal bool CollapseRowHandled()
 		{
-			return null != z;
+			return null != collapseRowHandler;
 		}
         #endregion CollapseRow
 
@@ -1320,8 +1320,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[LocalizedDescription("LD_UltraWebGrid_E_ColumnMove")]
 		public event ColumnMoveEventHandler ColumnMove
 		{
-			add { aa += value; }
-			remove { aa -= value; }
+			add { columnMoveHandler += value; }
+			remove { columnMoveHandler -= value; }
 		}
 
 		// OnColumnMove is public so user can manually call this method to alert move operation.
@@ -1338,7 +1338,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (this.ColumnMoveHandled())
 			{                
 				ColumnEventArgs args = new ColumnEventArgs( column,index);
-				aa(this,args);
+				columnMoveHandler(this,args);
 				return args.Cancel;
 			}
 			
@@ -1347,7 +1347,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal bool ColumnMoveHandled()
 		{
-			return null != aa;
+			return null != columnMoveHandler;
 		}
 
         #endregion ColumnMove
@@ -1358,8 +1358,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[LocalizedDescription("LD_UltraWebGrid_E_ColumnSizeChange")]
 		public event ColumnSizeChangeEventHandler ColumnSizeChange
 		{
-			add { ab += value; }
-			remove { ab -= value; }
+			add { columnSizeChangeHandler += value; }
+			remove { columnSizeChangeHandler -= value; }
 		}
 
 		// OnColumnSizeChange is public so user can manually call this method to alert size change operation.
@@ -1372,11 +1372,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <returns>True if the size change was cancelled.</returns>
 		public virtual bool OnColumnSizeChange( UltraGridColumn column, object newSize )
 		{
-            if ( ab != null )
+            if ( columnSizeChangeHandler != null )
             {
                 ColumnEventArgs args = new ColumnEventArgs( column, newSize );
 
-                ab( this, args );
+                columnSizeChangeHandler( this, args );
 
                 // A true result means a handler cancelled the resize.
                 return args.Cancel;
@@ -1387,7 +1387,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal bool ColumnSizeChangeHandled()
 		{
-			return ( null != ab );
+			return ( null != columnSizeChangeHandler );
 		}
 
 
@@ -1402,8 +1402,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[LocalizedDescription("LD_UltraWebGrid_E_DblClick")]
 		public event ClickEventHandler DblClick
 		{
-			add { ac += value; }
-			remove { ac -= value; }
+			add { dblClickHandler += value; }
+			remove { dblClickHandler -= value; }
 		}
 		
 		/// <summary>
@@ -1411,15 +1411,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// </summary>
         public virtual void OnDblClick(UltraGridRow row, UltraGridColumn column, UltraGridCell cell)
 		{
-            if (null != ac)
+            if (null != dblClickHandler)
             {
-                ac(this, new ClickEventArgs(row, column, cell));
+                dblClickHandler(this, new ClickEventArgs(row, column, cell));
             }
 		}
 
         internal bool DblClickHandled()
 		{
-			return null != ac;
+			return null != dblClickHandler;
 		}
 		#endregion DblClick
 	}

@@ -5,7 +5,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Xml;
-using Infragistics.WebUI.UltraWebGrid.Design;
 using System.Drawing.Design;
 using System.Security.Permissions;
 using System.Security;

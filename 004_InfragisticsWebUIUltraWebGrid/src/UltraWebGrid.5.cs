@@ -10,7 +10,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 	using Infragistics.WebUI.Shared;
 	using Infragistics.WebUI.Util;
 	using System.Resources;
-	using Infragistics.WebUI.UltraWebGrid.Util;
 	using Infragistics.WebUI.Util.Serialization;
 	using System.Collections.Specialized;
 	using Infragistics.WebUI.CalcEngine;

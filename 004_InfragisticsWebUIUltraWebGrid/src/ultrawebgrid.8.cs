@@ -14,7 +14,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Security.Cryptography;
 using System.IO;
-using Infragistics.WebUI.UltraWebGrid.Util;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.Shared.Util;
 using Infragistics.WebUI.Shared.Serializers;
@@ -536,7 +535,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			// When no handler is attached, the event is not reported as handled.
 			if(e is CommandEventArgs)
 			{
-				if(this.bg != null)
+				if(this.itemCommandHandler != null)
 				{
 					Control ctrl=sender as Control;
 					UltraWebGridCommandEventArgs ev = new UltraWebGridCommandEventArgs(sender, (CommandEventArgs)e, ctrl.Parent);
@@ -556,12 +555,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			add
 			{
-				bg+=value;
+				itemCommandHandler+=value;
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
-				bg-=value;
+				itemCommandHandler-=value;
 			}
 		}
 
@@ -572,9 +571,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <param name="e">The command event arguments.</param>
 		protected virtual void OnItemCommand(Object sender, UltraWebGridCommandEventArgs e)
 		{
-			if (bg != null)
+			if (itemCommandHandler != null)
 			{
-				bg(sender, e);
+				itemCommandHandler(sender, e);
 			}
 		}
 
@@ -887,7 +886,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 							// cell that was updated as part of the block also raises its events.
 							if(column != null && column.MergeCells && row.NextRow != null && row.DataChanged != DataChanged.Added)
 							{
-								if(this.DisplayLayout.ViewType == GridViewType.FlatView || !row.HasChildRows || row.Band.ExpandableResolved == Expandable.No)
+								if(this.DisplayLayout.ViewType == ViewType.Flat || !row.HasChildRows || row.Band.ExpandableResolved == Expandable.No)
 								{
 									if((row.ParentCollection[row.Index + 1].Cells[column.Index].Value == null && cell.Value == null) || (cell.Value != null && cell.Value.Equals(row.NextRow.Cells[column.Index].Value)))
 									{
@@ -983,7 +982,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						// rows unless the view is flat or the band cannot expand.
 						if(column != null && column.MergeCells && row.NextRow != null && row.DataChanged != DataChanged.Added)
 						{
-							if((this.DisplayLayout.ViewType == GridViewType.FlatView) || (!row.HasChildRows) || (row.Band.ExpandableResolved == Expandable.No))
+							if((this.DisplayLayout.ViewType == ViewType.Flat) || (!row.HasChildRows) || (row.Band.ExpandableResolved == Expandable.No))
 							{
 								if((row.ParentCollection[row.Index + 1].Cells[column.Index].Value == null && stateChange.OldValue == null) || ((stateChange.OldValue) != null && stateChange.OldValue.Equals(row.NextRow.Cells[column.Index].Value)))
 								{

@@ -1,4 +1,4 @@
-namespace QuoteAdvantageEditor.CrmSdk {
+namespace QuoteAdvantage.CrmSdk {
     using System.Xml.Serialization;
     using System;
     using System.Web.Services.Protocols;
