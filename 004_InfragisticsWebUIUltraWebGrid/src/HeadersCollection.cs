@@ -56,7 +56,7 @@ public class HeadersCollection : ArrayList
 					// header of column 4 gives 2 + 40 = 42. A header without a column uses 5535,
 					// so 255 + 55350 = 55605, which still fits in a ushort.
 					this.Band.Columns.changes.Add( UltraWebGrid.CreateCollectionChangeTriplet( 
-						(ushort)ChangedCollectionOperationType.Add,
+						UltraWebGrid.UltraGridTrackedOperations.ADD,
 						(uint)this.Count,
 						(ushort)((
 						( item is ColumnHeader ) ? 2 : 
@@ -116,7 +116,7 @@ public class HeadersCollection : ArrayList
 			{
 				// This uses the same packing as Add, with the clamped index as the position.
 				Band.Columns.changes.Add( UltraWebGrid.CreateCollectionChangeTriplet( 
-					(ushort)ChangedCollectionOperationType.Add,
+					UltraWebGrid.UltraGridTrackedOperations.ADD,
 					(uint)index,
 					(ushort)((
 					( item is ColumnHeader  ) ? 2 : 
@@ -166,7 +166,7 @@ public class HeadersCollection : ArrayList
 				// The removal entry carries only the header kind and no column part, unlike the
 				// entries written by Add and Insert.
 				columns.changes.Add( UltraWebGrid.CreateCollectionChangeTriplet( 
-					(ushort)ChangedCollectionOperationType.Remove,
+					UltraWebGrid.UltraGridTrackedOperations.REMOVE,
 					(uint)index,
 					(ushort)((
 					( this[index] is ColumnHeader ) ? 2 : 
@@ -190,7 +190,7 @@ public class HeadersCollection : ArrayList
 			foreach( HeaderBase hb in this )
 			{
 				Band.Columns.changes.Add( UltraWebGrid.CreateCollectionChangeTriplet( 
-					(ushort)ChangedCollectionOperationType.Remove,
+					UltraWebGrid.UltraGridTrackedOperations.REMOVE,
 					(uint)0,
 					(ushort)((
 					( hb is ColumnHeader ) ? 2 : 

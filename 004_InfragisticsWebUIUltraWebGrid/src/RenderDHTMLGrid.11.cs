@@ -40,7 +40,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 						this.RenderColumnsHeaders(this.sbRender, b, string.Empty);
 						// The encoded markup is placed between quotes in entry 44. Any '+' the
 						// encoder left is turned back into a space.
-						columnsHeaders = this.UrlEncode(this.sbRender.ToString()).Replace("+", " ");
+						columnsHeaders = UrlEncode(this.sbRender.ToString()).Replace("+", " ");
 					}
 
 					// Footers are rendered only when footers are resolved visible. Without that,
@@ -49,7 +49,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 						if (b.HasFooterLayout || hasFooterTemplate) {
 							sbRender.Remove(0, sbRender.Length); // clear the buffer and render the footer
 							this.RenderColumnsFooters(this.sbRender, b, string.Empty);
-							columnsFooters = this.UrlEncode(this.sbRender.ToString()).Replace("+", " ");
+							columnsFooters = UrlEncode(this.sbRender.ToString()).Replace("+", " ");
 						}	
 			}
 				#endregion
@@ -160,7 +160,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 		internal string GetBandItemClassName(UltraGridBand band)
 		{
 			if (band.ResolvedBandItemClassName == null)
-					band.ResolvedBandItemClassName = (!band.HasRowStyle && (band.Layout.RowStyleDefault.IsEmpty(true) || band.GridLines == GridLine.None))? "" :
+					band.ResolvedBandItemClassName = (!band.HasRowStyle && (band.Layout.RowStyleDefault.IsEmpty(true) || band.GridLines == UltraGridLines.None))? "" :
 						(((System.Web.UI.WebControls.Style)band.RowStyleMerged).CssClass.Length==0?
 						string.Empty : this.concat((((System.Web.UI.WebControls.Style)band.RowStyleMerged).CssClass), SPACE))
 						+ this.concat(this.lo.Name,DASH,band.Index.ToString(),DASH,itemClassStr);
@@ -174,7 +174,7 @@ namespace Infragistics.WebUI.UltraWebGrid {
 			// layout either has no default alternate style or shows no grid lines.
 			if (band.ResolvedBandAltClassName == null)
 					band.ResolvedBandAltClassName = (!band.HasRowAlternateStyle && 
-					(!band.Layout.HasRowAlternateStyleDefault || band.GridLines == GridLine.None )) ? "" :
+					(!band.Layout.HasRowAlternateStyleDefault || band.GridLines == UltraGridLines.None )) ? "" :
 						(((System.Web.UI.WebControls.Style)band.RowAlternateStyleMerged).CssClass==null || ((System.Web.UI.WebControls.Style)band.RowAlternateStyleMerged).CssClass.Length==0?
 						string.Empty : this.concat(((System.Web.UI.WebControls.Style)band.RowAlternateStyleMerged).CssClass, SPACE))
 						+ this.concat(this.lo.Name,DASH,band.Index.ToString(),DASH,altItemClassStr);

@@ -57,7 +57,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			// This is driven by load-on-demand rather than a server handler, so expanding a row
 			// needs a server trip whenever rows are loaded on demand.
 			wfCSE(sb, cse.BeforeRowExpandedHandler, 
-				(lo.LoadOnDemand == LoadOnDemandType.None ? 0 : 1), COMMA);
+				(lo.LoadOnDemand == LoadOnDemand.None ? 0 : 1), COMMA);
 			wfCSE(sb, cse.BeforeRowInsertHandler, (int)0, COMMA);
 			wfCSE(sb, cse.BeforeRowSizeChangeHandler, (int)0, COMMA);
 			wfCSE(sb, cse.BeforeSelectChangeHandler, (int)0, COMMA);

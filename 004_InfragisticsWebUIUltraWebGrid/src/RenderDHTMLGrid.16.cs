@@ -283,7 +283,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             indent();
             
             string stStr = string.Empty;
-            if(this.lo.AddNewBox.View == ViewType.Flat)
+            if(this.lo.AddNewBox.View == AddNewBoxView.Full)
             {
                 for(int i = 0; i < (this.lo.ViewType == ViewType.Flat ? 1 : lo.Bands.Count); ++i)
                 {
@@ -299,7 +299,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                         {
                             w("<td");
                             w(">");
-                            if(this.lo.AddNewBox.ButtonConnectorStyle != UltraGridAddNewBoxConnectorStyle.None)
+                            if(this.lo.AddNewBox.ButtonConnectorStyle != BorderStyle.None)
                             {
                                 w("<table width='100%' height='100%' border='0' cellpadding='0' cellspacing='0'");
                                 w(lo.Section508Compliant ? " summary=''" : "");
@@ -331,7 +331,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                     {
                         w("<td");
                         w(">");				
-                        if(this.lo.AddNewBox.ButtonConnectorStyle != UltraGridAddNewBoxConnectorStyle.None)
+                        if(this.lo.AddNewBox.ButtonConnectorStyle != BorderStyle.None)
                         {
                             w("<table width='100%' height='100%' border='0' cellpadding='0' cellspacing='0'" + (lo.Section508Compliant ? " summary=''" : "") + " style='font-size:XX-Small;'><tr height=\"50%\"><td width=\"100%\""+stStr+" style='border-style:"+this.lo.AddNewBox.ButtonConnectorStyle.ToString()+";"+(this.lo.AddNewBox.ButtonConnectorColor == System.Drawing.Color.Empty || this.lo.AddNewBox.ButtonConnectorColor == System.Drawing.Color.Transparent ? "" : "border-color:"+writeColor(this.lo.AddNewBox.ButtonConnectorColor)+";")+"border-left-width:0;border-top-width:0;border-right-width:0;border-bottom-width:1;'>&nbsp;&nbsp;</td></tr><tr><td"+stStr+"></td></tr></table>");
                         }

@@ -277,10 +277,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		#region RenderHeadingArea
 		internal override void RenderHeadingArea()
 		{
-			if (lo.ViewType == ViewType.OutlookGroupBy && lo.GroupByBox.Location == Location.Top && !lo.GroupByBox.Hidden)
+			if (lo.ViewType == ViewType.OutlookGroupBy && lo.GroupByBox.Location == BoxLocation.Top && !lo.GroupByBox.Hidden)
 				RenderGroupByBox();
 
-			if (addNewIncl && lo.AddNewBox.Location == Location.Top)
+			if (addNewIncl && lo.AddNewBox.Location == BoxLocation.Top)
 				RenderAddNewBox();
 
 			if( currentBand.HasStationaryHeader )
@@ -429,7 +429,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 							this.w("<td");
 							this.w(">");
 							
-							if( lo.GroupByBox.ButtonConnectorStyle != ButtonConnectorStyle.None )
+							if( lo.GroupByBox.ButtonConnectorStyle != System.Web.UI.WebControls.BorderStyle.None )
 							{
 								w("<table width='100%' height='100%' border='0' cellpadding='0' cellspacing='0'"+(lo.Section508Compliant?" summary=''":"")+
 									" style='font-size:XX-Small;'><tr height=\"50%\">" +

@@ -34,7 +34,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             // Render the StationaryMarginsOutlookGroupBy attribute.
             // We will only need it on the grouped row table as this is the only table
             // for which we are going to apply this.
-            if ((int)lo.Grid.Browser == (int)UltraGridBrowser.Netscape
+            if (lo.IsNetscape()
                 && lo.StationaryMarginsOutlookGroupBy == true)
                 w(" StationaryMarginsOutlookGroupBy='" + lo.StationaryMarginsOutlookGroupBy + "'");
 
@@ -426,7 +426,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                 w(" level='" + row.GetPageRowLevel(lo).Substring(1) + "'");
 
             //Render sizing="{x}" where X is the sizing type if row's sizing != band's sizing
-            if (row.Sizing != RowSizing.NotSet && row.Sizing != row.Band.RowSizingResolved)
+            if (row.Sizing != AllowSizing.NotSet && row.Sizing != row.Band.RowSizingResolved)
                 w(" sizing='" + ((int)row.Sizing).ToString() + "'");
 
             // Enabled client rows manipulation, add showExpand attribute if the expand box will be rendered

@@ -6,7 +6,6 @@ using System.Web.UI.WebControls;
 using System.Security.Permissions;
 using System.Web;
 using Infragistics.WebUI.Shared;
-using Infragistics.Shared.Serialization;
 
 namespace Infragistics.WebUI.UltraWebGrid
 {

@@ -84,7 +84,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			// empty indent later turns off all newline and indent handling.
 			if (!this.lo.IsNetscape() && !this.lo.CompactRendering)
 				for (int od = 0; od < this.level; od++)
-					sbInd.Append(GridRendererBase.inchar);
+					sbInd.Append(inchar);
 			this.currentRows = rows;
 			this.RenderColumnsFooters(sb, rows.Band, sbInd.ToString());
 			this.currentRows = null;
@@ -105,22 +105,22 @@ namespace Infragistics.WebUI.UltraWebGrid
 						// colspan is 4.
 						this.wsl(res, "<th" + " colspan='" + (c.Band.Columns.Count - c.Index).ToString() + "'" + " style='text-align:left;vertical-align:top;" + "width:100%" + "'>", indent);						
 						if (bInd)
-							indent += GridRendererBase.inchar;
+							indent += inchar;
 						this.indent();
 						// The height passed in only chooses the overflow mode here. A set height
 						// hides both scroll directions, and an empty one hides only horizontal
 						// overflow.
 						this.wsl(res, "<div id='" + this.lo.Name + "_drs' style='" + (!height.IsEmpty ? "overflow:hidden;" : "overflow-x:hidden;") + "width:100%;height:100%;" + "position:relative;" + "'>", indent);
 						if (bInd)
-							indent += GridRendererBase.inchar;
+							indent += inchar;
 						this.indent();
 						this.wsl(res, "<table border='0' cellspacing='0' cellpadding='0' style='position:relative;table-layout:fixed;'" + " height='100%'" + (this.lo.IsNetscapeUpLevelBrowser() ? " width='1'" : string.Empty) + ">", indent);
 						if (bInd)
-							indent += GridRendererBase.inchar;
+							indent += inchar;
 						this.indent();	
 						this.wsl(res, "<colgroup>", indent);
 						if (bInd)
-							indent += GridRendererBase.inchar;
+							indent += inchar;
 						this.indent();
 						for(int h = c.Index; h < c.Band.Columns.Count; h++)
 						{
@@ -143,7 +143,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						this.wsl(res, "</colgroup>", indent);
 						this.wsl(res, "<tr>", indent);
 						if (bInd)
-							indent += GridRendererBase.inchar;
+							indent += inchar;
 						this.indent();
 						// Clearing the local flag makes the nested scrolling table open only once,
 						// at the first non-fixed column. Later columns render straight into its
@@ -214,9 +214,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 			res.Append("><tr>");			
 			if (bInd)
-				res.Append(GridRendererBase.newLine);
+				res.Append(newLine);
 			if (bInd)
-				indent += GridRendererBase.inchar;
+				indent += inchar;
 			int fheight = band.FooterLayout.GetHeight();
 			Unit unit = Unit.Empty;
 			// The expansion-area cell is emitted only for hierarchical, non-flat grids outside
@@ -258,7 +258,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					res.Append(" height='" + unit.ToString() + "'");
 				res.Append(">&nbsp;</th>");			
 				if (bInd)
-					res.Append(GridRendererBase.newLine);
+					res.Append(newLine);
 			}
 			if (band.RowSelectorsResolved != RowSelectors.No)
 			{
@@ -294,7 +294,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				res.Append("<img src='" + this.lo.ImageUrls.BlankImageResolved + "' border='0'" + (this.lo.Section508Compliant ? " alt=''" : "") + " imgType='blank' style='visibility:hidden;' />");
 				res.Append("</th>");			
 				if (bInd)
-					res.Append(GridRendererBase.newLine);
+					res.Append(newLine);
 			}
 			// Template rendering is suppressed while footer cells render under stationary footer
 			// margins. The flag is reset right after the cells are written.

@@ -6,6 +6,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.Shared;
+using Style = Infragistics.WebUI.Shared.Style;
 using System.Text;
 using System.Globalization;
 
@@ -439,7 +440,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if(column.Type == ColumnType.Button && column.CellButtonDisplay == CellButtonDisplay.Always && lo.ReadOnly == ReadOnly.NotSet)
 				w(" onmousedown='return igtbl_cancelEvent(event);'");
 
-			if (cl.AllowEditing != AllowEditing.Inherit)
+			if (cl.AllowEditing != AllowEditing.NotSet)
 				wf(" allowedit='{0}'", cl.AllowEditing.ToString().ToLower( System.Globalization.CultureInfo.CurrentCulture) );
 
 			// level is the page row level without its first character, plus the column index.

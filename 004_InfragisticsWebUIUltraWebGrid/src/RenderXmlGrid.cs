@@ -357,7 +357,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             
             if (false == layout.GroupByBox.Hidden)
             {
-                if (layout.GroupByBox.Location == GroupByBoxLocation.Top)
+                if (layout.GroupByBox.Location == BoxLocation.Top)
 				writer.Write("where='top' ");
 			    else
 				writer.Write("where='bottom' ");
@@ -410,7 +410,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			writer.Write(this.litPrefix);
 			writer.Write("groupInfo='top' ");
 
-			if (layout.GroupByBox.ButtonConnectorStyle != ConnectorStyle.NotSet)
+			if (layout.GroupByBox.ButtonConnectorStyle != BorderStyle.NotSet)
 			{
 				writer.Write("btnConStyle='");
 				writer.Write(layout.GroupByBox.ButtonConnectorStyle.ToString());
@@ -2267,7 +2267,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				selectedRowsInfo.Append(QUOTE);
 			}
 
-			if (row.Sizing != RowSizing.NotSet && row.Sizing != row.Band.RowSizingResolved)
+			if (row.Sizing != AllowSizing.NotSet && row.Sizing != row.Band.RowSizingResolved)
 			{
 				this.w(" " + this.litPrefix + "sizing=\"");
 				this.w(((int)row.Sizing).ToString());
@@ -2351,7 +2351,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				selectedRowsInfo.Append(QUOTE);
 			}
 
-			if (row.Sizing != RowSizing.NotSet && row.Sizing != row.Band.RowSizingResolved)
+			if (row.Sizing != AllowSizing.NotSet && row.Sizing != row.Band.RowSizingResolved)
 			{
 				this.w("\" " + this.litPrefix +
 					"sizing=\"");

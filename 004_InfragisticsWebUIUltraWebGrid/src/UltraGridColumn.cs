@@ -13,6 +13,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 	using Infragistics.WebUI.Shared;
 	using Infragistics.WebUI.CalcEngine;
 	using Infragistics.WebUI.UltraWebGrid.UltraCalc;
+	using Style = Infragistics.WebUI.Shared.Style;
 
 	/// <summary>
 	/// A class that holds functionality related to <see cref="UltraWebGrid.Columns"/> and provides all the properties needed.
@@ -173,7 +174,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				string s = (this.ViewState["DataType"] != null) ? (string)this.ViewState["DataType"] : null;
 				// Type.GetType finds only types in mscorlib or the calling assembly from a bare
 				// name. Other types need an assembly-qualified name or this returns null.
-				return (s == null) ? typeof(System.String) : Type.GetType(s);
+				return (s == null) ? typeof(System.String) : System.Type.GetType(s);
 			}
 			set
 			{
@@ -1789,7 +1790,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					Control c = RenderDHTMLGrid.FindControlNearGrid(this.Band.Layout.Grid, id);
 					IProvidesEmbeddableEditor pe = c as IProvidesEmbeddableEditor;
 					if (null != pe)
-						if (pe.CanEditType(Type.GetType(this.DataType)))
+						if (pe.CanEditType(System.Type.GetType(this.DataType)))
 							this.editorControl  = pe;
 				}
 				return id;
@@ -1837,7 +1838,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					// are under its NamingContainer. It won't find controls whoes parent is
 					// the grid.
 					//
-					if ( null != c && c is IProvidesEmbeddableEditor && ((IProvidesEmbeddableEditor)c).CanEditType( Type.GetType(this.DataType)))
+					if ( null != c && c is IProvidesEmbeddableEditor && ((IProvidesEmbeddableEditor)c).CanEditType( System.Type.GetType(this.DataType)))
 					{
 						this.editorControl = c as IProvidesEmbeddableEditor;
 
@@ -2568,7 +2569,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			// A Custom column whose editor can render the DataType lets the editor produce the
 			// markup. That output is returned as is, with no Format, Case or FieldLen applied.
 			if (this.Type == ColumnType.Custom && !UltraWebGrid.IsNullOrEmpty(this.EditorControlID) && 
-				this.editorControl  != null && this.editorControl.CanRenderType(Type.GetType(this.DataType)))
+				this.editorControl  != null && this.editorControl.CanRenderType(System.Type.GetType(this.DataType)))
 				tempValue = this.editorControl.RenderValue(value);
 			if (tempValue == null)
 				tempValue = this.GetText(value);

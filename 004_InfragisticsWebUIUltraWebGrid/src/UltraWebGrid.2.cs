@@ -583,7 +583,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                 // each row moved into it. This keeps the saved change list in the same order as
                 // the real operations.
                 if (rows.IsTrackingViewState && j < rows.Count)
-                    newRows.RecordChange(this.CreateCollectionChangeTriplet(CollectionChangeAction.Add, 0, 0));
+                    newRows.RecordChange(CreateCollectionChangeTriplet(UltraGridTrackedOperations.ADD, 0, 0));
 
 				while ( j < rows.Count )
 				{
@@ -600,7 +600,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					}
 
                     if (rows.IsTrackingViewState)
-                        newRows.RecordChange(this.CreateCollectionChangeTriplet(CollectionChangeAction.InternalAdd, 0, 0));
+                        newRows.RecordChange(CreateCollectionChangeTriplet(UltraGridTrackedOperations.INTERNALADD, 0, 0));
 
 					groupByRow.Rows.InternalAdd( rows[ j ] );
 					rows[ j++ ].setParentCollection( groupByRow.Rows );
@@ -681,7 +681,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             // Preserve the view state of the rows collection we are adding while tracking.
             //
             if ( rows.IsTrackingViewState )
-                newRows.RecordChange( this.CreateCollectionChangeTriplet( CollectionChangeAction.Clear, 0, 0 ) );
+                newRows.RecordChange( CreateCollectionChangeTriplet( UltraGridTrackedOperations.CLEAR, 0, 0 ) );
 
 			foreach ( GroupByRow groupByRow in rows )
 			{
@@ -943,7 +943,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
             // Initialize the group by collections.
             //
-            UltraGridColumn[] tmp = this.DisplayLayout.GroupByColumnRegistry;
+            System.Collections.IDictionary tmp = this.DisplayLayout.GroupByColumnRegistry;
         }
         #endregion //LoadViewState
 

@@ -70,7 +70,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					sbXml = sbXml.Replace("</StateChange>", "</igtbl:StateChange>");
 
 					//get the state of the grid
-					Serializer.LoadFromXml(this, sbXml.ToString(), false );
+					_valueXml = LoadClientState(sbXml.ToString(), this.DisplayLayout.StateChanges);
 
 					// set row selections to new collections
 					if ( this.Rows.Count > 0 )

@@ -10,7 +10,6 @@ using System.Security.Permissions;
 using System.Collections;
 using System.Text;
 using Util=Infragistics.WebUI.Shared.Util;
-using Infragistics.WebUI.Util.Serialization;
 using System.Data;
 using System.Xml;
 using System.Reflection;

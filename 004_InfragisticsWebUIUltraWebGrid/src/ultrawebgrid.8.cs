@@ -16,7 +16,6 @@ using System.Security.Cryptography;
 using System.IO;
 using Infragistics.WebUI.Shared;
 using Infragistics.WebUI.Shared.Util;
-using Infragistics.WebUI.Shared.Serializers;
 using Infragistics.WebUI.WebControls;
 using Infragistics.WebUI.Design;
 using Infragistics.WebUI.Util.Serialization;
@@ -806,7 +805,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 							// value differs from a non-null old value, or when the old value was
 							// null and the new value is not. A change that has been undone and
 							// holds the old value again does not fire.
-							if((cell.CurrentCellChange != null && (CellChange)cell.CurrentCellChange == stateChange && 
+							if((cell.CurrentCellChange != null && (StateChange)cell.CurrentCellChange == stateChange && 
 								stateChange.OldValue!=null && !stateChange.OldValue.Equals(cell.Value) ||  //undo of canceleditmode not calling the updatecell event
 	                            ((stateChange.OldValue == null && stateChange.OldValue != cell.Value)))) 
 							{

@@ -20,7 +20,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		internal LeafCollection leafsCollection;
 
 		private object _dataItem;
-		private Style style = null;
+		private Infragistics.WebUI.Shared.Style style = null;
 		private bool IsTrackingViewState;
 		private StateBag	_viewState;
 		#endregion // Private Variables
@@ -445,7 +445,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 
 		
 		[ PersistenceMode(PersistenceMode.InnerProperty), LocalizedDescription("LD_PropertyObject_P_Style"), Editor("Infragistics.WebUI.Design.StyleEditor, Infragistics.WebUI.Design.v6.1, Version=6.1.20061.1087, Culture=neutral, PublicKeyToken=7dd5c3163f2cd0cb", typeof(UITypeEditor))	 ]
-		public Style Style
+		public Infragistics.WebUI.Shared.Style Style
 		{
 			get
 			{

@@ -7,10 +7,8 @@ namespace Infragistics.WebUI.UltraWebNavigator {
 	using System.Security.Permissions;
 	using Infragistics.WebUI.Shared;
 	using Infragistics.WebUI.Shared.Util;
-	using Infragistics.WebUI.Shared.Resources;
 
 	//My classes
-	using Infragistics.WebUI.UltraWebMenu;
 
 	//*********************************************************************
 	//** MenuRendererBase Class Responsible Rendering Items and Handling Item

@@ -9,16 +9,14 @@ namespace Infragistics.WebUI.UltraWebNavigator {
 	using System.Globalization;
 	using Infragistics.WebUI.Shared;
 	using Infragistics.WebUI.Shared.Util;
-	using Infragistics.WebUI.Shared.Resources;
 
 	//My classes
-	using Infragistics.WebUI.UltraWebMenu;
 
 	//*********************************************************************
 	//** RenderDhtmlMenu Class Responsible Rendering Items and Handling Item
 	//** Output Requests.
 	//*********************************************************************
-	internal class RenderDhtmlMenu : MenuRendererBase
+	internal partial class RenderDhtmlMenu : MenuRendererBase
 	{
 		const string KEYBOARD_NAV_HANDLERS = " onkeydown=\"igmenu_kbMD(this,event);\"  onkeyup=\"igmenu_kbNav(this,event);\" onfocus=\"igmenu_kbFocus(this,event);\" ";
 

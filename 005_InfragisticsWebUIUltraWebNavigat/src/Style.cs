@@ -8,6 +8,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 	public class Style : Infragistics.WebUI.Shared.Style
 	{
 		public Style() : base(){}
+		public Style(bool trackViewState) : base(trackViewState){}
 
 		/// <summary>
 		/// Returns only the CSS class name, which is what the designer shows for this style.

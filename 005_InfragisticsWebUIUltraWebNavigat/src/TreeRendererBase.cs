@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Infragistics.Shared;
-using Infragistics.Shared.Serialization;
 using Infragistics.WebUI.Shared;
 
 namespace Infragistics.WebUI.UltraWebNavigator

@@ -49,6 +49,18 @@ namespace Infragistics.Win
         private System.Drawing.Drawing2D.GraphicsContainer graphicsContainer;
         #endregion // Private Members
 
+        #region Constructor
+
+        /// <summary>
+        /// Creates a new instance of the element with the specified parent element.
+        /// </summary>
+        /// <param name="parent">The parent element</param>
+        public ImageAndTextUIElementEx(UIElement parent) : base(parent)
+        {
+        }
+
+        #endregion // Constructor
+
         #region Public Methods
 
         #region RotateText

@@ -3,7 +3,8 @@ using System.Collections;
 using System.Xml;
 using System.Net;
 using System.Security.Principal;
-using QuoteAdvantageEditor.CrmSdk;
+using QuoteAdvantage;
+using QuoteAdvantage.CrmSdk;
 
 namespace QuoteAdvantageEditor
 {

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Xml;
 using System.Web.UI.WebControls;
-using QuoteAdvantageEditor.CrmSdk;
+using CrmSdk = QuoteAdvantage.CrmSdk;
 
 namespace QuoteAdvantageEditor
 {

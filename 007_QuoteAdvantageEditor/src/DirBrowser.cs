@@ -8,7 +8,8 @@ namespace QuoteAdvantageEditor
 	public class DirBrowser : System.Windows.Forms.Design.FolderNameEditor
 	{
 		// define folderBrowser object
-		FolderBrowser fb = new FolderBrowser();   
+		// Mono leaves FolderNameEditor.FolderBrowser unwritten; the WinForms folder dialog does its job.
+		System.Windows.Forms.FolderBrowserDialog fb = new System.Windows.Forms.FolderBrowserDialog();
 
 		// define property variables
 		private string _description = "Choose Directory";
@@ -38,12 +39,12 @@ namespace QuoteAdvantageEditor
 		{
 			fb.Description = _description;
 			// Browsing always starts at My Computer, whatever was chosen before.
-			fb.StartLocation = FolderBrowserFolder.MyComputer;
+			fb.RootFolder = Environment.SpecialFolder.MyComputer;
 
 			System.Windows.Forms.DialogResult showDialogResult = fb.ShowDialog();
 			if (showDialogResult == System.Windows.Forms.DialogResult.OK)
 			{
-				_returnPath = fb.DirectoryPath;
+				_returnPath = fb.SelectedPath;
 			}
 
 			else

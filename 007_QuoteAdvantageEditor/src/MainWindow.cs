@@ -4,8 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml;
 using Microsoft.Win32;
-using Microsoft.Crm.Products.RulesEngineViewer;
-using Microsoft.Crm.Products.RulesEngineViewer.Helpers;
+using DeploymentExt;
 
 namespace QuoteAdvantageEditor
 {
@@ -286,6 +285,7 @@ namespace QuoteAdvantageEditor
 			// 
 			this.mnuEditCategoryRemove.Index = 2;
 			this.mnuEditCategoryRemove.Text = "Remove";
+			this.mnuEditCategoryRemove.Click += new System.EventHandler(this.mnuEditCategoryRemove_Click);
 			// 
 			// menuItem18
 			// 
@@ -296,21 +296,25 @@ namespace QuoteAdvantageEditor
 			// 
 			this.mnuMoveUp2.Index = 4;
 			this.mnuMoveUp2.Text = "Move Up";
+			this.mnuMoveUp2.Click += new System.EventHandler(this.mnuMoveUp_Click);
 			// 
 			// mnuMoveDown2
 			// 
 			this.mnuMoveDown2.Index = 5;
 			this.mnuMoveDown2.Text = "Move Down";
+			this.mnuMoveDown2.Click += new System.EventHandler(this.mnuMoveDown_Click);
 			// 
 			// mnuMoveLeft2
 			// 
 			this.mnuMoveLeft2.Index = 6;
 			this.mnuMoveLeft2.Text = "Move Left";
+			this.mnuMoveLeft2.Click += new System.EventHandler(this.mnuMoveLeft_Click);
 			// 
 			// mnuMoveRight2
 			// 
 			this.mnuMoveRight2.Index = 7;
 			this.mnuMoveRight2.Text = "Move Right";
+			this.mnuMoveRight2.Click += new System.EventHandler(this.mnuMoveRight_Click);
 			// 
 			// mnuEditParentProduct
 			// 
@@ -2041,7 +2045,8 @@ namespace QuoteAdvantageEditor
 			LinkedItemListDlg dlg = new LinkedItemListDlg();
 			dlg.InputItemNode = itemNode;
 			dlg.Engine=this.eng;
-			dlg.ShowDialog();
+			if (dlg.ShowDialog() == DialogResult.OK)
+				bNeedSave = true;
 		}
 
 		private void mnuEditParentProductLinkedItems_Click(object sender, System.EventArgs e)

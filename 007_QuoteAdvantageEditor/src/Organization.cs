@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using CrmSdk = QuoteAdvantage.CrmSdk;
 
 namespace QuoteAdvantageEditor
 {

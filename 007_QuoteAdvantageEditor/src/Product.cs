@@ -1,4 +1,5 @@
 using System;
+using CrmSdk = QuoteAdvantage.CrmSdk;
 
 namespace QuoteAdvantageEditor
 {

@@ -920,7 +920,7 @@ namespace QuoteAdvantageEditor
                 if (node.Parent == null)
                 {
                     // parent is root, can't use owner document because of comment at top of XML file
-                    mynodey = xmlnode.OwnerDocument.ChildNodes[1];
+                    mynodey = xmlnode.OwnerDocument.DocumentElement;
                     xtree = ctlTree.Nodes;
                 }
                 else
@@ -980,7 +980,7 @@ namespace QuoteAdvantageEditor
                 if (node.Parent == null)
                 {
                     // parent is root, can't use owner document because of comment at top of XML file
-                    mynodey = xmlnode.OwnerDocument.ChildNodes[1];
+                    mynodey = xmlnode.OwnerDocument.DocumentElement;
                     xtree = ctlTree.Nodes;
                 }
                 else
@@ -1278,8 +1278,7 @@ namespace QuoteAdvantageEditor
         }
 
         /// <summary>
-        /// Writes the minimal layout: declaration, ConfigurationData root, one Category. With the
-        /// declaration first, the root is ChildNodes[1], as MoveItemUp and MoveItemDown expect.
+        /// Writes the minimal layout: declaration, ConfigurationData root, one Category.
         /// Only called when the file does not exist yet.
         /// </summary>
         private void CreateNewRuleFile(string strRuleFileNameFullPath)

@@ -562,7 +562,7 @@ namespace QuoteAdvantageEditor
 				ddlLinkedUnitOfMeasure.SelectedIndex = 0;
 
 				string value;
-				foreach (QuoteAdvantageEditor.CrmSdk.uom uom in uoms)
+				foreach (QuoteAdvantage.CrmSdk.uom uom in uoms)
 				{	
 					// Compared as a string with the stored attribute value, so both must use the
 					// same text form.

@@ -84,7 +84,11 @@ namespace CrmServer
 					request.Load(context.Request.InputStream);
 					XmlElement op = FirstElement(request.GetElementsByTagName("Body", SoapNs)[0]);
 					lock (sync)
+					{
+						if (path.EndsWith("/2007/crmservice.asmx"))
+							CheckOrganization(request);
 						body = Envelope(Handle(op));
+					}
 				}
 				catch (CrmFault fault)
 				{
@@ -108,6 +112,15 @@ namespace CrmServer
 		class CrmFault : Exception
 		{
 			public CrmFault(string message) : base(message) { }
+		}
+
+		/// <summary>The 2007 endpoint serves the organization that the CrmAuthenticationToken header names.</summary>
+		void CheckOrganization(XmlDocument request)
+		{
+			XmlNodeList names = request.GetElementsByTagName("OrganizationName", "http://schemas.microsoft.com/crm/2007/CoreTypes");
+			string name = names.Count == 0 ? null : names[0].InnerText;
+			if (!All("organization").Any(o => Text(o, "name") == name))
+				throw new CrmFault("The organization '" + name + "' named in the CrmAuthenticationToken header does not exist.");
 		}
 
 		/// <summary>Answers one operation element with the inner XML of the SOAP body.</summary>

@@ -88,13 +88,37 @@ namespace Infragistics.Win.UltraWinTree
 			return GetNodeAt(point) as UltraTreeNode;
 		}
 
-		/// <summary>The node under the mouse is selected on the press, before Click is raised on the release.</summary>
+		private TreeNode pressNode;
+		private bool pressExpanded;
+
+		/// <summary>The node under the mouse is selected on the press, before Click is raised.</summary>
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			TreeNode node = GetNodeAt(e.X, e.Y);
+			if (e.Clicks == 1)
+			{
+				pressNode = node;
+				pressExpanded = node != null && node.IsExpanded;
+			}
 			if (node != null && e.Button == MouseButtons.Left)
 				SelectedNode = node;
 			base.OnMouseDown(e);
+		}
+
+		/// <summary>
+		/// DoubleClick handlers see the node as it was before the double-click: the TreeView's own
+		/// toggle is undone, and the handlers expand the node themselves.
+		/// </summary>
+		protected override void OnDoubleClick(EventArgs e)
+		{
+			if (pressNode != null && pressNode.IsExpanded != pressExpanded)
+			{
+				if (pressExpanded)
+					pressNode.Expand();
+				else
+					pressNode.Collapse();
+			}
+			base.OnDoubleClick(e);
 		}
 
 		public void BeginInit()

@@ -9,7 +9,8 @@ using System.IO;
 using System.Security.Principal;
 using System.Diagnostics;
 using System.Configuration.Install;
-using DeploymentExt.CrmSdk30;
+using QuoteAdvantage.CrmSdk;
+using CrmSdk30 = QuoteAdvantage.CrmSdk;
 using Microsoft.Win32;
 using System.DirectoryServices;
 
@@ -516,7 +517,7 @@ namespace DeploymentExt
 			String organizationName = "";
 			try
 			{
-				CrmService oCrmService = new DeploymentExt.CrmSdk30.CrmService();
+				CrmService oCrmService = new CrmSdk30.CrmService();
 				oCrmService.Url = this.strCrm30ServiceUrl;
 				oCrmService.Credentials = this.objCrm40Installer.GetCredentials(this.strCrm30ServiceUrl);
 
@@ -582,7 +583,7 @@ namespace DeploymentExt
 			ShowMessage("Connecting to Microsoft CRM");
 
 			bool bReturn = true;
-			CrmSdk30.CrmService service = new DeploymentExt.CrmSdk30.CrmService();
+			CrmSdk30.CrmService service = new CrmSdk30.CrmService();
 
 			try
 			{
@@ -612,7 +613,7 @@ namespace DeploymentExt
 		//=============================================================================================
 		private void ImportCustomCrmAttributes(string strQuoteAdvantageFolder)
 		{
-			CrmSdk30.CrmService service = new DeploymentExt.CrmSdk30.CrmService();
+			CrmSdk30.CrmService service = new CrmSdk30.CrmService();
 			service.Url = strCrm30ServiceUrl;
 			// Uses the account running the setup, unlike the other calls, which take credentials
 			// from objCrm40Installer.

@@ -20,6 +20,22 @@ namespace Infragistics.WebUI.Shared
 				backup[key] = ViewState[key];
 		}
 
+		/// <summary>True while a backup is held and a value differs from it.</summary>
+		public virtual bool HasChanges
+		{
+			get
+			{
+				if (backup == null)
+					return false;
+				if (backup.Count != ViewState.Count)
+					return true;
+				foreach (DictionaryEntry e in backup)
+					if (!object.Equals(e.Value, ViewState[(string)e.Key]))
+						return true;
+				return false;
+			}
+		}
+
 		public virtual void Commit()
 		{
 			backup = null;

@@ -96,22 +96,28 @@ namespace Infragistics.WebUI.Shared
 			get { return tracking; }
 		}
 
-		void IStateManager.TrackViewState()
+		/// <summary>Starts tracking changes; derived objects extend it to their parts.</summary>
+		public virtual void TrackViewState()
 		{
 			tracking = true;
 			if (viewState != null)
 				((IStateManager)viewState).TrackViewState();
 		}
 
-		object IStateManager.SaveViewState()
+		/// <summary>The changed values; derived objects add their parts' state.</summary>
+		public virtual object SaveViewState()
 		{
 			return viewState == null ? null : ((IStateManager)viewState).SaveViewState();
 		}
 
-		void IStateManager.LoadViewState(object state)
+		public virtual void LoadViewState(object state)
 		{
 			if (state != null)
 				((IStateManager)ViewState).LoadViewState(state);
 		}
+
+		void IStateManager.TrackViewState() { this.TrackViewState(); }
+		object IStateManager.SaveViewState() { return this.SaveViewState(); }
+		void IStateManager.LoadViewState(object state) { this.LoadViewState(state); }
 	}
 }

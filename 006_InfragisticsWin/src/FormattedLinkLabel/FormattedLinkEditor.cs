@@ -113,7 +113,7 @@ namespace Infragistics.Win.FormattedLinkLabel
         /// <returns>A new editor initialized from this one.</returns>
         public override EmbeddableEditorBase Clone(EmbeddableEditorOwnerBase defaultOwner)
         {
-            FormattedLinkEditor embeddableRendererBase = new FormattedLinkEditor();
+            FormattedLinkEditor embeddableRendererBase = new FormattedLinkEditor(defaultOwner);
             // The copy takes its settings, including the shared visited-links manager, from this
             // editor.
             embeddableRendererBase.InitializeFrom(this);
@@ -161,7 +161,7 @@ namespace Infragistics.Win.FormattedLinkLabel
                 // Setting the value outside edit mode throws InvalidOperationException.
                 this.EnsureInEditMode( );
 
-                value = this.GetDataFilteredDestinationValue( value, 
+                base.Value = this.GetDataFilteredDestinationValue( value, 
                     ConversionDirection.OwnerToEditor, this.ElementBeingEdited.Owner, this.ElementBeingEdited.OwnerContext );
             }
         }

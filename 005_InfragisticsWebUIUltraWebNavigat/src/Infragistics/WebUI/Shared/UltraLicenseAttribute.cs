@@ -3,10 +3,10 @@ namespace Infragistics.WebUI.Shared {
     using Infragistics.WebUI.Shared;
 
     /// <summary>
-    /// Applied at assembly level. It links the licensed component name to the product records
+    /// Applied to the licensed classes (and assemblies). It links the licensed component name to the product records
     /// listed below.
     /// </summary>
-    [System.AttributeUsageAttribute(AttributeTargets.Assembly)]
+    [System.AttributeUsageAttribute(AttributeTargets.Assembly | AttributeTargets.Class)]
     internal sealed class UltraLicenseAttribute : UltraLicenseAttributeBase {
         private static UltraProductInfoBase[] products;
 

@@ -1,0 +1,115 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace QuoteAdvantage.Tests
+{
+	/// <summary>
+	/// Answers the modal forms a job opens, in the order they open: each step gets the next form
+	/// and runs from that form's own message loop, so a step may open further forms itself.
+	/// </summary>
+	sealed class Ui
+	{
+		internal const BindingFlags Any = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		public readonly List<string> Messages = new List<string>();
+		readonly Queue<Action<Form>> steps;
+		readonly HashSet<Form> seen = new HashSet<Form>();
+		string failure;
+
+		Ui(Action<Form>[] steps)
+		{
+			this.steps = new Queue<Action<Form>>(steps);
+		}
+
+		public static Ui Run(Action job, params Action<Form>[] steps)
+		{
+			Ui ui = new Ui(steps);
+			Timer timer = new Timer();
+			timer.Interval = 30;
+			timer.Tick += ui.Tick;
+			timer.Start();
+			try { job(); }
+			finally { timer.Dispose(); }
+			Assert.True(ui.failure == null, ui.failure);
+			Assert.Empty(ui.steps);
+			return ui;
+		}
+
+		void Tick(object sender, EventArgs e)
+		{
+			Form top = null;
+			foreach (Form form in new ArrayList(Application.OpenForms))
+				if (form.Modal && form.Visible && !seen.Contains(form))
+					top = form;
+			if (top == null)
+				return;
+			seen.Add(top);
+			FieldInfo text = top.GetType().GetField("msgbox_text", Any);
+			if (text != null)
+				Messages.Add((string)text.GetValue(top));
+			if (steps.Count == 0)
+			{
+				failure = failure ?? "unexpected " + top.GetType().Name + ": " + (text == null ? top.Text : Messages[Messages.Count - 1]);
+				top.DialogResult = DialogResult.Cancel;
+				return;
+			}
+			Action<Form> step = steps.Dequeue();
+			top.BeginInvoke((MethodInvoker)delegate
+			{
+				try { step(top); }
+				catch (Exception ex)
+				{
+					failure = failure ?? ex.ToString();
+					top.DialogResult = DialogResult.Cancel;
+				}
+			});
+		}
+
+		public static Action<Form> Answer(DialogResult result)
+		{
+			return form => form.DialogResult = result;
+		}
+
+		public static object Field(object target, string name)
+		{
+			for (Type type = target.GetType(); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(name, Any | BindingFlags.DeclaredOnly);
+				if (field != null)
+					return field.GetValue(target);
+			}
+			throw new MissingFieldException(target.GetType().Name, name);
+		}
+
+		public static void SetField(object target, string name, object value)
+		{
+			target.GetType().GetField(name, Any).SetValue(target, value);
+		}
+
+		public static object Call(object target, string name, params object[] args)
+		{
+			try { return target.GetType().GetMethod(name, Any).Invoke(target, args); }
+			catch (TargetInvocationException ex) { throw ex.InnerException; }
+		}
+
+		public static void Type(Form form, string control, string text)
+		{
+			((Control)Field(form, control)).Text = text;
+		}
+
+		public static void Click(Form form, string button)
+		{
+			((Button)Field(form, button)).PerformClick();
+		}
+
+		public static void Check(Form form, string button)
+		{
+			((RadioButton)Field(form, button)).Checked = true;
+		}
+	}
+}

@@ -1,0 +1,66 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Xml;
+using Infragistics.WebUI.UltraWebNavigator;
+using Xunit;
+
+public class NavigatorTests
+{
+	[Fact]
+	public void TreeAndMenuRefuseWithoutLicence()
+	{
+		Assert.Throws<LicenseException>(() => new UltraWebTree());
+		Assert.Throws<LicenseException>(() => new UltraWebMenu());
+	}
+
+	private static Nodes Sample()
+	{
+		Nodes nodes = new Nodes();
+		Node bikes = nodes.Add("Bikes", (object)"c1");
+		bikes.Nodes.Add("Road", (object)"p1");
+		bikes.Nodes.Add("Mountain", (object)"p2");
+		nodes.Add("Parts", (object)"c2").Nodes.Add("road", (object)"p3");
+		return nodes;
+	}
+
+	[Fact]
+	public void NodesGiveIdsAndNullOutOfRange()
+	{
+		Nodes nodes = Sample();
+		Assert.Equal("_1_2", nodes[0].Nodes[1].GetIdString());
+		Assert.Same(nodes[0], nodes[0].Nodes[0].Parent);
+		Assert.Null(nodes[5]);
+	}
+
+	[Fact]
+	public void SearchWalksDepthFirstAndContinuesAfterStart()
+	{
+		Nodes nodes = Sample();
+		Node first = nodes.Search("road", null, null, false);
+		Assert.Equal("p1", first.Tag);
+		Assert.Equal("p3", nodes.Search("road", null, first, false).Tag);
+		Assert.Equal("p3", nodes.Search("road", null, null, true).Tag);
+		Assert.Equal("Mountain", nodes.Search(null, "p2", null, false).Text);
+		Assert.Null(nodes.Search("Nothing", null, null, false));
+	}
+
+	[Fact]
+	public void ParserAppliesChangesAndListsTheirEvents()
+	{
+		Node node = Sample()[0];
+		XmlDocument doc = new XmlDocument();
+		doc.LoadXml("<Node_1 Expanded='true' Checked='true' Text='Cycles' Add='x' />");
+		ArrayList events = new ArrayList();
+		ClientStateXmlParser.ProcessXmlData(null, doc.DocumentElement, node, true, events);
+		Assert.True(node.Expanded);
+		Assert.True(node.Checked);
+		Assert.Equal("Cycles", node.Text);
+		Assert.Equal(3, events.Count);
+		Assert.Equal("Bikes", ((System.Web.UI.Triplet)events[2]).Third);
+
+		events.Clear();
+		ClientStateXmlParser.ProcessXmlData(null, doc.DocumentElement, node, true, events);
+		Assert.Empty(events);
+	}
+}
