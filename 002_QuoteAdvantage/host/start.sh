@@ -29,6 +29,6 @@ fi
 pids="$pids $!"
 sed -e "s|@RUN@|$run|g" -e "s|@PORT@|$port|g" -e "s|@FCGI@|$fcgi|g" -e "s|@APP@|$app|g" \
   "$here/nginx.conf.template" > "$run/nginx.conf"
-nginx -p "$run" -c "$run/nginx.conf" & pids="$pids $!"
+nginx -p "$run" -e "$run/nginx-error.log" -c "$run/nginx.conf" & pids="$pids $!"
 echo "QuoteAdvantage at http://127.0.0.1:$port/QuoteAdvantageWeb/"
 wait

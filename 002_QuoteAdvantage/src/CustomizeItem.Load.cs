@@ -45,7 +45,6 @@ namespace QuoteAdvantage
 
 			BuildControlList(nodeCategoryRoot);
 
-			lnkUpdatePrice.Visible = !objQuote.IsReadOnly;
 			lblConfigWarning.Visible = false;
 
 			if (!IsPostBack)

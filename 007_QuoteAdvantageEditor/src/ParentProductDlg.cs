@@ -455,8 +455,9 @@ namespace QuoteAdvantageEditor
 		private void btnOK_Click(object sender, System.EventArgs e)
 		{
 			// Validate ProductID
-			if ( RefreshProduct() == null )
+			if ( eng.LoadProductFromProductNumber(txtProductId.Text) == null )
 			{
+				RefreshProduct();
 				MessageBox.Show(this, "Product ID " + txtProductId.Text + " not found.", "QuoteAdvantage Editor");
 				return;
 			}

@@ -25,7 +25,7 @@ namespace Infragistics.Win.UltraWinTree
 		public UltraTreeColumnSet RootColumnSet;
 	}
 
-	/// <summary>Behaviour settings the tree is given; a TreeView selects single nodes and toggles on double-click already.</summary>
+	/// <summary>Behaviour settings the tree is given, kept only: the tree selects one node, and the DoubleClick handlers expand nodes themselves.</summary>
 	public class Override
 	{
 		public NodeDoubleClickAction NodeDoubleClickAction;

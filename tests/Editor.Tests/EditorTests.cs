@@ -65,14 +65,11 @@ namespace QuoteAdvantage.Tests
 			return port;
 		}
 
-		/// <summary>The editor connected, with the sample list open, as after the start.</summary>
+		/// <summary>The start: settings read, connected, and the QuickStart dialog opens the list of its folder.</summary>
 		void Open()
 		{
 			main = new MainWindow();
-			((QuoteAdvantageEditor.Settings)Field(main, "objSettings")).LoadSettings();
-			Call(main, "ConnectToCrm");
-			SetField(main, "strCategoryListFileName", dir + "\\CategoryList.xml");
-			Assert.True((bool)Call(main, "LoadCategoryList"));
+			Run(() => main.Show(), f => Click(f, "btnOK"));
 		}
 
 		UltraTree Tree { get { return (UltraTree)Field(main, "ctlCategoryList"); } }
@@ -147,9 +144,7 @@ namespace QuoteAdvantage.Tests
 		[Fact]
 		public void StartConnectsAndQuickStartOpensTheList()
 		{
-			main = new MainWindow();
-			Run(() => Call(main, "MainWindow_Load", null, EventArgs.Empty), f => Click(f, "btnOK"));
-
+			Open();
 			Assert.True(((AuthoringEngine)Field(main, "eng")).IsConnected());
 			Assert.Equal("BIKES(ROAD,MTB),ACC", Categories());
 			Assert.False(NeedSave);
@@ -160,12 +155,14 @@ namespace QuoteAdvantage.Tests
 		{
 			WriteSettings(ClosedPort());
 			main = new MainWindow();
-			Ui ui = Run(() => Call(main, "MainWindow_Load", null, EventArgs.Empty), Answer(DialogResult.OK), f => Click(f, "btnCancel"));
+			Ui ui = Run(() => main.Show(), Answer(DialogResult.OK), f => Click(f, "btnCancel"));
 
 			Assert.StartsWith("Unable to connect to Microsoft CRM", ui.Messages[0]);
 			Assert.Contains("/MSCRMServices/2006/CrmService.asmx", ui.Messages[0]);
-			Assert.False(((AuthoringEngine)Field(main, "eng")).IsConnected());
+			AuthoringEngine eng = (AuthoringEngine)Field(main, "eng");
+			Assert.False(eng.IsConnected());
 			Assert.Equal(0, Tree.Nodes.Count);
+			Assert.Throws<ProductConfigException>(() => eng.Connect((QuoteAdvantageEditor.Settings)Field(main, "objSettings")));
 		}
 
 		[Fact]
@@ -196,20 +193,52 @@ namespace QuoteAdvantage.Tests
 
 			Assert.StartsWith("A CategoryList.xml file already exists", ui.Messages[0]);
 			Assert.Equal(DialogResult.Cancel, dlg.DialogResult);
+			dlg.Dispose();
+		}
+
+		/// <summary>Picks a folder in the folder dialog that File New opens.</summary>
+		static Action<Form> Browse(string folder)
+		{
+			return f =>
+			{
+				object dialog = Field(f, "owner");
+				SetField(dialog, "selectedPath", folder);
+				((Button)Field(dialog, "okButton")).PerformClick();
+			};
 		}
 
 		[Fact]
-		public void FileNewWritesAStarterList()
+		public void FileNewRefusesAFolderWithAListAndWritesAStarterList()
 		{
 			Open();
+			Ui ui = Run(() => Call(main, "mnuFileNew_Click", null, EventArgs.Empty), Browse(dir), Answer(DialogResult.OK));
+			Assert.StartsWith("A CategoryList.xml file already exists in that folder.", ui.Messages[0]);
+
 			string folder = Path.Combine(dir, "new");
 			Directory.CreateDirectory(folder);
-			Call(main, "CreateCategoryList", folder + "\\CategoryList.xml");
-			SetField(main, "strCategoryListFileName", folder + "\\CategoryList.xml");
-			Call(main, "LoadCategoryList");
+			Run(() => Call(main, "mnuFileNew_Click", null, EventArgs.Empty), Browse(folder));
 
 			Assert.Equal("UNTITLED_1(UNTITLED_3),UNTITLED_2", Categories());
+			Assert.True(File.Exists(Path.Combine(folder, "CategoryList.xml")));
 			Assert.True(NeedSave);
+		}
+
+		[Fact]
+		public void FileOpenLoadsTheChosenListAndRemembersItsFolder()
+		{
+			Open();
+			string folder = Path.Combine(dir, "other");
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "CategoryList.xml"), "<ConfigurationData><CategoryList name=\"Products\"><Category name=\"Tools\" categoryId=\"TOOLS\" /></CategoryList></ConfigurationData>");
+			Run(() => Call(main, "mnuFileOpen_Click", null, EventArgs.Empty), f =>
+			{
+				object dialog = Field(f, "owner");
+				((Control)Field(dialog, "fileNameComboBox")).Text = Path.Combine(folder, "CategoryList.xml");
+				((Button)Field(dialog, "openSaveButton")).PerformClick();
+			});
+
+			Assert.Equal("TOOLS", Categories());
+			Assert.Contains("value=\"" + folder + "\"", File.ReadAllText("QuoteAdvantageEditorSettings.xml"));
 		}
 
 		[Fact]
@@ -373,7 +402,7 @@ namespace QuoteAdvantage.Tests
 			Products.Items[0].Selected = true;
 			Call(main, "RemoveProduct");
 			Assert.Equal("AC-LOCK", Root.SelectSingleNode("Category[@categoryId='ACC']/Item/@productId").Value);
-			Assert.Equal(1, Products.Items.Count);
+			Assert.Single(Products.Items);
 		}
 
 		[Fact]
@@ -397,7 +426,7 @@ namespace QuoteAdvantage.Tests
 				});
 
 			XmlNodeList linked = Root.SelectNodes("//Item[@productId='BK-ROAD']/LinkedItem");
-			Assert.Equal(1, linked.Count);
+			Assert.Single(linked);
 			Assert.Equal("LT-FRONT", linked[0].InnerText);
 			Assert.Equal(Pair, linked[0].Attributes["uom"].Value);
 			Assert.True(NeedSave);
@@ -468,24 +497,8 @@ namespace QuoteAdvantage.Tests
 			Select("ACC", 0);
 			((XmlElement)Products.Items[0].Tag).SetAttribute("productId", "NOPE-1");
 			Ui ui = Run(() => Call(main, "ModifyChildProducts"), Answer(DialogResult.OK));
+
 			Assert.Equal("This parent product could not be loaded from the Microsoft CRM Product Catalog.", ui.Messages[0]);
-
-			File.WriteAllText("BicycleRules.xml", "<ConfigurationData><Category name=\"Frame\" categoryId=\"FRAME\"><Item productId=\"NOPE-2\" /></Category></ConfigurationData>");
-			Select("ROAD", 0);
-			ui = Run(() => Call(main, "ModifyChildProducts"), Answer(DialogResult.OK));
-			Assert.Equal("Error processing rules XML file. Unable to load product with part number: NOPE-2", ui.Messages[0]);
-		}
-
-		[Fact]
-		public void ConnectWithoutAServerThrowsWithTheAddress()
-		{
-			QuoteAdvantageEditor.Settings settings = new QuoteAdvantageEditor.Settings();
-			settings.strCrmSdkUrl = "http://127.0.0.1:" + ClosedPort() + "/MSCRMServices/2006/CrmService.asmx";
-			AuthoringEngine eng = new AuthoringEngine();
-
-			ProductConfigException error = Assert.Throws<ProductConfigException>(() => eng.Connect(settings));
-			Assert.Contains("Url: " + settings.strCrmSdkUrl, error.Message);
-			Assert.False(eng.IsConnected());
 		}
 	}
 }

@@ -34,7 +34,13 @@ namespace QuoteAdvantage.Tests
 			timer.Tick += ui.Tick;
 			timer.Start();
 			try { job(); }
-			finally { timer.Dispose(); }
+			finally
+			{
+				timer.Dispose();
+				foreach (Form form in ui.seen)
+					if (!form.Visible)
+						form.Dispose();
+			}
 			Assert.True(ui.failure == null, ui.failure);
 			Assert.Empty(ui.steps);
 			return ui;
