@@ -67,7 +67,7 @@ namespace QuoteAdvantage
         {
 
             // sets the locale-specific resources
-            m_mgrResource = new ResourceManager("QuoteAdvantage.strings", typeof(GenerateSampleData).Assembly);
+            m_mgrResource = new ResourceManager("QuoteAdvantage.strings", typeof(CustomizeQuote).Assembly);
 			
             eng = new Engine(Trace, m_mgrResource);
 

@@ -58,7 +58,7 @@ namespace QuoteAdvantage
       System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo((string)Request.UserLanguages[0]);
 
       // Load Resources
-      m_mgrResource = new ResourceManager("QuoteAdvantage.strings", typeof(QuoteAdvantage.PrintQuote).Assembly);
+      m_mgrResource = new ResourceManager("QuoteAdvantage.strings", typeof(QuoteAdvantage.CustomizeQuote).Assembly);
       
       // Retrive the Business Logic
       if (Trace.IsEnabled)
