@@ -27,22 +27,38 @@ namespace QuoteAdvantage.Tests
 
 		public EditorTests()
 		{
-			Directory.CreateDirectory(dir);
-			foreach (string name in new string[] { "CategoryList.xml", "BicycleRules.xml" })
-				File.Copy(Path.Combine(CrmStandIn.RepoRoot, "Sample Data", "Bicycle", name), Path.Combine(dir, name));
-			Environment.CurrentDirectory = dir;
-			WriteSettings(crm.Port);
+			try
+			{
+				Directory.CreateDirectory(dir);
+				foreach (string name in new string[] { "CategoryList.xml", "BicycleRules.xml" })
+					File.Copy(Path.Combine(CrmStandIn.RepoRoot, "Sample Data", "Bicycle", name), Path.Combine(dir, name));
+				Environment.CurrentDirectory = dir;
+				WriteSettings(crm.Port);
+			}
+			catch
+			{
+				// xunit calls no Dispose when the constructor fails: stop the stand-in here.
+				Environment.CurrentDirectory = oldDir;
+				crm.Dispose();
+				throw;
+			}
 		}
 
 		public void Dispose()
 		{
-			if (main != null)
-				main.Dispose();
-			Environment.CurrentDirectory = oldDir;
-			foreach (string file in Directory.GetFiles(dir))
-				File.SetAttributes(file, FileAttributes.Normal);
-			Directory.Delete(dir, true);
-			crm.Dispose();
+			try
+			{
+				if (main != null)
+					main.Dispose();
+			}
+			finally
+			{
+				Environment.CurrentDirectory = oldDir;
+				crm.Dispose();
+				foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
+					File.SetAttributes(file, FileAttributes.Normal);
+				Directory.Delete(dir, true);
+			}
 		}
 
 		void WriteSettings(int port)
@@ -230,11 +246,18 @@ namespace QuoteAdvantage.Tests
 			string folder = Path.Combine(dir, "other");
 			Directory.CreateDirectory(folder);
 			File.WriteAllText(Path.Combine(folder, "CategoryList.xml"), "<ConfigurationData><CategoryList name=\"Products\"><Category name=\"Tools\" categoryId=\"TOOLS\" /></CategoryList></ConfigurationData>");
+			// The dialog starts in a folder that Mono picks from $HOME's state (its last folder, or a virtual
+			// Desktop whose real folder may be missing), so go to the folder first, as typing a folder does.
 			Run(() => Call(main, "mnuFileOpen_Click", null, EventArgs.Empty), f =>
 			{
 				object dialog = Field(f, "owner");
-				((Control)Field(dialog, "fileNameComboBox")).Text = Path.Combine(folder, "CategoryList.xml");
-				((Button)Field(dialog, "openSaveButton")).PerformClick();
+				Control name = (Control)Field(dialog, "fileNameComboBox");
+				Button open = (Button)Field(dialog, "openSaveButton");
+				((ListView)Field(dialog, "mwfFileView")).SelectedItems.Clear();
+				name.Text = folder;
+				open.PerformClick();
+				name.Text = "CategoryList.xml";
+				open.PerformClick();
 			});
 
 			Assert.Equal("TOOLS", Categories());

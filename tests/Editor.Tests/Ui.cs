@@ -20,6 +20,7 @@ namespace QuoteAdvantage.Tests
 		readonly Queue<Action<Form>> steps;
 		readonly HashSet<Form> seen = new HashSet<Form>();
 		string failure;
+		int idle;
 
 		Ui(Action<Form>[] steps)
 		{
@@ -48,12 +49,26 @@ namespace QuoteAdvantage.Tests
 
 		void Tick(object sender, EventArgs e)
 		{
-			Form top = null;
+			Form top = null, open = null;
 			foreach (Form form in new ArrayList(Application.OpenForms))
-				if (form.Modal && form.Visible && !seen.Contains(form))
-					top = form;
+				if (form.Modal && form.Visible)
+				{
+					open = form;
+					if (!seen.Contains(form))
+						top = form;
+				}
 			if (top == null)
+			{
+				// A form its step answered that stays open with nothing new for about 30 s is stuck.
+				idle = open == null ? 0 : idle + 1;
+				if (idle > 1000)
+					failure = failure ?? "still open after its step: " + open.GetType().Name + " " + open.Text;
+				// After a failure, close what is left so the job returns and the test fails instead of hanging.
+				if (failure != null && open != null)
+					open.DialogResult = DialogResult.Cancel;
 				return;
+			}
+			idle = 0;
 			seen.Add(top);
 			FieldInfo text = top.GetType().GetField("msgbox_text", Any);
 			if (text != null)
