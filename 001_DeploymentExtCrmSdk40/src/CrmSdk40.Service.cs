@@ -83,8 +83,6 @@ namespace DeploymentExt.CrmSdk40 {
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2006/WebServices")]
     public class CrmDateTime {
-        [System.Xml.Serialization.XmlTextAttribute()]
-        public string Value;
     }
 
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.microsoft.com/crm/2006/Query")]

@@ -157,7 +157,6 @@ namespace QuoteAdvantage
 		public void Init(Quote objQuote, Product objProduct)
 		{
 			QuoteOwner = objQuote;
-			ConfigParentId = Guid.Empty;
 			ProductId = objProduct.ProductId;
 			ProductNumber = objProduct.ProductNumber;
 			Name = objProduct.Name;
@@ -171,10 +170,6 @@ namespace QuoteAdvantage
 			if (UnitOfMeasureId == Guid.Empty)
 				UnitOfMeasureId = objProduct.DefaultUnitOfMeasureId;
 			PricePerUnit = objProduct.Price;
-			Quantity = 1;
-			ManualDiscountAmount = 0;
-			PercentDiscount = 0;
-			PercentMarkup = 0;
 		}
 		/// <summary>
 		/// Same as above for an option of objParentItem.
@@ -225,11 +220,7 @@ namespace QuoteAdvantage
 		/// </summary>
 		public QuoteDetail FindChildItem(string strProductNumber, string strCategoryId)
 		{
-			ArrayList listItems = FindChildItemList(strProductNumber, strCategoryId);
-
-			if (listItems.Count == 0)
-				return (null);
-			return ((QuoteDetail)listItems[0]);
+			return (QuoteOwner.FindCategoryItem(this, strCategoryId, strProductNumber));
 		}
 		/// <summary>
 		/// The first child with this product number in any category, or null.

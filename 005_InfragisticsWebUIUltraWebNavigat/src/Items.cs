@@ -39,29 +39,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			return item;
 		}
 
-		public Item Add(string text)
-		{
-			return Add(new Item(text, null));
-		}
-
-		/// <summary>
-		/// An index past the end appends.
-		/// </summary>
-		public Item Insert(int index, Item item)
-		{
-			if (index >= this.List.Count)
-				this.List.Add(item);
-			else
-				this.List.Insert(index, item);
-			item._ownerLeafs = this;
-			if (_isTrackingViewState)
-			{
-				((IStateManager)item).TrackViewState();
-				item.SetDirty();
-			}
-			return item;
-		}
-
 		bool IStateManager.IsTrackingViewState
 		{
 			get { return _isTrackingViewState; }

@@ -88,20 +88,5 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			List.Add(level);
 			return level;
 		}
-
-		/// <summary>
-		/// The level for a depth, created when there is none yet.
-		/// </summary>
-		public Level Add(int index)
-		{
-			Level l = item(index);
-			if (l == null)
-			{
-				l = new Level();
-				l.Index = index;
-				List.Add(l);
-			}
-			return l;
-		}
 	}
 }

@@ -22,11 +22,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			return style;
 		}
 
-		public void Remove(Style style)
-		{
-			List.Remove(style);
-		}
-
 		/// <summary>
 		/// The style whose CssClass is the name given, ignoring case; null when there is none.
 		/// </summary>

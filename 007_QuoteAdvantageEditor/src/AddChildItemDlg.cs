@@ -33,10 +33,6 @@ namespace QuoteAdvantageEditor
 			{
 				return strItemType;
 			}
-			set
-			{
-				strItemType = value;
-			}
 		}
 
 		/// <summary>

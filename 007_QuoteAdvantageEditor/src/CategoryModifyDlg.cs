@@ -212,11 +212,7 @@ namespace QuoteAdvantageEditor
 		private void CategoryModifyDlg_Load(object sender, System.EventArgs e)
 		{
 			txtName.Text = objCategoryNode.Attributes["name"].Value;
-			string strCategoryId = "";
-			if ( objCategoryNode.Attributes["categoryId"] != null )
-			{
-				strCategoryId = objCategoryNode.Attributes["categoryId"].Value;
-			}
+			string strCategoryId = ((XmlElement) objCategoryNode).GetAttribute("categoryId");
 			txtCategoryId.Text = strCategoryId;
 
 			// The products come from the catalog; numbers it doesn't know are left out.
@@ -263,11 +259,7 @@ namespace QuoteAdvantageEditor
 			}
 
 			objCategoryNode.Attributes["name"].Value = strName;
-			if ( objCategoryNode.Attributes["categoryId"] == null )
-			{
-				objCategoryNode.Attributes.Append(objCategoryNode.OwnerDocument.CreateAttribute("", "categoryId", ""));
-			}
-			objCategoryNode.Attributes["categoryId"].Value = strCategoryId;
+			((XmlElement) objCategoryNode).SetAttribute("categoryId", strCategoryId);
 
 			this.DialogResult = DialogResult.OK;
 			this.Close();

@@ -196,14 +196,15 @@ namespace QuoteAdvantageEditor
 
 		private void ChildCategoryDlg_Load(object sender, System.EventArgs e)
 		{
-			txtName.Text = GetAttribute("name");
-			txtCategoryId.Text = GetAttribute("categoryId");
+			XmlElement category = (XmlElement) objCategoryNode;
+			txtName.Text = category.GetAttribute("name");
+			txtCategoryId.Text = category.GetAttribute("categoryId");
 
 			// An unknown or missing type shows as SingleSelect.
-			ddlType.SelectedIndex = ( GetAttribute("type") == "MultiSelect" ) ? 1 : 0;
+			ddlType.SelectedIndex = ( category.GetAttribute("type") == "MultiSelect" ) ? 1 : 0;
 
 			// The default selection is one of this category's items, or none.
-			string strDefault = GetAttribute("defaultSelection");
+			string strDefault = category.GetAttribute("defaultSelection");
 			ddlDefaultSelection.Items.Clear();
 			ddlDefaultSelection.Items.Add(new ListItem("[None]", ""));
 			ddlDefaultSelection.SelectedIndex = 0;
@@ -229,30 +230,14 @@ namespace QuoteAdvantageEditor
 				return;
 			}
 
-			SetAttribute("name", txtName.Text.Trim());
-			SetAttribute("categoryId", txtCategoryId.Text.Trim());
-			SetAttribute("type", ddlType.Text);
-			SetAttribute("defaultSelection", ((ListItem) ddlDefaultSelection.SelectedItem).Value);
+			XmlElement category = (XmlElement) objCategoryNode;
+			category.SetAttribute("name", txtName.Text.Trim());
+			category.SetAttribute("categoryId", txtCategoryId.Text.Trim());
+			category.SetAttribute("type", ddlType.Text);
+			category.SetAttribute("defaultSelection", ((ListItem) ddlDefaultSelection.SelectedItem).Value);
 
 			this.DialogResult = DialogResult.OK;
 			this.Close();
-		}
-
-		private string GetAttribute(string strName)
-		{
-			XmlAttribute atr = objCategoryNode.Attributes[strName];
-			return ( atr == null ) ? "" : atr.Value;
-		}
-
-		private void SetAttribute(string strName, string strValue)
-		{
-			XmlAttribute atr = objCategoryNode.Attributes[strName];
-			if ( atr == null )
-			{
-				atr = objCategoryNode.OwnerDocument.CreateAttribute("", strName, "");
-				objCategoryNode.Attributes.Append(atr);
-			}
-			atr.Value = strValue;
 		}
 	}
 }

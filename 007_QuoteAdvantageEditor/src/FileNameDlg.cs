@@ -31,10 +31,6 @@ namespace QuoteAdvantageEditor
 			{
 				return strFileName;
 			}
-			set
-			{
-				strFileName = value;
-			}
 		}
 
 		/// <summary>
@@ -117,16 +113,10 @@ namespace QuoteAdvantageEditor
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "New Rule File";
-			this.Load += new System.EventHandler(this.FileNameDlg_Load);
 			this.ResumeLayout(false);
 
 		}
 		#endregion
-
-		private void FileNameDlg_Load(object sender, System.EventArgs e)
-		{
-			txtFileName.Text = strFileName;
-		}
 
 		/// <summary>
 		/// The name becomes a file beside the category list, so it must be a plain file name.

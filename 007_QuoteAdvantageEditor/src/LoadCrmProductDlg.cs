@@ -51,10 +51,6 @@ namespace QuoteAdvantageEditor
 			{
 				return objSelectedProduct;
 			}
-			set
-			{
-				objSelectedProduct = value;
-			}
 		}
 
 		/// <summary>

@@ -322,7 +322,7 @@ namespace QuoteAdvantageEditor
 			// The organization gives the currency of the price and the names of the units.
 			objOrganization = eng.LoadOrganization();
 
-			txtProductId.Text = GetAttribute("productId");
+			txtProductId.Text = ((XmlElement) objProductNode).GetAttribute("productId");
 
 			// Discounting is allowed when the attribute is absent.
 			chkAllowDiscounting.Checked = true;
@@ -357,10 +357,10 @@ namespace QuoteAdvantageEditor
 			if ( product != null )
 			{
 				lblProductName.Text = product.Name;
-				lblPrice.Text = FormatPrice(product.Price);
+				lblPrice.Text = QuoteAdvantage.Product.FormatCurrency(product.Price, objOrganization.CurrencyFormatCode, objOrganization.CurrencySymbol);
 				lblDefaultUom.Text = eng.LoadUnitOfMeasure(product.DefaultUnitOfMeasureId, objOrganization);
 
-				string strCurrentUom = GetAttribute("uom");
+				string strCurrentUom = ((XmlElement) objProductNode).GetAttribute("uom");
 				ddlUnitOfMeasure.Items.Add(new ListItem("[Default]", ""));
 				ddlUnitOfMeasure.SelectedIndex = 0;
 				foreach (CrmSdk.uom item in eng.LoadUnitOfMeasureList(product))
@@ -374,26 +374,6 @@ namespace QuoteAdvantageEditor
 				}
 			}
 			return product;
-		}
-
-		/// <summary>
-		/// Currency format codes: 0 "$123.00", 1 "123.00$", 2 "$ 123.00", 3 "123.00 $".
-		/// </summary>
-		private string FormatPrice(decimal nPrice)
-		{
-			string strSymbol = objOrganization.CurrencySymbol;
-			string strAmount = nPrice.ToString("N2");
-			switch (objOrganization.CurrencyFormatCode)
-			{
-				case 1:
-					return strAmount + strSymbol;
-				case 2:
-					return strSymbol + " " + strAmount;
-				case 3:
-					return strAmount + " " + strSymbol;
-				default:
-					return strSymbol + strAmount;
-			}
 		}
 
 		/// <summary>
@@ -413,7 +393,7 @@ namespace QuoteAdvantageEditor
 				}
 			}
 
-			int iSelectedIndex = ddlRuleFileName.FindStringExact(GetAttribute("ruleFileName"));
+			int iSelectedIndex = ddlRuleFileName.FindStringExact(((XmlElement) objProductNode).GetAttribute("ruleFileName"));
 			if ( iSelectedIndex == -1 )
 			{
 				iSelectedIndex = ddlRuleFileName.FindStringExact("[None]");
@@ -462,7 +442,8 @@ namespace QuoteAdvantageEditor
 				return;
 			}
 
-			SetAttribute("productId", txtProductId.Text);
+			XmlElement item = (XmlElement) objProductNode;
+			item.SetAttribute("productId", txtProductId.Text);
 
 			// An empty uom means the product's default unit; it is written only when the Item
 			// had one or another unit is chosen.
@@ -473,37 +454,20 @@ namespace QuoteAdvantageEditor
 			}
 			if ( strUomValue != "" || objProductNode.Attributes["uom"] != null )
 			{
-				SetAttribute("uom", strUomValue);
+				item.SetAttribute("uom", strUomValue);
 			}
 
-			SetAttribute("allowDiscounting", chkAllowDiscounting.Checked.ToString().ToLower());
+			item.SetAttribute("allowDiscounting", chkAllowDiscounting.Checked.ToString().ToLower());
 
 			string strRuleFileName = ddlRuleFileName.Text;
 			if ( strRuleFileName == "[None]" )
 			{
 				strRuleFileName = "";
 			}
-			SetAttribute("ruleFileName", strRuleFileName);
+			item.SetAttribute("ruleFileName", strRuleFileName);
 
 			this.DialogResult = DialogResult.OK;
 			this.Close();
-		}
-
-		private string GetAttribute(string strName)
-		{
-			XmlAttribute atr = objProductNode.Attributes[strName];
-			return ( atr == null ) ? "" : atr.Value;
-		}
-
-		private void SetAttribute(string strName, string strValue)
-		{
-			XmlAttribute atr = objProductNode.Attributes[strName];
-			if ( atr == null )
-			{
-				atr = objProductNode.OwnerDocument.CreateAttribute("", strName, "");
-				objProductNode.Attributes.Append(atr);
-			}
-			atr.Value = strValue;
 		}
 	}
 }

@@ -51,10 +51,6 @@ namespace QuoteAdvantageEditor
 			{
 				return strFolderName;
 			}
-			set
-			{
-				strFolderName = value;
-			}
 		}
 
 		public bool FileOpenResult
@@ -62,10 +58,6 @@ namespace QuoteAdvantageEditor
 			get
 			{
 				return bFileOpenResult;
-			}
-			set
-			{
-				bFileOpenResult = value;
 			}
 		}
 

@@ -4,7 +4,7 @@
 // /MSCRMServices/2007/CrmService.asmx. Entities live in memory as plain XML elements named after the
 // entity, one child element per attribute, seeded from a data file; nothing is canned: Create stores,
 // Retrieve and RetrieveMultiple read what is stored, Update and Delete change it, ImportXml stores the
-// customizations that ExportXml returns and PublishXml publishes them.
+// customizations that ExportXml returns and PublishXml is acknowledged.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -27,7 +27,6 @@ namespace CrmServer
 		readonly string version;
 		readonly object sync = new object();
 		string customizations = "<ImportExportXml></ImportExportXml>";
-		public bool Published;
 
 		public CrmServer(string dataFile, string version)
 		{
@@ -179,11 +178,9 @@ namespace CrmServer
 					try { imported.LoadXml(Text(request, "CustomizationXml")); }
 					catch (XmlException ex) { throw new CrmFault("Import failed: the customization file is not valid XML. " + ex.Message); }
 					customizations = imported.DocumentElement.OuterXml;
-					Published = false;
 					inner = "";
 					break;
 				case "PublishXmlRequest":
-					Published = true;
 					inner = "";
 					break;
 				case "ExportXmlRequest":
@@ -274,18 +271,10 @@ namespace CrmServer
 			XmlElement orders = Child(query, "Orders");
 			if (orders != null)
 			{
-				IOrderedEnumerable<XmlElement> sorted = null;
-				foreach (XmlElement order in orders.ChildNodes.OfType<XmlElement>())
-				{
-					string attribute = Text(order, "AttributeName");
-					bool descending = Text(order, "OrderType") == "Descending";
-					Func<XmlElement, IComparable> key = e => SortKey(Text(e, attribute));
-					sorted = sorted == null
-						? (descending ? rows.OrderByDescending(key) : rows.OrderBy(key))
-						: (descending ? sorted.ThenByDescending(key) : sorted.ThenBy(key));
-				}
-				if (sorted != null)
-					rows = sorted;
+				string attribute = Text(FirstElement(orders), "AttributeName");
+				rows = Text(FirstElement(orders), "OrderType") == "Descending"
+					? rows.OrderByDescending(e => SortKey(Text(e, attribute)))
+					: rows.OrderBy(e => SortKey(Text(e, attribute)));
 			}
 			XmlElement columns = Child(query, "ColumnSet");
 			StringBuilder sb = new StringBuilder("<" + element + "><EntityName>" + entityName + "</EntityName><BusinessEntities>");
@@ -302,35 +291,24 @@ namespace CrmServer
 			return (value ?? "").ToUpperInvariant();
 		}
 
+		/// <summary>The callers' filters: And of their conditions.</summary>
 		bool Matches(XmlElement row, XmlElement filter)
 		{
-			List<bool> results = new List<bool>();
+			if (Text(filter, "FilterOperator") != "And")
+				throw new CrmFault("Unsupported filter operator " + Text(filter, "FilterOperator"));
 			XmlElement conditions = Child(filter, "Conditions");
-			if (conditions != null)
-				foreach (XmlElement condition in conditions.ChildNodes.OfType<XmlElement>())
-					results.Add(Holds(row, condition));
-			XmlElement filters = Child(filter, "Filters");
-			if (filters != null)
-				foreach (XmlElement inner in filters.ChildNodes.OfType<XmlElement>())
-					results.Add(Matches(row, inner));
-			return Text(filter, "FilterOperator") == "Or" ? results.Any(r => r) : results.All(r => r);
+			return conditions == null || conditions.ChildNodes.OfType<XmlElement>().All(c => Holds(row, c));
 		}
 
 		bool Holds(XmlElement row, XmlElement condition)
 		{
 			string value = Text(row, Text(condition, "AttributeName"));
 			string op = Text(condition, "Operator");
-			XmlElement values = Child(condition, "Values");
-			List<string> operands = values == null ? new List<string>() : values.ChildNodes.OfType<XmlElement>().Select(v => v.InnerText).ToList();
+			string operand = FirstElement(Child(condition, "Values")).InnerText;
 			switch (op)
 			{
-				case "Equal": return value != null && Same(value, operands[0]);
-				case "NotEqual": return value == null || !Same(value, operands[0]);
-				case "Like": return value != null && Like(value, operands[0]);
-				case "NotLike": return value == null || !Like(value, operands[0]);
-				case "In": return value != null && operands.Any(o => Same(value, o));
-				case "Null": return value == null || value == "";
-				case "NotNull": return value != null && value != "";
+				case "Equal": return value != null && Same(value, operand);
+				case "Like": return value != null && Like(value, operand);
 				default: throw new CrmFault("Unsupported condition operator " + op);
 			}
 		}

@@ -53,7 +53,7 @@ namespace QuoteAdvantage.Tests
 			filter.Conditions = new ConditionExpression[] { condition };
 			OrderExpression order = new OrderExpression();
 			order.AttributeName = "productnumber";
-			order.OrderType = OrderType.Descending;
+			order.OrderType = OrderType.Ascending;
 			QueryExpression query = new QueryExpression();
 			query.EntityName = EntityName.product.ToString();
 			ColumnSet columns = new ColumnSet();
@@ -80,7 +80,7 @@ namespace QuoteAdvantage.Tests
 			foreach (product p in like.BusinessEntities)
 			{
 				Assert.Contains("-", p.productnumber);
-				Assert.True(previous == null || string.Compare(previous, p.productnumber, StringComparison.OrdinalIgnoreCase) >= 0);
+				Assert.True(previous == null || string.Compare(previous, p.productnumber, StringComparison.OrdinalIgnoreCase) <= 0);
 				previous = p.productnumber;
 			}
 		}

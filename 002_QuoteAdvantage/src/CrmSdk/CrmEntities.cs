@@ -49,9 +49,7 @@ namespace QuoteAdvantage.CrmSdk {
     public class productpricelevel : BusinessEntity {
         public CrmMoney amount;
         public Lookup pricelevelid;
-        public Key productpricelevelid;
         public Lookup productid;
-        public Lookup uomid;
     }
 
     [XmlType(Namespace=CrmService.WebServicesNamespace)]
@@ -68,13 +66,11 @@ namespace QuoteAdvantage.CrmSdk {
     [XmlType(Namespace=CrmService.WebServicesNamespace)]
     public class quotedetail : BusinessEntity {
         public CrmMoney baseamount;
-        public string description;
         public CrmMoney extendedamount;
         public CrmBoolean ispriceoverridden;
         public CrmBoolean isproductoverridden;
         public CrmNumber lineitemnumber;
         public CrmMoney manualdiscountamount;
-        public Owner ownerid;
         public CrmMoney priceperunit;
         public string productdescription;
         public Lookup productid;
@@ -100,7 +96,6 @@ namespace QuoteAdvantage.CrmSdk {
 
     [XmlType(Namespace=CrmService.WebServicesNamespace)]
     public class businessunit : BusinessEntity {
-        public Key businessunitid;
         public string name;
         public UniqueIdentifier organizationid;
     }
@@ -108,7 +103,6 @@ namespace QuoteAdvantage.CrmSdk {
     [XmlType(Namespace=CrmService.WebServicesNamespace)]
     public class uom : BusinessEntity {
         public string name;
-        public Lookup organizationid;
         public CrmDecimal quantity;
         public Key uomid;
         public Lookup uomscheduleid;
@@ -116,13 +110,11 @@ namespace QuoteAdvantage.CrmSdk {
 
     [XmlType(Namespace=CrmService.WebServicesNamespace)]
     public class ProductStateInfo {
-        [XmlAttribute] public string formattedvalue;
         [XmlText] public ProductState Value;
     }
 
     [XmlType(Namespace=CrmService.WebServicesNamespace)]
     public class QuoteStateInfo {
-        [XmlAttribute] public string formattedvalue;
         [XmlText] public QuoteState Value;
     }
 
@@ -135,83 +127,49 @@ namespace QuoteAdvantage.CrmSdk {
 
     [XmlType(Namespace=CoreTypes.Namespace)]
     public class UniqueIdentifier {
-        [XmlAttribute] public bool IsNull;
-        [XmlIgnore] public bool IsNullSpecified;
         [XmlText] public System.Guid Value;
     }
 
     [XmlType(Namespace=CoreTypes.Namespace)]
-    [XmlInclude(typeof(Lookup))]
-    [XmlInclude(typeof(Owner))]
-    public abstract class CrmReference {
+    public class Lookup {
         [XmlAttribute] public string type;
-        [XmlAttribute] public string name;
         [XmlAttribute] public bool IsNull;
-        [XmlIgnore] public bool IsNullSpecified;
         [XmlText] public System.Guid Value;
-    }
-
-    [XmlType(Namespace=CoreTypes.Namespace)]
-    public class Lookup : CrmReference {
-    }
-
-    [XmlType(Namespace=CoreTypes.Namespace)]
-    public class Owner : CrmReference {
     }
 
     [XmlType(Namespace=CoreTypes.Namespace)]
     public class CrmMoney {
-        [XmlAttribute] public bool IsNull;
-        [XmlIgnore] public bool IsNullSpecified;
-        [XmlAttribute] public string formattedvalue;
         [XmlText] public decimal Value;
     }
 
     [XmlType(Namespace=CoreTypes.Namespace)]
     public class CrmDecimal {
-        [XmlAttribute] public bool IsNull;
-        [XmlIgnore] public bool IsNullSpecified;
-        [XmlAttribute] public string formattedvalue;
         [XmlText] public decimal Value;
     }
 
     [XmlType(Namespace=CoreTypes.Namespace)]
     public class CrmFloat {
-        [XmlAttribute] public bool IsNull;
-        [XmlIgnore] public bool IsNullSpecified;
-        [XmlAttribute] public string formattedvalue;
         [XmlText] public double Value;
     }
 
     [XmlType(Namespace=CoreTypes.Namespace)]
     public class CrmNumber {
-        [XmlAttribute] public bool IsNull;
-        [XmlIgnore] public bool IsNullSpecified;
-        [XmlAttribute] public string formattedvalue;
         [XmlText] public int Value;
     }
 
     [XmlType(Namespace=CoreTypes.Namespace)]
     public class CrmBoolean {
-        [XmlAttribute] public bool IsNull;
-        [XmlIgnore] public bool IsNullSpecified;
-        [XmlAttribute] public string formattedvalue;
         [XmlText] public bool Value;
     }
 
     [XmlType(Namespace=CoreTypes.Namespace)]
     public class Picklist {
         [XmlAttribute] public bool IsNull;
-        [XmlIgnore] public bool IsNullSpecified;
-        [XmlAttribute] public string name;
         [XmlText] public int Value;
     }
 
     [XmlType(Namespace=CoreTypes.Namespace)]
     public class Status {
-        [XmlAttribute] public bool IsNull;
-        [XmlIgnore] public bool IsNullSpecified;
-        [XmlAttribute] public string name;
         [XmlText] public int Value;
     }
 
@@ -231,7 +189,6 @@ namespace QuoteAdvantage.CrmSdk {
 
     [XmlType(Namespace=CoreTypes.QueryNamespace)]
     public class QueryExpression : QueryBase {
-        public bool Distinct;
         public FilterExpression Criteria;
         [XmlArrayItem("Order", IsNullable=false)]
         public OrderExpression[] Orders;
@@ -258,8 +215,6 @@ namespace QuoteAdvantage.CrmSdk {
         public LogicalOperator FilterOperator;
         [XmlArrayItem("Condition", IsNullable=false)]
         public ConditionExpression[] Conditions;
-        [XmlArrayItem("Filter", IsNullable=false)]
-        public FilterExpression[] Filters;
     }
 
     [XmlType(Namespace=CoreTypes.QueryNamespace)]

@@ -96,7 +96,6 @@ namespace QuoteAdvantage.CrmSdk {
     public class RetrieveRequest : Request {
         public TargetRetrieve Target;
         public ColumnSetBase ColumnSet;
-        public bool ReturnDynamicEntities;
     }
 
     [XmlType(Namespace=CrmService.WebServicesNamespace)]
@@ -107,7 +106,6 @@ namespace QuoteAdvantage.CrmSdk {
     [XmlType(Namespace=CrmService.WebServicesNamespace)]
     public class RetrieveMultipleRequest : Request {
         public QueryBase Query;
-        public bool ReturnDynamicEntities;
     }
 
     [XmlType(Namespace=CrmService.WebServicesNamespace)]

@@ -64,7 +64,6 @@ namespace Infragistics.WebUI.CalcEngine
 	{
 		public IUltraCalcReference Reference;
 		public ReferenceNode[] ChildReferences;
-		public bool IsLeaf;
 
 		public ReferenceNode() { }
 
@@ -72,7 +71,6 @@ namespace Infragistics.WebUI.CalcEngine
 		{
 			this.Reference = reference;
 			this.ChildReferences = childReferences;
-			this.IsLeaf = isLeaf;
 		}
 	}
 
@@ -232,8 +230,6 @@ namespace Infragistics.WebUI.CalcEngine
 		public bool IsRelative { get { return this.isRelative; } }
 
 		public RefTuple LastTuple { get { return this.tuples.Count == 0 ? null : (RefTuple)this.tuples[this.tuples.Count - 1]; } }
-
-		public int Count { get { return this.tuples.Count; } }
 
 		public IEnumerator GetEnumerator() { return this.tuples.GetEnumerator(); }
 

@@ -62,10 +62,6 @@ namespace Infragistics.WebUI.Design
 	[AttributeUsage(AttributeTargets.Property | AttributeTargets.Event)]
 	public sealed class SwitchToDesignViewAttribute : Attribute
 	{
-		private bool switchToDesignView;
-
-		public SwitchToDesignViewAttribute(bool switchToDesignView) { this.switchToDesignView = switchToDesignView; }
-
-		public bool SwitchToDesignView { get { return this.switchToDesignView; } }
+		public SwitchToDesignViewAttribute(bool switchToDesignView) { }
 	}
 }

@@ -5,14 +5,13 @@ namespace Infragistics.WebUI.Shared
 	using System.Web.UI.WebControls;
 
 	/// <summary>
-	/// The margin of the four sides of an element; an unset side is Unit.Empty.
+	/// The four sides of an element (Margin, Padding); an unset side is Unit.Empty.
 	/// </summary>
-	[PersistenceMode(PersistenceMode.InnerProperty)]
-	public class Margin : WebObjectBase
+	public abstract class BoxSides : WebObjectBase
 	{
-		public Margin() {}
+		protected BoxSides() {}
 
-		public Margin(bool trackViewState) : base(trackViewState) {}
+		protected BoxSides(bool trackViewState) : base(trackViewState) {}
 
 		private Unit Get(string key)
 		{
@@ -33,16 +32,27 @@ namespace Infragistics.WebUI.Shared
 		public Unit Left { get { return Get("Left"); } set { ViewState["Left"] = value; } }
 
 		/// <summary>
-		/// Sets each side this margin has not set from the source.
+		/// Sets each side this object has not set from the source.
 		/// </summary>
-		public void MergeWith(Margin source)
+		public void MergeWith(BoxSides source)
 		{
 			MergeValues(source);
 		}
 
-		public void CopyFrom(Margin source)
+		public void CopyFrom(BoxSides source)
 		{
 			CopyValues(source);
 		}
+	}
+
+	/// <summary>
+	/// The margin of the four sides of an element.
+	/// </summary>
+	[PersistenceMode(PersistenceMode.InnerProperty)]
+	public class Margin : BoxSides
+	{
+		public Margin() {}
+
+		public Margin(bool trackViewState) : base(trackViewState) {}
 	}
 }

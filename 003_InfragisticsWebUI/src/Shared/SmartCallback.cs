@@ -24,20 +24,14 @@ namespace Infragistics.WebUI.Shared
 	public class SmartCallback
 	{
 		private ArrayList registeredControls = new ArrayList();
-		private Page page;
 
-		private SmartCallback(Page page)
-		{
-			this.page = page;
-		}
-
-		public Page Page { get { return page; } }
+		private SmartCallback() { }
 
 		public ArrayList RegisteredControls { get { return registeredControls; } }
 
 		public static SmartCallback CreateSmartCallback(string eventArgument, Page page, Control control)
 		{
-			SmartCallback cb = new SmartCallback(page);
+			SmartCallback cb = new SmartCallback();
 			Hashtable context = new Hashtable();
 			NameValueCollection values = HttpUtility.ParseQueryString(eventArgument ?? string.Empty);
 			foreach (string key in values.AllKeys)

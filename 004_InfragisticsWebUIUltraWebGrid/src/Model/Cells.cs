@@ -100,12 +100,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			set { this.ViewState["TargetURL"] = value; }
 		}
 
-		public object Tag
-		{
-			get { return this.ViewState["Tag"]; }
-			set { this.ViewState["Tag"] = value; }
-		}
-
 		public AllowEditing AllowEditing
 		{
 			get { object o = this.ViewState["AllowEditing"]; return o == null ? AllowEditing.NotSet : (AllowEditing)o; }
@@ -286,9 +280,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			get { return index >= 0 && index < this.list.Count ? (UltraGridCell)this.list[index] : null; }
 		}
 
-		/// <summary>The cell of the column with that key.</summary>
-		public UltraGridCell this[string key] { get { return this.FromKey(key); } }
-
 		public UltraGridCell FromKey(string key)
 		{
 			UltraGridBand b = this.row.Band;
@@ -322,14 +313,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 		public void RemoveAt(int index) { this.list.RemoveAt(index); }
 
 		public void Clear() { this.list.Clear(); }
-
-		/// <summary>Moves a cell, as when its column moves.</summary>
-		internal void Move(int from, int to)
-		{
-			object c = this.list[from];
-			this.list.RemoveAt(from);
-			this.list.Insert(Math.Min(to, this.list.Count), c);
-		}
 
 		public IEnumerator GetEnumerator() { return this.list.GetEnumerator(); }
 		void ICollection.CopyTo(Array array, int index) { this.list.CopyTo(array, index); }

@@ -47,19 +47,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 		public virtual bool Cancel { get { return this.cancel; } set { this.cancel = value; } }
 	}
 
-	/// <summary>Carries the columns selected by the user.</summary>
+	/// <summary>For the event raised when the user selects columns.</summary>
 	public class SelectedColumnsEventArgs : UltraGridEventArgs
 	{
-		private SelectedColsCollection selCols;
-		internal SelectedColumnsEventArgs(SelectedColsCollection cols) { this.selCols = cols; }
-		public SelectedColsCollection SelectedColumns { get { return this.selCols; } }
+		internal SelectedColumnsEventArgs(SelectedColsCollection cols) { }
 	}
 
-	/// <summary>Carries the rows selected by the user.</summary>
+	/// <summary>For the event raised when the user selects rows.</summary>
 	public class SelectedRowsEventArgs : UltraGridEventArgs
 	{
-		private SelectedRowsCollection selRows;
-		internal SelectedRowsEventArgs(SelectedRowsCollection rows) { this.selRows = rows; }
-		public SelectedRowsCollection SelectedRows { get { return this.selRows; } }
+		internal SelectedRowsEventArgs(SelectedRowsCollection rows) { }
 	}
 }

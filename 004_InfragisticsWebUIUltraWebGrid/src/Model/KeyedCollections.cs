@@ -47,11 +47,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return -1;
 		}
 
-		public bool Exists(string key)
-		{
-			return this.IndexOf(key) >= 0;
-		}
-
 		protected int InternalAdd(IKeyedObject item)
 		{
 			return this.InternalInsert(this.list.Count, item);
@@ -204,8 +199,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			return c;
 		}
 
-		public void Insert(int index, UltraGridColumn column) { this.Insert(index, column, true); }
-
 		/// <summary>Inserts a column; <paramref name="record"/> records the operation for view state.</summary>
 		internal int Insert(int index, UltraGridColumn column, bool record)
 		{
@@ -225,8 +218,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (i >= 0)
 				this.RemoveAt(i, true);
 		}
-
-		public void RemoveAt(int index) { this.RemoveAt(index, true); }
 
 		internal void RemoveAt(int index, bool record)
 		{
@@ -297,11 +288,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		public UltraGridBand this[int index] { get { return (UltraGridBand)this.GetItem(index); } }
 
-		public UltraGridBand this[string key]
-		{
-			get { int i = this.IndexOf(key); return i < 0 ? null : (UltraGridBand)this.list[i]; }
-		}
-
 		public int IndexOf(UltraGridBand band) { return this.list.IndexOf(band); }
 
 		public int Add(UltraGridBand band)
@@ -317,8 +303,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 		public void Remove(UltraGridBand band) { this.InternalRemove(band); }
 
 		public void RemoveAt(int index) { this.InternalRemoveAt(index); }
-
-		public void Clear() { this.InternalClear(); }
 
 		protected override IKeyedObject CreateItem()
 		{

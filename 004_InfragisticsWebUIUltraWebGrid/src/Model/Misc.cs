@@ -209,40 +209,28 @@ namespace Infragistics.WebUI.UltraWebGrid
 		public int Add(CellItem item) { return this.List.Add(item); }
 	}
 
-	/// <summary>Container a cell template is instantiated in; binds to the cell's value and text.</summary>
+	/// <summary>Container a cell template is instantiated in.</summary>
 	[ToolboxItem(false)]
 	public class CellItem : Control, INamingContainer
 	{
-		private UltraGridCell cell;
-
-		public CellItem(UltraGridCell cell) { this.cell = cell; }
-
-		public UltraGridCell Cell { get { return this.cell; } }
-		public object Value { get { return this.cell.Value; } }
-		public string Text { get { return this.cell.Text; } }
+		public CellItem(UltraGridCell cell) { }
 	}
 
 	/// <summary>Container a header template is instantiated in.</summary>
 	[ToolboxItem(false)]
 	public class HeaderItem : Control, INamingContainer
 	{
-		private TemplatedColumn column;
-
-		public HeaderItem(TemplatedColumn column) { this.column = column; }
-
-		public TemplatedColumn Column { get { return this.column; } }
+		public HeaderItem(TemplatedColumn column) { }
 	}
 
 	/// <summary>Container a footer template is instantiated in; FooterSummary is the computed summary text.</summary>
 	[ToolboxItem(false)]
 	public class FooterItem : Control, INamingContainer
 	{
-		private TemplatedColumn column;
 		private string footerSummary;
 
-		public FooterItem(TemplatedColumn column) { this.column = column; }
+		public FooterItem(TemplatedColumn column) { }
 
-		public TemplatedColumn Column { get { return this.column; } }
 		public string FooterSummary { get { return this.footerSummary; } set { this.footerSummary = value; } }
 	}
 
@@ -272,13 +260,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 		public ValueListItem this[int index] { get { return (ValueListItem)this.List[index]; } }
 
 		public int Add(ValueListItem item) { return this.List.Add(item); }
-
-		public ValueListItem Add(object dataValue, string displayText)
-		{
-			ValueListItem i = new ValueListItem(dataValue, displayText);
-			this.List.Add(i);
-			return i;
-		}
 	}
 
 	/// <summary>
@@ -405,9 +386,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		public ValidatorItemsCollection() { }
 		public ValidatorItemsCollection(bool trackViewState) { this.tracking = trackViewState; }
-
-		public int Add(ValidatorItem item) { this.dirty = true; return base.Add(item); }
-		public int Add(string validatorId) { return this.Add(new ValidatorItem(validatorId)); }
 
 		internal void SetDirty() { this.dirty = true; }
 

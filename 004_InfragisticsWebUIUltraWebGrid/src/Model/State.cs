@@ -21,13 +21,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		public StateChange() { }
 
-		public StateChange(string type, string level, string value)
-		{
-			this.type = type;
-			this.level = level;
-			this.value = value;
-		}
-
 		public string Type { get { return this.type; } set { this.type = value; } }
 		public string Level { get { return this.level; } set { this.level = value; } }
 		public string Value { get { return this.value; } set { this.value = value; } }

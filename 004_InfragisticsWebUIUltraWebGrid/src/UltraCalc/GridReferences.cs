@@ -24,15 +24,11 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 
 		internal UltraWebGrid Grid { get { return this.Layout == null ? null : this.Layout.Grid; } }
 
-		internal object Context { get { return this.context; } }
-
 		/// <summary>The band whose columns names are looked up in.</summary>
 		internal virtual UltraGridBand BandContext { get { return null; } }
 
 		/// <summary>Changes whenever rows under the reference are added, removed or moved.</summary>
 		internal virtual int ParserInstanceVersion { get { return 0; } }
-
-		public override bool IsDisposedReference { get { return this.Grid == null; } }
 
 		public override bool Equals(object obj)
 		{
@@ -78,9 +74,7 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 
 		internal BandReference(UltraGridBand band) : base(band.Layout, band) { this.band = band; }
 
-		internal UltraGridBand Band { get { return this.band; } }
 		internal override UltraGridLayout Layout { get { return this.band.Layout; } }
-		internal override UltraGridBand BandContext { get { return this.band; } }
 
 		/// <summary>Bands hang under their parent band, the first band under the grid.</summary>
 		public override RefBase BaseParent
@@ -109,12 +103,6 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 			return RefUtils.CreateMissingColumnReference(this.band, name);
 		}
 
-		public override IUltraCalcReference FindSummaryItem(string name)
-		{
-			UltraGridColumn c = this.band.Columns.FromKey(name);
-			return c != null && c.HasFooter ? c.Footer.CalcReference : null;
-		}
-
 		/// <summary>
 		/// Footer formulas of a band grouped by columns count per group: once grouped, each
 		/// footer's rows are the group's rows, so their values are marked for recalculation.
@@ -131,20 +119,16 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 		}
 	}
 
-	/// <summary>A reference that carries a formula; its values are cached until valueDirtyCounter moves.</summary>
+	/// <summary>A reference with a formula; its values are cached until valueDirtyCounter moves.</summary>
 	internal abstract class FormulaRefBase : UltraWebGridRefBase
 	{
 		internal int valueDirtyCounter;
-		private string formula;
 
 		protected FormulaRefBase(UltraGridLayout layout, object context) : base(layout, context) { }
 
-		internal string Formula { get { return this.formula; } }
-
-		/// <summary>Takes the formula; its values are computed again.</summary>
+		/// <summary>The formula changed: its values are computed again.</summary>
 		internal void RegisterFormula(string formula)
 		{
-			this.formula = formula;
 			this.valueDirtyCounter++;
 		}
 	}
@@ -158,11 +142,6 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 
 		/// <summary>The reference whose formula computes this value.</summary>
 		internal abstract FormulaRefBase ContainingFormulaRef { get; }
-
-		internal bool IsValueCurrent
-		{
-			get { FormulaRefBase f = this.ContainingFormulaRef; return f == null || f.valueDirtyCounter == this.verifiedValueDirtyCounter; }
-		}
 	}
 
 	/// <summary>A column: the cells of all its rows.</summary>
@@ -174,7 +153,6 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 
 		internal UltraGridColumn Column { get { return this.column; } }
 		internal override UltraGridLayout Layout { get { return this.column.Band == null ? null : this.column.Band.Layout; } }
-		internal override UltraGridBand BandContext { get { return this.column.Band; } }
 		public override RefBase BaseParent { get { return this.column.Band == null ? null : this.column.Band.CalcReference; } }
 		public override string ElementName { get { return RefParser.EscapeString(this.column.Key == null ? this.column.Index.ToString() : this.column.Key, false); } }
 	}
@@ -188,7 +166,6 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 
 		internal ColumnFooter Footer { get { return this.footer; } }
 		internal override UltraGridLayout Layout { get { return this.footer.Band == null ? null : this.footer.Band.Layout; } }
-		internal override UltraGridBand BandContext { get { return this.footer.Band; } }
 		public override RefBase BaseParent { get { return this.footer.Band == null ? null : this.footer.Band.CalcReference; } }
 		public override string ElementName { get { return "summary(" + (this.footer.Column == null ? "" : this.footer.Column.Key) + ")"; } }
 	}
@@ -224,12 +201,10 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 
 		internal UltraGridRow Row { get { return this.row; } }
 		internal override UltraGridLayout Layout { get { return this.row.Band == null ? null : this.row.Band.Layout; } }
-		internal override UltraGridBand BandContext { get { return this.row.Band; } }
 
 		/// <summary>Rows hang under the rows collection they sit in.</summary>
 		public override RefBase BaseParent { get { return this.row.ParentCollection == null ? null : this.row.ParentCollection.CalcReference; } }
 		public override string ElementName { get { return this.row.Band == null ? "" : this.row.Band.CalcReferenceName + "(" + this.row.Index + ")"; } }
-		public override bool IsDisposedReference { get { return this.row.ParentCollection == null || base.IsDisposedReference; } }
 
 		public override IUltraCalcReference FindItem(string name)
 		{
@@ -255,9 +230,7 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 
 		internal CellReference(UltraGridCell cell) : base(null, cell) { this.cell = cell; }
 
-		internal UltraGridCell Cell { get { return this.cell; } }
 		internal override UltraGridLayout Layout { get { return this.cell.Band == null ? null : this.cell.Band.Layout; } }
-		internal override UltraGridBand BandContext { get { return this.cell.Band; } }
 		public override RefBase BaseParent { get { return this.cell.Row == null ? null : this.cell.Row.CalcReference; } }
 		public override string ElementName { get { return this.cell.Column == null ? "" : this.cell.Column.CalcReference.ElementName; } }
 
@@ -280,7 +253,6 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 			this.footer = footer;
 		}
 
-		internal RowsCollection Rows { get { return this.rows; } }
 		internal override UltraGridLayout Layout { get { return this.footer.Band == null ? null : this.footer.Band.Layout; } }
 		public override RefBase BaseParent { get { return this.rows.CalcReference; } }
 		public override string ElementName { get { return this.footer.CalcReference.ElementName; } }
@@ -307,8 +279,6 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 			this.target = target;
 		}
 
-		internal RowsCollection Rows { get { return this.rows; } }
-		internal UltraWebGridRefBase Target { get { return this.target; } }
 		internal override UltraGridLayout Layout { get { return this.target.Layout; } }
 		public override RefBase BaseParent { get { return this.rows.CalcReference; } }
 		public override string ElementName { get { return this.target.ElementName; } }

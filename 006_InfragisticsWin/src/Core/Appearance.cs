@@ -233,18 +233,6 @@ namespace Infragistics.Win
 			set { this.data.ForeColor = value; }
 		}
 
-		public Color BackColor
-		{
-			get { return this.data.BackColor; }
-			set { this.data.BackColor = value; }
-		}
-
-		public HAlign TextHAlign
-		{
-			get { return this.data.TextHAlign; }
-			set { this.data.TextHAlign = value; }
-		}
-
 		public override Image ImageBackground
 		{
 			get { return this.data.ImageBackground; }

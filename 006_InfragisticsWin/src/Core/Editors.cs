@@ -126,12 +126,6 @@ namespace Infragistics.Win
 			this.value = element.Owner.GetValue( element.OwnerContext );
 		}
 
-		public void ExitEditMode()
-		{
-			this.elementBeingEdited = null;
-			this.value = null;
-		}
-
 		/// <summary>
 		/// The value being edited; setting it repaints the element being edited.
 		/// </summary>
@@ -162,14 +156,7 @@ namespace Infragistics.Win
 		public abstract bool ComparesByValue( EmbeddableEditorOwnerBase owner, object ownerContext );
 		public abstract string DataValueToText( object valueToConvert, EmbeddableEditorOwnerBase owner, object ownerContext, bool applyFormatString );
 
-		public virtual bool IsValid
-		{
-			get
-			{
-				string message;
-				return this.IsValidValue( out message );
-			}
-		}
+		public abstract bool IsValid { get; }
 
 		/// <summary>
 		/// Whether the edited value is valid; message tells why not.

@@ -8,14 +8,7 @@ namespace Infragistics.WebUI.Design
 	[AttributeUsage(AttributeTargets.Class)]
 	public sealed class IntellisenseTargetNamespaceAttribute : Attribute
 	{
-		private string targetNamespace;
-
-		public IntellisenseTargetNamespaceAttribute(string targetNamespace)
-		{
-			this.targetNamespace = targetNamespace;
-		}
-
-		public string TargetNamespace { get { return targetNamespace; } }
+		public IntellisenseTargetNamespaceAttribute(string targetNamespace) { }
 	}
 
 	/// <summary>
@@ -25,14 +18,7 @@ namespace Infragistics.WebUI.Design
 	[AttributeUsage(AttributeTargets.Property)]
 	public sealed class ClientSideEventArgumentsAttribute : Attribute
 	{
-		private string arguments;
-
-		public ClientSideEventArgumentsAttribute(string arguments)
-		{
-			this.arguments = arguments;
-		}
-
-		public string Arguments { get { return arguments; } }
+		public ClientSideEventArgumentsAttribute(string arguments) { }
 	}
 }
 
@@ -46,13 +32,6 @@ namespace Infragistics.WebUI.Shared
 	[AttributeUsage(AttributeTargets.Property)]
 	public sealed class LinkedEventAttribute : Attribute
 	{
-		private string eventName;
-
-		public LinkedEventAttribute(string eventName)
-		{
-			this.eventName = eventName;
-		}
-
-		public string EventName { get { return eventName; } }
+		public LinkedEventAttribute(string eventName) { }
 	}
 }

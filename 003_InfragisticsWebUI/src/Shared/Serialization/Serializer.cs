@@ -67,11 +67,6 @@ namespace Infragistics.WebUI.Util.Serialization
 				ReadObject(doc.DocumentElement, obj);
 		}
 
-		public static void LoadFromXml(ISupportPresetSerialization obj, string xml, bool reset)
-		{
-			LoadPreset(obj, new StringReader(xml), reset);
-		}
-
 		private static Hashtable Excluded(ISupportPresetSerialization obj)
 		{
 			Hashtable names = new Hashtable();

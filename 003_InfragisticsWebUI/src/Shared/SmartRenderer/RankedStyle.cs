@@ -30,8 +30,6 @@ namespace Infragistics.WebUI.WebControls.SmartRenderer
 		}
 
 		public Style Style { get { return style; } }
-		public string ClassName { get { return className; } }
-		public int Rank { get { return rank; } }
 
 		public int CompareTo(object obj)
 		{

@@ -29,8 +29,6 @@ namespace Infragistics.WebUI.WebControls
 				((IStateManager)this.viewState).TrackViewState();
 		}
 
-		protected StateBag ViewState { get { return this.viewState; } }
-
 		[DefaultValue(""), NotifyParentProperty(true)]
 		public string Url
 		{
