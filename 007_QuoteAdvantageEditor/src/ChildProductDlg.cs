@@ -650,6 +650,7 @@ namespace QuoteAdvantageEditor
 
 				RefreshUnitOfMeasure();
 			}		
+			dlg.Dispose();
 		}
 
 		private void btnNew_Click(object sender, System.EventArgs e)
@@ -662,6 +663,7 @@ namespace QuoteAdvantageEditor
 				int iIndex = ddlRuleFileName.Items.Add( dlg.FileName );
 				ddlRuleFileName.SelectedIndex = iIndex;
 			}
+			dlg.Dispose();
 		}
 	}
 }

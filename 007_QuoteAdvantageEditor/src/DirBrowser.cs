@@ -9,7 +9,8 @@ namespace QuoteAdvantageEditor
 	{
 		// define folderBrowser object
 		// Mono leaves FolderNameEditor.FolderBrowser unwritten; the WinForms folder dialog does its job.
-		System.Windows.Forms.FolderBrowserDialog fb = new System.Windows.Forms.FolderBrowserDialog();
+		// A new one for each call, disposed once its result is read.
+		System.Windows.Forms.FolderBrowserDialog fb;
 
 		// define property variables
 		private string _description = "Choose Directory";
@@ -37,6 +38,7 @@ namespace QuoteAdvantageEditor
 		/// </summary>
 		public System.Windows.Forms.DialogResult ShowDialog()
 		{
+			fb = new System.Windows.Forms.FolderBrowserDialog();
 			fb.Description = _description;
 			// Browsing always starts at My Computer, whatever was chosen before.
 			fb.RootFolder = Environment.SpecialFolder.MyComputer;
@@ -51,6 +53,7 @@ namespace QuoteAdvantageEditor
 			{
 				_returnPath = String.Empty;
 			}
+			fb.Dispose();
 
 			return showDialogResult;
 		}

@@ -350,6 +350,7 @@ namespace QuoteAdvantageEditor
 			{
 				txtProductId.Text = dlg.SelectedProduct.ProductNumber;
 			}
+			dlg.Dispose();
 		}
 
 		private void btnAdd_Click(object sender, System.EventArgs e)

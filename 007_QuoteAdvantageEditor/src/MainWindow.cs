@@ -765,6 +765,7 @@ namespace QuoteAdvantageEditor
 						System.Windows.Forms.Cursor.Current = cursorOld;
 					}
 				}
+				dlg.Dispose();
 			}
 			this.EnableControls();
 		}
@@ -805,6 +806,7 @@ namespace QuoteAdvantageEditor
 				}
 				System.Windows.Forms.Cursor.Current = ccur;
 			}
+			dlg.Dispose();
 			this.EnableControls();
 		}
 
@@ -813,6 +815,7 @@ namespace QuoteAdvantageEditor
 			// Display the About Form
 			AboutDlg dlg = new AboutDlg ();
 			dlg.ShowDialog();
+			dlg.Dispose();
 		}
 
 		private void btnAddCategory_Click(object sender, System.EventArgs e)
@@ -893,6 +896,7 @@ namespace QuoteAdvantageEditor
 			{
 				ParentCategories.RemoveChild(node);
 			}			
+			cat_dlg.Dispose();
 		}
 
 		private void btnAddProduct_Click(object sender, System.EventArgs e)
@@ -941,6 +945,7 @@ namespace QuoteAdvantageEditor
 				// Cancel takes the unfinished Item back out, so the document is unchanged.
 				catNode.RemoveChild(itemNode);
 			}
+			dlg.Dispose();
 		}
 
 		/// <summary>
@@ -959,6 +964,7 @@ namespace QuoteAdvantageEditor
 				bNeedSave = true;
 				RefreshProductList();
 			}
+			dlg.Dispose();
 		}
 
 		private void MoveProductUp()
@@ -1022,6 +1028,7 @@ namespace QuoteAdvantageEditor
 				bNeedSave = true;
 				RefreshCategoryList();
 			}
+			CatMod.Dispose();
 		}
 
 		/// <summary>
@@ -1271,6 +1278,7 @@ namespace QuoteAdvantageEditor
 						{
 							strCategoryListFileName = dlgquick.FolderName + "\\CategoryList.xml";
 						}
+						dlgquick.Dispose();
 					}
 					this.Update();
 					LoadCategoryList();
@@ -1286,6 +1294,7 @@ namespace QuoteAdvantageEditor
 					this.ctlProductList.Items.Clear();
 				}
 			}
+			dlg.Dispose();
 
 			EnableControls();
 		}
@@ -1309,8 +1318,6 @@ namespace QuoteAdvantageEditor
 				MessageBox.Show(this, "This parent product could not be loaded from the Microsoft CRM Product Catalog.","QuoteAdvantage Editor");
 				return;
 			}
-			
-			ProductCustomizeDlg dlg = new ProductCustomizeDlg();
 			
 			string strRuleFileName = "";
 			if (itemNode.Attributes["ruleFileName"] != null)
@@ -1340,6 +1347,7 @@ namespace QuoteAdvantageEditor
 				return;
 			}
 			
+			ProductCustomizeDlg dlg = new ProductCustomizeDlg();
 			dlg.RuleFileName = strRuleFileNameFullPath;
 			dlg.ParentProduct = parentProduct;
 			dlg.Engine = eng;
@@ -1353,6 +1361,7 @@ namespace QuoteAdvantageEditor
 			{
 				MessageBox.Show(this,ex.Message,"QuoteAdvantage Editor");
 			}
+			dlg.Dispose();
 		}
 
 		private void mnuProductList_Popup(object sender, System.EventArgs e)
@@ -2015,8 +2024,12 @@ namespace QuoteAdvantageEditor
 		private void mnuHelpTopics_Click(object sender, System.EventArgs e)
 		{
 			// The relative path is resolved against the current working directory and opened with
-			// its associated program.
-			System.Diagnostics.Process.Start("User Guide.pdf");
+			// its associated program. Mono on Unix opens no document through the shell; the
+			// desktop's opener xdg-open does.
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", "\"User Guide.pdf\"");
+			else
+				System.Diagnostics.Process.Start("User Guide.pdf");
 		}
 
 		private void ctlCategoryList_DoubleClick(object sender, System.EventArgs e)
@@ -2047,6 +2060,7 @@ namespace QuoteAdvantageEditor
 			dlg.Engine=this.eng;
 			if (dlg.ShowDialog() == DialogResult.OK)
 				bNeedSave = true;
+			dlg.Dispose();
 		}
 
 		private void mnuEditParentProductLinkedItems_Click(object sender, System.EventArgs e)

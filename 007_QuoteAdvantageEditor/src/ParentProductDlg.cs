@@ -415,6 +415,7 @@ namespace QuoteAdvantageEditor
 				txtProductId.Text = dlg.SelectedProduct.ProductNumber;
 				RefreshProduct();
 			}
+			dlg.Dispose();
 		}
 
 		private void btnNew_Click(object sender, System.EventArgs e)
@@ -430,6 +431,7 @@ namespace QuoteAdvantageEditor
 				}
 				ddlRuleFileName.SelectedIndex = iIndex;
 			}
+			dlg.Dispose();
 		}
 
 		private void btnOK_Click(object sender, System.EventArgs e)

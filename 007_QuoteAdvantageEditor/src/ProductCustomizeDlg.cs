@@ -619,6 +619,7 @@ namespace QuoteAdvantageEditor
                     }
                 }
             }
+            dlg.Dispose();
         }
         /// <summary>
         /// The new Category is built detached and appended only on OK, so a cancelled dialog leaves
@@ -654,6 +655,7 @@ namespace QuoteAdvantageEditor
                 bNeedSave = true;
                 EnableControls();
             }
+            dlg.Dispose();
         }
         /// <summary>
         /// Adds an Item to the category that owns the selection: the category itself, an item's
@@ -749,6 +751,7 @@ namespace QuoteAdvantageEditor
                 {
                     node.RemoveChild(productNode);
                 }
+                dlg.Dispose();
             }
 
         }
@@ -759,8 +762,6 @@ namespace QuoteAdvantageEditor
         /// </summary>
         private void AddRule()
         {
-            RuleDlg dlg = new RuleDlg();
-
             XmlNode node = null;			
             string strNode = "";
             XmlNode rule = null;
@@ -799,6 +800,7 @@ namespace QuoteAdvantageEditor
                 rule = doc.CreateElement("", "RequiresCategory", "");
 
                 node.AppendChild(rule);
+                RuleDlg dlg = new RuleDlg();
                 dlg.InputRuleNode = rule;
                 dlg.Engine = eng;
                 dlg.ShowDialog(this);
@@ -825,6 +827,7 @@ namespace QuoteAdvantageEditor
                 {
                     node.RemoveChild(rule);
                 }
+                dlg.Dispose();
 
             }
         }
@@ -1063,6 +1066,7 @@ namespace QuoteAdvantageEditor
                 RefreshTree();
                 bNeedSave = true;
             }
+            dlg.Dispose();
         }
         /// <summary>
         /// The dialog returns a replacement element, which is swapped in at the same position.
@@ -1081,6 +1085,7 @@ namespace QuoteAdvantageEditor
                 RefreshTree();
                 bNeedSave = true;
             }
+            dlg.Dispose();
         }
         private void ModifyRule(XmlNode node)
         {
@@ -1095,6 +1100,7 @@ namespace QuoteAdvantageEditor
                 RefreshTree();
                 bNeedSave = true;
             }
+            dlg.Dispose();
         }
         /// <summary>
         /// Up and Down follow the node's position among its tree siblings. Nested Items is enabled
@@ -1227,7 +1233,6 @@ namespace QuoteAdvantageEditor
             }
 
             // return if file not specified
-            ProductCustomizeDlg dlg = new ProductCustomizeDlg();
             string strRelativeFileName = "";
             if (node.Attributes["ruleFileName"] != null) 
             {
@@ -1260,6 +1265,7 @@ namespace QuoteAdvantageEditor
                 return;
             }
 
+            ProductCustomizeDlg dlg = new ProductCustomizeDlg();
             dlg.RuleFileName = strRuleFileNameFullPath;
             dlg.ParentProduct = childProduct;
             dlg.Engine = eng;
@@ -1275,6 +1281,7 @@ namespace QuoteAdvantageEditor
             {
                 MessageBox.Show(this, e.Message, "QuoteAdvantage Editor");
             }
+            dlg.Dispose();
         }
 
         /// <summary>

@@ -584,6 +584,7 @@ namespace QuoteAdvantageEditor
 			{
 				txtNotCompatibleWithItemId.Text = dlg.SelectedProduct.ProductNumber;
 			}
+			dlg.Dispose();
 		}
 
 		private void btnSearch2_Click(object sender, System.EventArgs e)
@@ -594,7 +595,7 @@ namespace QuoteAdvantageEditor
 			{
 				txtRequiresItemId.Text = dlg.SelectedProduct.ProductNumber;
 			}
-		
+			dlg.Dispose();
 		}
 
 		private void btnLinkedItem_CheckedChanged(object sender, System.EventArgs e)
@@ -611,6 +612,7 @@ namespace QuoteAdvantageEditor
 				txtLinkedItemId.Text = dlg.SelectedProduct.ProductNumber;
 				RefreshLinkItemUom ();
 			}		
+			dlg.Dispose();
 		}
 
 		private void txtLinkedItemId_TextChanged(object sender, System.EventArgs e)

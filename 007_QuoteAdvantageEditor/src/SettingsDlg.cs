@@ -8,7 +8,8 @@ namespace QuoteAdvantageEditor
 	/// <summary>
 	/// Edits the editor's settings: the Microsoft CRM server address, the user name and password
 	/// to connect with (blank for the current logon), and the folder of the category list. OK
-	/// saves them to QuoteAdvantageEditorSettings.xml; the caller then connects again.
+	/// saves the server address and the folder to QuoteAdvantageEditorSettings.xml; the user name
+	/// and password are used for this session only. The caller then connects again.
 	/// </summary>
 	public class SettingsDlg : System.Windows.Forms.Form
 	{

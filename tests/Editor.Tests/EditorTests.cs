@@ -203,13 +203,12 @@ namespace QuoteAdvantage.Tests
 			QuickStartDlg dlg = new QuickStartDlg();
 			dlg.SettingsData = new QuoteAdvantageEditor.Settings();
 			dlg.SettingsData.LoadSettings();
-			Ui ui = Run(() => dlg.ShowDialog(),
+			Ui ui = Run(() => { dlg.ShowDialog(); dlg.Dispose(); },
 				f => { Check(f, "btnCreate"); Click(f, "btnOK"); Click(f, "btnCancel"); },
 				Answer(DialogResult.OK));
 
 			Assert.StartsWith("A CategoryList.xml file already exists", ui.Messages[0]);
 			Assert.Equal(DialogResult.Cancel, dlg.DialogResult);
-			dlg.Dispose();
 		}
 
 		/// <summary>Picks a folder in the folder dialog that File New opens.</summary>

@@ -40,7 +40,13 @@ namespace QuoteAdvantage.Tests
 				timer.Dispose();
 				foreach (Form form in ui.seen)
 					if (!form.Visible)
+					{
+						// The editor disposes each dialog once it is closed, so none is left to Mono's finalizer
+						// thread; Mono's message box and common-dialog forms are its own.
+						if (!form.IsDisposed && form.GetType().Assembly == typeof(QuoteAdvantageEditor.MainWindow).Assembly)
+							ui.failure = ui.failure ?? "not disposed: " + form.GetType().Name;
 						form.Dispose();
+					}
 			}
 			Assert.True(ui.failure == null, ui.failure);
 			Assert.Empty(ui.steps);
