@@ -7,11 +7,6 @@ namespace QuoteAdvantageEditor
 	/// </summary>
 	public class DirBrowser : System.Windows.Forms.Design.FolderNameEditor
 	{
-		// define folderBrowser object
-		// Mono leaves FolderNameEditor.FolderBrowser unwritten; the WinForms folder dialog does its job.
-		// A new one for each call, disposed once its result is read.
-		System.Windows.Forms.FolderBrowserDialog fb;
-
 		// define property variables
 		private string _description = "Choose Directory";
 		public string Description
@@ -38,7 +33,9 @@ namespace QuoteAdvantageEditor
 		/// </summary>
 		public System.Windows.Forms.DialogResult ShowDialog()
 		{
-			fb = new System.Windows.Forms.FolderBrowserDialog();
+			// define folderBrowser object, a new one for each call, disposed once its result is read.
+			// Mono leaves FolderNameEditor.FolderBrowser unwritten; the WinForms folder dialog does its job.
+			System.Windows.Forms.FolderBrowserDialog fb = new System.Windows.Forms.FolderBrowserDialog();
 			fb.Description = _description;
 			// Browsing always starts at My Computer, whatever was chosen before.
 			fb.RootFolder = Environment.SpecialFolder.MyComputer;
