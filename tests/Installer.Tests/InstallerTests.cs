@@ -198,10 +198,10 @@ namespace QuoteAdvantage.Tests
 
 			Assert.Equal(once.OuterXml, twice.OuterXml);
 			Assert.Equal(6, QadvAttributes(once).Length);
-			XmlNode item = once.SelectSingleNode("//Entity[@name='quote']/NavBar/NavBarItem");
-			Assert.Equal("Old", item.Attributes["Id"].Value);
+			Assert.Equal("a.aspx", once.SelectSingleNode("//NavBarItem[@Id='Old']").Attributes["Url"].Value);
+			XmlNode item = once.SelectSingleNode("//Entity[@name='quote']/NavBar/NavBarItem[@Id='QuoteAdvantage']");
 			Assert.Equal("/QuoteAdvantageWeb/CustomizeQuote.aspx", item.Attributes["Url"].Value);
-			Assert.Single(once.SelectNodes("//NavBarItem"));
+			Assert.Equal(2, once.SelectNodes("//NavBarItem").Count);
 			Assert.Equal("7", once.SelectSingleNode("//customization/isvintegrationcode").InnerText);
 		}
 

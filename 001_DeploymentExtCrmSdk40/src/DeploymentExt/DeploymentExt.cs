@@ -403,11 +403,11 @@ namespace DeploymentExt
             nodeNavBar.Attributes.Append(atbAttribute);
          }
 
-         // Only the first NavBarItem under the quote NavBar is examined, whatever its Id. If one
+         // Only a NavBarItem under the quote NavBar with the Id "QuoteAdvantage" is examined. If one
          // exists, it gets these Icon and Url values and no new item is added. That item must
          // already carry Icon and Url attributes, because the indexer returns null for a missing
          // one.
-         nodeNavBarItem = nodeNavBar.SelectSingleNode("NavBarItem");
+         nodeNavBarItem = nodeNavBar.SelectSingleNode("NavBarItem[@Id='QuoteAdvantage']");
 
          if (nodeNavBarItem == null)
          {
