@@ -143,6 +143,8 @@ namespace QuoteAdvantage
 		private void btnUpdateValues_Click(object sender, System.EventArgs e)
 		{
 			RefreshView();
+			txtInitialDiscount.Value = txtPercentageDiscount.Text;
+			txtInitialTargetPrice.Value = txtTargetPrice.Text;
 		}
 
 		private void RedirectToQuote()
