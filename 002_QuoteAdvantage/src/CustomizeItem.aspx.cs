@@ -689,10 +689,13 @@ namespace QuoteAdvantage
 			string strCategoryId = strCustomizeData[0];
 			string strProductNumber = strCustomizeData[1];
 
-			// Selections are saved first so the chosen item exists as a line item before it is
-			// looked up; the redirect happens only if it is found.
-			UpdatePrice();
-			ValidateConfiguration();
+			// Unless the quote is read-only, selections are saved first so the chosen item exists
+			// as a line item before it is looked up; the redirect happens only if it is found.
+			if (!objQuote.IsReadOnly)
+			{
+				UpdatePrice();
+				ValidateConfiguration();
+			}
 
 			//get the custom item
 			QuoteDetail objItem = objQuote.FindCategoryItem(objParentItem, strCategoryId, strProductNumber);
