@@ -106,8 +106,17 @@ namespace QuoteAdvantage
             }
 
             // sets the page locale settings
-            System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(Request.UserLanguages[0]);
-            System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(Request.UserLanguages[0].ToString());
+            if (Request.UserLanguages != null && Request.UserLanguages.Length > 0)
+            {
+                try
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(Request.UserLanguages[0]);
+                    System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(Request.UserLanguages[0].ToString());
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
 
             // sets the locale-specific resources
             m_mgrResource = new ResourceManager("QuoteAdvantage.strings", typeof(CustomizeQuote).Assembly);
@@ -738,6 +747,10 @@ namespace QuoteAdvantage
 
         private void btnAddItem_Click(object sender, System.EventArgs e)
         {
+            if (objQuote.IsReadOnly)
+            {
+                return;
+            }
             string strProductId = txtProductId.Text;
 
             //
@@ -753,6 +766,10 @@ namespace QuoteAdvantage
 
         private void btnRemoveItem_Click(object sender, System.EventArgs e)
         {
+            if (objQuote.IsReadOnly)
+            {
+                return;
+            }
             string strProductId = txtProductId.Text;
             RemoveItem(strProductId);
         }
