@@ -377,7 +377,7 @@ namespace QuoteAdvantage
 				{
 					foreach(XmlNode objNode in nodeCategoryList.ChildNodes)
 					{
-						if (objNode.Attributes["categoryId"].Value == objProduct.CategoryId)
+						if (objNode.NodeType == XmlNodeType.Element && objNode.Attributes["categoryId"].Value == objProduct.CategoryId)
 						{
 							foreach(XmlNode objSubNode in objNode.ChildNodes)
 							{
@@ -948,7 +948,7 @@ namespace QuoteAdvantage
 					}
 					// This Add runs only after a cache miss on productId, so the key is not
 					// already present when the product came back from CRM under that id.
-					m_objProductIdCache.Add(objProduct.ProductId, objProduct);
+					m_objProductIdCache.Add(productId, objProduct);
 				} 
 				catch(SoapException ex)
 				{
@@ -1844,6 +1844,7 @@ namespace QuoteAdvantage
 												break;
 											//	Item Linking
 											case "LinkedItem":
+												bValid = true;
 												break;
 											// An unrecognized rule element is treated as a
 											// configuration error. LinkedItem is accepted here
