@@ -243,6 +243,11 @@ namespace QuoteAdvantage
 			objProduct.ProductTypeCode = nProductTypeCode;
 			objProduct.ProductUrl = m_strProductUrl;
 			objProduct.UnitOfMeasureId = m_guidUnitOfMeasureId;
+			objProduct.OrganizationId = m_guidOrganizationId;
+			objProduct.DefaultUomScheduleId = m_guidDefaultUomScheduleId;
+			objProduct.AllowDiscounting = m_bAllowDiscounting;
+			objProduct.CustomField1 = m_strCustomField1;
+			objProduct.CustomField2 = m_strCustomField2;
 
 			return (objProduct);
 		}
@@ -425,13 +430,13 @@ namespace QuoteAdvantage
 			StringBuilder		sbXmlData = new StringBuilder(700);
 
 			sbXmlData.Append("<product>\r\n");
-			sbXmlData.Append("   <description>" + m_strDescription + "</description>\r\n");
+			sbXmlData.Append("   <description>" + System.Security.SecurityElement.Escape(m_strDescription) + "</description>\r\n");
 			sbXmlData.Append("   <iskit>0</iskit>\r\n");
-			sbXmlData.Append("   <name>" + m_strName + "</name>\r\n");
-			sbXmlData.Append("   <price>" + m_nPrice.ToString() + "</price>\r\n");
+			sbXmlData.Append("   <name>" + System.Security.SecurityElement.Escape(m_strName) + "</name>\r\n");
+			sbXmlData.Append("   <price>" + m_nPrice.ToString(System.Globalization.CultureInfo.InvariantCulture) + "</price>\r\n");
 			if (m_guidProductId != Guid.Empty)
 				sbXmlData.Append("   <productid>{" + m_guidProductId.ToString() + "}</productid>\r\n");
-			sbXmlData.Append("   <productnumber>" + m_strProductNumber + "</productnumber>\r\n");
+			sbXmlData.Append("   <productnumber>" + System.Security.SecurityElement.Escape(m_strProductNumber) + "</productnumber>\r\n");
 			sbXmlData.Append("   <organizationid>{" + m_guidOrganizationId + "}</organizationid>\r\n");
 			sbXmlData.Append("   <statecode>0</statecode>\r\n");
 			sbXmlData.Append("   <statuscode>1</statuscode>\r\n");
