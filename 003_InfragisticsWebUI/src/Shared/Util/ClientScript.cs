@@ -106,7 +106,7 @@ namespace Infragistics.WebUI.Shared.Util
 		        // The walk stops at the first type, starting from the control's own type, whose
 		        // namespace begins with "Infragistics", or at object. A type with no namespace
 		        // would give a null Namespace here.
-		        while (!t.Namespace.StartsWith("Infragistics")
+		        while ((t.Namespace == null || !t.Namespace.StartsWith("Infragistics"))
 		            && t != typeof(object))
 		            t = t.BaseType;
 		        
