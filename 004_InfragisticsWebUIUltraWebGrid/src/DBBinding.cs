@@ -313,7 +313,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 			
 			if (grid.BindingOption == BindingOption.ColumnsOnly  )
+			{
+				displayLayout.ResumeCalcManagerNotifications();
 				return;
+			}
 
 			SetRowToStart();
 			// rowsRange caps how many top-level rows are loaded per request in Xml load-on-demand
