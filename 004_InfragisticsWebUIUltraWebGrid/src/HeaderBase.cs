@@ -35,7 +35,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if(stringValue != null)
 			{
 				// An unknown name does not fail; FromString turns it into System.String.
-				return ColumnDataType.FromString(stringValue);
+				return new ColumnDataType(stringValue);
 			}
 			return base.ConvertFrom(context, culture, value);
 		}
