@@ -193,7 +193,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 							oStr.Append(QUOTE);
 							oStr.Append(QUOTE);
 							oStr.Append("]");
-							oStr.Append( j == col.ValueList.ValueListItems.Count - 1 ? ( col.NullText == null ? string.Empty : col.NullText ) : COMMA );
+							oStr.Append( j == col.ValueList.ValueListItems.Count - 1 ? string.Empty : COMMA );
 						}
 					}
 				}
