@@ -410,7 +410,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			// sbRender is a shared buffer and is cleared before each reuse.
 			sbRender.Remove(0, sbRender.Length);
-			RenderColumnHeaderPreArea(sbRender, column);
+			RenderColumnFooterPreArea(sbRender, column);
 			w(sbRender.ToString());
 		}
 		internal override void RenderColumnFooterPreArea(StringBuilder res, UltraGridColumn column) 
