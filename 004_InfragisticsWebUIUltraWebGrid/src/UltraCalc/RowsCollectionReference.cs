@@ -121,7 +121,7 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 			get
 			{
 				return this.rows == null ||
-					(this.rows.Band != null && this.rows.Band.Layout != null && this.rows.Band.Layout.Grid != null);
+					!(this.rows.Band != null && this.rows.Band.Layout != null && this.rows.Band.Layout.Grid != null);
 			}
 		}
 
