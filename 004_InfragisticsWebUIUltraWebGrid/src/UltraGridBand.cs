@@ -1014,15 +1014,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 			this.columns = columns;
 
-			// Each header and footer is appended to HeaderLayout, and its OriginX is set to the
-			// position it received there. Footers are added to the same collection as headers.
+			// Each header is appended to HeaderLayout and each footer to FooterLayout, and its
+			// OriginX is set to the position it received there.
 			for (int i = 0; i < columns.Count; i++) 
 			{
-				// Headers and footers share one collection, so the footer's OriginX follows its
-				// header's.
+				// Headers and footers go to separate collections, so each gets its own position.
 				int n = HeaderLayout.Add(columns[i].Header);
 				columns[i].Header.RowLayoutColumnInfo.OriginX = n;
-				n = HeaderLayout.Add(columns[i].Footer);
+				n = FooterLayout.Add(columns[i].Footer);
 				columns[i].Footer.RowLayoutColumnInfo.OriginX = n;
 			}
 		}
@@ -4486,11 +4485,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 				row = rowsEnum.Current;
 				// The enumerator is moved forward to the row of the previous hit, so the search
 				// resumes inside that row through FindNext.
-				while (row != grid.lastSearchedCell.Row)
+				while (row != null && row != grid.lastSearchedCell.Row)
 				{
 					rowsEnum.MoveNext();
 					row = rowsEnum.Current;
 				}
+				if (row == null)
+					return Find(grid.lookingString, grid.backwardSearch, grid.findExact);
 				while (row != null && (row.Hidden || row.FindNext() == null))
 				{
 					rowsEnum.MoveNext();
