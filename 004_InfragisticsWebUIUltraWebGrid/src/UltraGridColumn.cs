@@ -2915,7 +2915,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		internal string ConvertFromBrowserFriendly(string s)
 		{
 			// helper method to allow decoding of HTML tags
-			if (s == null || this.HTMLEncodeContent)
+			if (s == null || !this.HTMLEncodeContent)
 				return s;
 
 			return HttpUtility.HtmlDecode(s);
@@ -3220,6 +3220,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				validatorsState != null ||
 				headerState != null ||
 				footerState != null ||
+				formulaErrorStyleState != null ||
 				this.formulaErrorValue != null)
 			{
 				allStates[0] = baseState;
