@@ -3647,6 +3647,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 				this.RowExpAreaStyleDefault.Reset();
 			if (passin.HasRowStyleDefault)
 				this.RowStyleDefault.CopyFrom(passin.RowStyleDefault);
+			if (passin.HasRowExpAreaStyleDefault)
+				this.RowExpAreaStyleDefault.CopyFrom(passin.RowExpAreaStyleDefault);
 			if (this.HasSelectedGroupByRowStyleDefault)
 				this.SelectedGroupByRowStyleDefault.Reset();
 			if (passin.HasSelectedGroupByRowStyleDefault)
@@ -4068,12 +4070,12 @@ namespace Infragistics.WebUI.UltraWebGrid
             // The active cell is stored as the row's level path, then "_", then the column index,
             // which is the form RestoreActiveCell splits apart.
             if (this.ActiveCell != null && this.ActiveCell.Row != null && this.ActiveCell.Column != null)
-                this._viewState["serActiveCellString"] = GridRendererBase.concat(new StringBuilder(), new string[3] { this.ActiveCell.Row.GetRowLevel(true), "_" , this.ActiveCell.Column.Index.ToString()});
-            else _viewState["serActiveCellString"] = null;
+                this.ViewState["serActiveCellString"] = GridRendererBase.concat(new StringBuilder(), new string[3] { this.ActiveCell.Row.GetRowLevel(true), "_" , this.ActiveCell.Column.Index.ToString()});
+            else this.ViewState["serActiveCellString"] = null;
 
             if (this.ActiveRow != null)
-                this._viewState["serActiveRowString"] = this.ActiveRow.GetRowLevel(true);
-            else _viewState["serActiveRowString"] = null;
+                this.ViewState["serActiveRowString"] = this.ActiveRow.GetRowLevel(true);
+            else this.ViewState["serActiveRowString"] = null;
 
 			// Every slot is positional: states[i] here must be the same object that LoadViewState
 			// feeds states[i] to.
@@ -4246,7 +4248,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				
 			if(!flag)
 			{
-				this.Grid.UnRegisterFromCalcManager();
+				this.SuspendCalcManagerNotifications();
 			}
 			this.calcReference = null;
 
@@ -4488,25 +4490,23 @@ namespace Infragistics.WebUI.UltraWebGrid
 
         /// <summary>
         /// Walks the whole row tree, descending into each row's children before moving to its next
-        /// sibling; recursion depth grows with the number of rows.
+        /// sibling; recursion depth grows with the depth of the row tree.
         /// </summary>
         private void PrePopulateGroupByColumns(RowsCollection rows, int i)
         {
-            if (i >= rows.Count)
-                return;
-
-            if (rows[i] is GroupByRow)
+            for (; i < rows.Count; i++)
             {
-                GroupByRow gbr = rows[i] as GroupByRow;
-                UltraGridColumn column = gbr.Column;
-                if (null != column && !this.groupByColumns.Contains(column))
-                    RegisterGroupByColumn(column);
+                if (rows[i] is GroupByRow)
+                {
+                    GroupByRow gbr = rows[i] as GroupByRow;
+                    UltraGridColumn column = gbr.Column;
+                    if (null != column && !this.groupByColumns.Contains(column))
+                        RegisterGroupByColumn(column);
+                }
+
+                if (rows[i].HasChildRows)
+                    PrePopulateGroupByColumns(rows[i].Rows, 0);
             }
-
-            if (rows[i].HasChildRows)
-                PrePopulateGroupByColumns(rows[i].Rows, 0);
-
-            PrePopulateGroupByColumns(rows, ++i);
         }
 
         internal UltraGridColumn NextGroupByColumn(UltraGridColumn currentGroupByColumn)
