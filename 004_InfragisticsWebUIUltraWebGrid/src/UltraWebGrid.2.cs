@@ -409,10 +409,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 					// Integer division rounds down, so any leftover rows add one more page. For
 					// example, 25 rows with a page size of 10 give 2 pages plus 1 for the 5
 					// remaining rows, making 3.
-					pageCount = rowCount / pageSize;
+					pageCount = rowCount == 0 ? 0 : rowCount / pageSize;
 
 					// An empty grid still reports one page, so the pager never shows zero pages.
-					if (rowCount % pageSize > 0 || rowCount == 0)
+					if (rowCount == 0 || rowCount % pageSize > 0)
 						pageCount++;
 					pager.PageCount = pageCount;					
 				}
