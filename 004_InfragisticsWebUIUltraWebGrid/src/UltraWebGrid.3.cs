@@ -1036,7 +1036,8 @@ namespace Infragistics.WebUI.UltraWebGrid
             {
                 if (ver.Length > 0)
                     major = System.Convert.ToInt32(ver[0]);
-                minor = System.Convert.ToInt32(ver[1]);
+                if (ver.Length > 1)
+                    minor = System.Convert.ToInt32(ver[1]);
             }
             catch (System.ArgumentException){} /* Ignore these exceptions */
             catch (System.FormatException){}
