@@ -209,13 +209,14 @@ namespace Infragistics.WebUI.UltraWebGrid
 					{
 						TemplatedColumn column = (TemplatedColumn)row.Cells[cellIndex].Column;
 
-						// The item is looked up by the row's CollectionIndex, not the cell's
-						// CellItemIndex. Rows with no matching slot are skipped.
-						if (rowIndex < 0 || rowIndex >= column.CellItems.Count)
+						// The item is looked up by the cell's CellItemIndex. Cells with no
+						// matching slot are skipped.
+						int itemIndex = row.Cells[cellIndex].CellItemIndex;
+						if (itemIndex < 0 || itemIndex >= column.CellItems.Count)
 							continue;
 					
 						// Null entries are added to the collection, so the item can be null.
-						object objCellItem = column.CellItems[rowIndex];
+						object objCellItem = column.CellItems[itemIndex];
 						if (objCellItem != null)
 						{
 							CellItem cellItem = (CellItem)objCellItem;
