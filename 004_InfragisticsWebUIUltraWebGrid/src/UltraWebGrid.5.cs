@@ -663,7 +663,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 							}
 						}
 
-						if( this.OnUpdateRow(activeRow, updRow) )
+						if( this.OnUpdateRow(activeRow, updRow) && oldRow != null )
 						{
 							// the update was cancelled, so the changed cells get their old values back
 							for ( int i = 0; i < activeRow.Cells.Count; i++)
@@ -830,7 +830,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 							}
 						}
 						
-						deleteGridRow.DataKey = (keys != null && keys.Length == 1 ? keys[0] :  keys);
+						if (deleteGridRow != null)
+							deleteGridRow.DataKey = (keys != null && keys.Length == 1 ? keys[0] :  keys);
 					}
 					
 					// keep the cell value for OnUpdateData
