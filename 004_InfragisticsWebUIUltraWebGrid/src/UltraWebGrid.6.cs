@@ -220,10 +220,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 			if (row == null)
 			{
 				int rowNum = int.Parse(levels[0]);
-				// Only the paging offset is applied here; rowToStart is not subtracted as it is in
-				// the row and cell resolvers.
+				// The paging offset and rowToStart are applied as in the row and cell resolvers.
 				if (this.DisplayLayout.Pager.AllowPaging && this.DisplayLayout.EnableInternalRowsManagement && !this.DisplayLayout.Pager.AllowCustomPaging && this.DisplayLayout.Pager.CurrentPageIndex > 1)
 				    rowNum += ((this.DisplayLayout.Pager.CurrentPageIndex - 1) * this.DisplayLayout.Pager.PageSize);
+				else
+				if (this.DisplayLayout.XmlLoadOnDemandType == XmlLoadOnDemandType.Virtual && this.rowToStart > 0)
+					rowNum -= this.rowToStart;
 				row = DisplayLayout.Rows[rowNum];
 			}
 			for (i = 1; i < levels.Length-1 && row != null; i++)
