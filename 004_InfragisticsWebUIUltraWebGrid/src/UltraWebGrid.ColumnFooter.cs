@@ -361,7 +361,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                     }
                 }
 			}
-			else if ( column == null && this.PrimaryCollection != null )
+			else if ( column == null && this.ParentCollection != null )
                 this.ParentCollection.Remove( this );
         }
 
@@ -600,8 +600,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[EditorBrowsable(EditorBrowsableState.Advanced)]
 		public void ResetFormula()
 		{
-			// Clears only the holder; the Formula getter reloads it from ViewState.
+			// Clears the holder, the stored value and any pending formula, then updates the calc network.
 			this.FormulaHolder.Formula = null;
+			this.ViewState["Formula"] = null;
+			this.deferredFormula = null;
+			ReAddFormulaToCalcNetwork();
 		}
 
 		///
