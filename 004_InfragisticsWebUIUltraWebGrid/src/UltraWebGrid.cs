@@ -428,6 +428,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// When no changed cell produced a value, a RequiredFieldValidator receives true,
 				// so it does not report the grid as empty. Other validators receive null.
 				if ( this.Page.Validators != null && this.Page.Validators.Count > 0
+					&& validatorNumber >= 0 && validatorNumber < this.Page.Validators.Count
 					&& this.Page.Validators[validatorNumber] != null
 					&& this.Page.Validators[validatorNumber] is RequiredFieldValidator )
 					return true;
