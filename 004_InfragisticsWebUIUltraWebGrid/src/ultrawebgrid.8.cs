@@ -102,6 +102,8 @@ namespace Infragistics.WebUI.UltraWebGrid
                     {
                         if(this.Columns.Count == 0)
                         {
+                            boolNoColumns = true;
+                            boolNoCells = true;
                             UltraGridColumn column = new UltraGridColumn();
                             column.HeaderText = SR.GetString("DefaultSingleColumnName");
                             this.Columns.Add(column);
