@@ -337,8 +337,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			if ( this.Expanded ) 
 			{
 				toggle( false, all );
-				// Needs the node to be in a collection; a node that was never added throws here.
-				UltraWebTree tree = (UltraWebTree)_ownerLeafs.Control;
+				// A node that was never added to a collection has no tree, so no event is raised.
+				UltraWebTree tree = _ownerLeafs != null ? (UltraWebTree)_ownerLeafs.Control : null;
 				if(tree != null)
 					tree.OnNodeCollapse(this);
 			}
@@ -354,7 +354,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			if ( !this.Expanded ) 
 			{
 				toggle( true, all );
-				UltraWebTree tree = (UltraWebTree)_ownerLeafs.Control;
+				UltraWebTree tree = _ownerLeafs != null ? (UltraWebTree)_ownerLeafs.Control : null;
 				if(tree != null)
 					tree.OnNodeExpand(this);
 			}
