@@ -152,7 +152,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					selectedNodeImageUrl = getLeafImage(node, level);
 
 				nodeImage = selectedNodeImageUrl;
-				if (nodeImage != null && nodeImage.Length>0) 
+				if (nodeImage != null && nodeImage.Length>0 && nodeImage != "None") 
 				{
 					nodeImageString = nodeImageString + "<img " + _altText + "igimg='1' align='absmiddle' " + "src='";
 					nodeImageString += this.resolveImage(nodeImage);
@@ -219,7 +219,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				firstTime = false;
 				viewstateString.Append("[\"");
                 viewstateString.Append(rp.SelectedNode.GetIdString());
-				viewstateString.Append("\",0],");
+				viewstateString.Append("\",0]");
 			}
 
 			// Closes the array text; calling this twice appends a second terminator.
