@@ -2439,13 +2439,10 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// </summary>
 		public int ReadXmlFile(string filename, bool bReadData, bool bReadStyles)
 		{
-			// Relative file names are resolved against the application's physical folder by
-			// temporarily changing the process-wide current directory. That directory is shared by
-			// every request in the process.
+			// Relative file names are resolved against the application's physical folder; the
+			// process-wide current directory, shared by every request, is left as it is.
 			string physicalPath = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
-			string currentDirectory = Directory.GetCurrentDirectory();
-			Directory.SetCurrentDirectory(physicalPath);
-			string path = filename;
+			string path = XmlRead.ResolveAppPath(physicalPath, filename);
 			int result = -1;
 
 			try
@@ -2463,10 +2460,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				if (this.Page.Site == null || !this.Page.Site.DesignMode)
 					throw;
 			}
-
-			// This puts the process-wide current directory back to what it was before the read.
-			if (currentDirectory.Length > 0)
-				Directory.SetCurrentDirectory(currentDirectory);
 
 			return result;
 		}
@@ -2498,13 +2491,10 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			// The transform always starts from an empty item list.
 			this.Items.Clear();
 			string physicalPath = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
-			string currentDirectory = Directory.GetCurrentDirectory();
 			// As in ReadXmlFile, relative paths for both the XSLT file and the data file resolve
-			// under the application folder while the directory is switched.
-			Directory.SetCurrentDirectory(physicalPath);
+			// under the application folder.
 			XmlRead xmlRead = new XmlRead();
-			xmlRead.TransformXmlDocIn(xslFile, dataUrl, this.rp.projectProps, this.rp);
-			Directory.SetCurrentDirectory(currentDirectory);
+			xmlRead.TransformXmlDocIn(XmlRead.ResolveAppPath(physicalPath, xslFile), XmlRead.ResolveAppPath(physicalPath, dataUrl), this.rp.projectProps, this.rp);
 		}
 
 		#endregion //Xml
@@ -2651,9 +2641,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns></returns>
 		private NavRendererBase getRenderer()
 		{
-			// With no Site, or in the designer, the DHTML renderer is returned before
+			// In the designer, the DHTML renderer is returned before
 			// BrowserTarget or the request's browser is looked at.
-			if ( this.Site == null || ( this.Site != null && this.Site.DesignMode ) )
+			if ( this.rp.DesignMode || ( this.Site != null && this.Site.DesignMode ) )
 			{
 				this.renderer = new RenderDhtmlMenu( this.rp );
 				return this.renderer;
