@@ -2002,7 +2002,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>The renderer best suited to the requesting browser.</returns>
 		private NavRendererBase getRenderer()
 		{
-			if (base.Site == null || 
+			if (rp.DesignMode ||
 				(base.Site != null && base.Site.DesignMode))
 			{	// always create the DHTML Tree renderer while in the designer
 				renderer = new RenderDhtmlTree(rp);
@@ -2606,11 +2606,8 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		public void ReadXmlFile(String filename, bool bReadData, bool bReadStyles) 
 		{
 			String sPath;
-			String curPath = "";
 			String tmpPath = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
-			curPath = System.IO.Directory.GetCurrentDirectory();
-			System.IO.Directory.SetCurrentDirectory(tmpPath);
-			sPath = filename;
+			sPath = XmlRead.ResolveAppPath(tmpPath, filename);
 			
 			try
 			{
@@ -2628,8 +2625,6 @@ namespace Infragistics.WebUI.UltraWebNavigator
 					throw new Exception(exc.Message);
 				}
 			}
-			if (curPath.Length > 0)
-				System.IO.Directory.SetCurrentDirectory(curPath);	// restore original dir
 		}
 
 		/// <summary> The TreeId Constructor can read the Tree's data and styles from an
@@ -2710,13 +2705,9 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			this.Nodes.Clear();
 
 			String tmpPath = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
-			String curPath = System.IO.Directory.GetCurrentDirectory();
-			System.IO.Directory.SetCurrentDirectory(tmpPath);
          
 			XmlRead xmlReader = new XmlRead();
-			xmlReader.TransformXmlDocIn (xslFile, dataUrl, rp.projectProps, rp);
-
-			System.IO.Directory.SetCurrentDirectory(curPath);	// restore the original directory path
+			xmlReader.TransformXmlDocIn (XmlRead.ResolveAppPath(tmpPath, xslFile), XmlRead.ResolveAppPath(tmpPath, dataUrl), rp.projectProps, rp);
 		}
 
 		/// <summary> This method is used to write/save the tree's data and styles into 
@@ -2738,14 +2729,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		public void WriteXmlFile (String fileName, bool bWriteData, bool bWriteStyles)
 		{
 			String tmpPath = this.Page.Request.ServerVariables["APPL_PHYSICAL_PATH"];
-			String curPath = System.IO.Directory.GetCurrentDirectory();
-			System.IO.Directory.SetCurrentDirectory(tmpPath);
 
 			// see if we can create the stream
-			XmlTextWriter xmlWriter = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
+			XmlTextWriter xmlWriter = new XmlTextWriter(XmlRead.ResolveAppPath(tmpPath, fileName), System.Text.Encoding.UTF8);
 			WriteXmlText (xmlWriter, bWriteData, bWriteStyles);
 
-			System.IO.Directory.SetCurrentDirectory(curPath);	// restore original
 			xmlWriter.Close();
 		}
 
@@ -3579,7 +3567,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 							this.OnNodeChanged(n, (string)extra);
 							break;
 						case EventType.CheckNode:
-							bool checkState = n.Checked;
+							bool checkState = !n.Checked;
 							this.OnNodeChecked(n, checkState);
 							break;
 						case EventType.DropNode:

@@ -109,5 +109,17 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			}
 			return o;
 		}
+
+		/// <summary>
+		/// Resolves a relative file name against the application folder, leaving the process-wide
+		/// current directory as it is. URLs and rooted paths are returned as they are.
+		/// </summary>
+		internal static string ResolveAppPath(string appPath, string path)
+		{
+			Uri uri;
+			if (!Path.IsPathRooted(path) && Uri.TryCreate(path, UriKind.Absolute, out uri))
+				return path;
+			return Path.Combine(appPath, path);
+		}
 	}
 }
