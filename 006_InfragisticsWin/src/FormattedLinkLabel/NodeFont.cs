@@ -72,7 +72,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 					int argb = color.ToArgb();
 					//drop alpha because we don't set alpha in OnPaint
 					argb &= 0x00FFFFFF;
-					s = argb.ToString("x");
+					s = "#" + argb.ToString("x6");
 				}
 				Parser.AppendAttribute(sb, "color", s, true);
 			}
