@@ -71,10 +71,9 @@ namespace Infragistics.Win
 
 				this.style = value;
 
-				// Dirtying the layout in the middle of a paint would reposition the elements
-				// during that paint, so the change waits for the next layout.
-				if ( !this.IsDrawing )
-					this.DirtyChildElements();
+				// The style changes the border, so the children are marked dirty even during
+				// drawing; only the invalidate is skipped then.
+				this.DirtyChildElements( !this.IsDrawing );
 			}
 		}
 		#endregion Style
