@@ -43,7 +43,7 @@ namespace Infragistics.Win
         private int angle;
 
         /// <summary>
-        /// Set by BeforeDrawChild only for a nonzero angle and cleared by AfterDrawChild; the two
+        /// Set by BeforeDrawChild only when DrawUsingAngle and cleared by AfterDrawChild; the two
         /// calls must come in pairs.
         /// </summary>
         private System.Drawing.Drawing2D.GraphicsContainer graphicsContainer;
@@ -566,9 +566,9 @@ namespace Infragistics.Win
                 if (value == this.angle)
                     return;
 
-                // The value is stored in the range 0 to 359 and folded by its sign: -90 is stored
-                // as 90 and 370 as 10.
-                this.angle = Math.Abs(value % 360);
+                // The value is stored in the range 0 to 359: -90 is stored
+                // as 270 and 370 as 10.
+                this.angle = ((value % 360) + 360) % 360;
 
                 if (!this.IsDrawing)
                     this.DirtyChildElements(true);
@@ -834,7 +834,7 @@ namespace Infragistics.Win
         {
             // The container keeps this rotation from spilling onto later drawing; AfterDrawChild
             // ends it.
-            if (this.angle != 0)
+            if (this.DrawUsingAngle)
             {
                 // save the container in case we have to draw a z-order child (e.g. an EditorButton
                 // element which it embeds) that would otherwise get rotated
