@@ -344,12 +344,13 @@ namespace QuoteAdvantageEditor
 					// Using the upper case version of the product number so that
 					// cache lookups are not case sensitive.
 					m_objProductCache.Add(objProduct.ProductNumber.ToUpper(), objProduct);
+					objProduct = objProduct.Clone();
 				}
 			}
 			else
 			{
 				// Callers receive a copy so that edits to the returned product do not change the
-				// cached entry; a product loaded fresh is returned as the cached instance itself.
+				// cached entry.
 				objProduct = objProduct.Clone();
 				DebugMessage("   Product ID " + strProductNumber + " retrieved from cache.");
 			}
