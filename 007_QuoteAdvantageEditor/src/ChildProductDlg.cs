@@ -42,6 +42,7 @@ namespace QuoteAdvantageEditor
 		private System.Windows.Forms.ComboBox ddlRuleFileName;
 		private System.Windows.Forms.Label label4;
 		private System.Windows.Forms.CheckBox chkAllowDiscounting;
+		private string strUomProductId = null;
 
 		public ChildProductDlg()
 		{
@@ -382,6 +383,8 @@ namespace QuoteAdvantageEditor
 				
 				RefreshView();
 				
+				RefreshAllowDiscounting();
+				
 				// The form is not yet visible during Load, so it is shown first; otherwise the
 				// Focus call that follows would not take effect.
 				this.Show();
@@ -466,6 +469,10 @@ namespace QuoteAdvantageEditor
 					objOutputNode.Attributes.Append(atr);
 					// An empty uom means the "[Default]" entry, which is also what
 					// RefreshUnitOfMeasure selects when no stored value matches.
+					if ( txtProductId.Text != strUomProductId )
+					{
+						RefreshUnitOfMeasure();
+					}
 					string strUomValue = "";
 					if ( ddlUnitOfMeasure.SelectedIndex != -1 )
 					{
@@ -495,7 +502,10 @@ namespace QuoteAdvantageEditor
 					
 					// Nested content is copied from the input so child items survive the edit;
 					// only the attributes above are rewritten.
-					objOutputNode.InnerXml = objInputNode.InnerXml;
+					if ( objInputNode.Name != "EmptyItem" )
+					{
+						objOutputNode.InnerXml = objInputNode.InnerXml;
+					}
 					
 					this.DialogResult = DialogResult.OK;
 					
@@ -540,6 +550,7 @@ namespace QuoteAdvantageEditor
 			
 			// Populate unit of measure of nested control combo box
 			Product product = eng.LoadProductFromProductNumber(txtProductId.Text);	
+			strUomProductId = txtProductId.Text;
 			// If the product is not found the list stays empty, SelectedIndex is -1, and OK writes
 			// an empty uom.
 			ddlUnitOfMeasure.Items.Clear();
@@ -605,7 +616,7 @@ namespace QuoteAdvantageEditor
 				XmlAttribute atr = node.Attributes["ruleFileName"];
 				if ( atr != null )
 				{
-					if ( -1 == ddlRuleFileName.FindString( atr.Value ) )
+					if ( atr.Value != "" && !ddlRuleFileName.Items.Contains( atr.Value ) )
 					{
 						ddlRuleFileName.Items.Add( atr.Value );
 					}
@@ -619,7 +630,7 @@ namespace QuoteAdvantageEditor
 			}
 			
 			// Assign selected value
-			int iSelectedIndex = ddlRuleFileName.FindString( strCurrent );
+			int iSelectedIndex = ddlRuleFileName.Items.IndexOf( strCurrent );
 			if ( iSelectedIndex == -1 )
 			{
 				iSelectedIndex = ddlRuleFileName.FindString( "[None]" );
