@@ -878,9 +878,9 @@ namespace QuoteAdvantageEditor
 
 				// Redraw the existing tree structure....
 				RefreshCategoryList();
-				if ( this.ctlCategoryList.ActiveNode == null)
+				if ( nodeAfterMe == null)
 				{
-					this.ctlCategoryList.ActiveNode = this.ctlCategoryList.Nodes[0];
+					this.ctlCategoryList.ActiveNode = this.ctlCategoryList.Nodes[this.ctlCategoryList.Nodes.Count - 1];
 					this.ctlCategoryList.ActiveNode.Selected = true;
 				}
 				else
@@ -1277,6 +1277,8 @@ namespace QuoteAdvantageEditor
 						if (dlgquick.DialogResult == DialogResult.OK)
 						{
 							strCategoryListFileName = dlgquick.FolderName + "\\CategoryList.xml";
+							if ( dlgquick.FileOpenResult == false )
+								CreateCategoryList( strCategoryListFileName);
 						}
 						dlgquick.Dispose();
 					}
@@ -2035,6 +2037,8 @@ namespace QuoteAdvantageEditor
 		private void ctlCategoryList_DoubleClick(object sender, System.EventArgs e)
 		{
 			Infragistics.Win.UltraWinTree.UltraTreeNode ParentNode = this.ctlCategoryList.ActiveNode;
+			if ( ParentNode == null )
+				return;
 
 			// A collapsed category with children does not open the dialog on double-click.
 			if ( ParentNode.Nodes.Count > 0 && ParentNode.Expanded == true)
