@@ -658,10 +658,10 @@ namespace QuoteAdvantageEditor
             dlg.Dispose();
         }
         /// <summary>
-        /// Adds an Item to the category that owns the selection: the category itself, an item's
-        /// parent, or a rule's grandparent. The element is appended with default attributes before
-        /// the dialog opens. On OK the dialog's OutputNode replaces it; on cancel it is removed
-        /// again, leaving the document unchanged.
+        /// Adds an Item to the category that owns the selection: the category itself, the parent of
+        /// an item or an empty item, or a rule's grandparent. The element is appended with default
+        /// attributes before the dialog opens. On OK the dialog's OutputNode replaces it; on cancel
+        /// it is removed again, leaving the document unchanged.
         /// </summary>
         private void AddChildProduct()
         {
@@ -685,7 +685,7 @@ namespace QuoteAdvantageEditor
                     node = selectedNode;
                     strNode = ctlTree.SelectedNodes[0].Key;
                 }
-                else if (selectedNode.Name.ToLower() == "item")
+                else if (selectedNode.Name.ToLower() == "item" || selectedNode.Name.ToLower() == "emptyitem")
                 {
                     node = selectedNode.ParentNode;
                     strNode = ctlTree.SelectedNodes[0].Parent.Key;
@@ -757,7 +757,7 @@ namespace QuoteAdvantageEditor
         }
         /// <summary>
         /// Adds a rule under an Item: the selected item, a rule's parent item, or a category's
-        /// first child. A RequiresCategory placeholder is appended for the dialog and then replaced
+        /// first item. A RequiresCategory placeholder is appended for the dialog and then replaced
         /// by OutputRuleNode, or removed on cancel.
         /// </summary>
         private void AddRule()
@@ -771,12 +771,16 @@ namespace QuoteAdvantageEditor
                 XmlNode selectedNode = (XmlNode)ctlTree.SelectedNodes[0].DataKey;
                 if (selectedNode.Name.ToLower() == "category")
                 {
-                    // A category without children leaves node null, which leads to the prompt
+                    // A category without items leaves node null, which leads to the prompt
                     // below.
-                    if (selectedNode.ChildNodes.Count > 0)
+                    foreach (Infragistics.Win.UltraWinTree.UltraTreeNode childTreeNode in ctlTree.SelectedNodes[0].Nodes)
                     {
-                        node = selectedNode.ChildNodes[0];
-                        strNode = ctlTree.SelectedNodes[0].Nodes[0].Key;
+                        if (((XmlNode)childTreeNode.DataKey).Name == "Item")
+                        {
+                            node = (XmlNode)childTreeNode.DataKey;
+                            strNode = childTreeNode.Key;
+                            break;
+                        }
                     }
                 }
                 else if (selectedNode.Name.ToLower() == "item")
@@ -784,7 +788,7 @@ namespace QuoteAdvantageEditor
                     node = selectedNode;
                     strNode = ctlTree.SelectedNodes[0].Key;
                 }
-                else
+                else if (selectedNode.Name.ToLower() != "emptyitem")
                 {
                     node = selectedNode.ParentNode;
                     strNode = ctlTree.SelectedNodes[0].Parent.Key;
