@@ -21,8 +21,17 @@ namespace QuoteAdvantage
 			}
 
 			// Sets up the thread's culture based upon the user's language
-			System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(Request.UserLanguages[0]);
-			System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(Request.UserLanguages[0]);
+			if (Request.UserLanguages != null && Request.UserLanguages.Length > 0)
+			{
+				try
+				{
+					System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(Request.UserLanguages[0]);
+					System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(Request.UserLanguages[0]);
+				}
+				catch (ArgumentException)
+				{
+				}
+			}
 
 			m_mgrResource = new ResourceManager("QuoteAdvantage.strings", typeof(CustomDiscount).Assembly);
 
