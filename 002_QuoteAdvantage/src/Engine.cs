@@ -1124,6 +1124,7 @@ namespace QuoteAdvantage
 					// Only products found in CRM are cached by number. A missing product number
 					// gets a fresh placeholder each time, so it is queried again on every call.
 					m_objProductNumberCache.Add(objProduct.ProductNumber.ToUpper(), objProduct);
+					objProduct = objProduct.Clone();
 				}
 			}
 			else
