@@ -319,6 +319,12 @@ namespace QuoteAdvantage.Tests
 			Assert.Equal("Clothing", Root.SelectSingleNode("Category[@categoryId='CLOTH']/@name").Value);
 			Assert.Equal("CLOTH", Tree.ActiveNode.Key);
 			Assert.True(NeedSave);
+
+			Tree.SelectedNodes.Clear();
+			Run(() => Call(main, "btnAddCategory_Click", null, EventArgs.Empty),
+				f => { Type(f, "txtName", "Tools"); Type(f, "txtCategoryId", "TOOLS"); Click(f, "btnOK"); });
+			Assert.Equal("BIKES(ROAD,MTB),CLOTH,ACC,TOOLS", Categories());
+			Assert.Equal("TOOLS", Tree.ActiveNode.Key);
 		}
 
 		[Fact]
@@ -344,6 +350,13 @@ namespace QuoteAdvantage.Tests
 			Assert.Equal("The category ID MTB is already used by another category.", ui.Messages[0]);
 			Assert.Equal("BIKES(ROADS,MTB),ACC", Categories());
 			Assert.Equal("Road Bicycles", Tree.GetNodeByKey("ROADS").Text);
+
+			foreach (string category in new[] { "ACC", "BIKES" })
+			{
+				Select(category);
+				Call(main, "RemoveCategory");
+			}
+			Call(main, "ctlCategoryList_DoubleClick", null, EventArgs.Empty);
 		}
 
 		[Fact]
@@ -507,6 +520,30 @@ namespace QuoteAdvantage.Tests
 			Assert.Equal("WHEELS", rules.SelectSingleNode("//Item[@productId='FR-AL-54']/RequiresCategory").InnerText);
 			Assert.Null(rules.SelectSingleNode("//Item[@productId='LT-REAR']"));
 			Assert.True(File.Exists("FrameRules.xml"));
+		}
+
+		[Fact]
+		public void RuleFileEditsOnAnEmptyItemRowGoToItsCategory()
+		{
+			Open();
+			Select("ROAD", 0);
+			Ui ui = Run(() => Call(main, "ModifyChildProducts"),
+				f =>
+				{
+					UltraTree tree = (UltraTree)Field(f, "ctlTree");
+					tree.ActiveNode = Find(tree.Nodes, "Stock wheels");
+					Call(f, "AddRule");
+					Call(f, "AddChildProduct");
+					Call(f, "btnOK_Click", null, EventArgs.Empty);
+				},
+				Answer(DialogResult.OK),
+				f => { Type(f, "txtProductId", "LT-REAR"); Click(f, "btnOK"); },
+				Answer(DialogResult.Yes));
+
+			Assert.Equal("Please add a child product before adding rules.", ui.Messages[0]);
+			XmlNode wheels = Load("BicycleRules.xml").SelectSingleNode("//Category[@categoryId='WHEELS']");
+			Assert.Equal("LT-REAR", wheels.SelectSingleNode("Item[last()]/@productId").Value);
+			Assert.Empty(wheels.SelectNodes("RequiresCategory"));
 		}
 
 		[Fact]

@@ -68,10 +68,15 @@ namespace QuoteAdvantage.Tests
 			Product carbon = eng.LoadProductFromProductNumber("FR-CB-54", quote.PriceLevelId);
 			Assert.Equal(1100m, carbon.Price);
 			Assert.Equal(1200m, carbon.ListPrice);
+			carbon.AllowDiscounting = !carbon.AllowDiscounting;
+			Assert.NotEqual(carbon.AllowDiscounting, eng.LoadProductFromProductNumber("FR-CB-54", quote.PriceLevelId).AllowDiscounting);
 			Assert.Equal(650m, eng.LoadProductFromProductNumber("BK-MTB", quote.PriceLevelId).Price);
 			Product unknown = eng.LoadProductFromProductNumber("NO-SUCH", quote.PriceLevelId);
 			Assert.Equal(Guid.Empty, unknown.ProductId);
 			Assert.Equal("Unable to load product NO-SUCH", unknown.Name);
+			Guid gone = Guid.NewGuid();
+			Assert.Equal("Unable to load product " + gone, eng.LoadProduct(gone, quote.PriceLevelId).Name);
+			Assert.Equal(Guid.Empty, eng.LoadProduct(Guid.NewGuid(), quote.PriceLevelId).ProductId);
 		}
 
 		[Fact]
@@ -157,6 +162,19 @@ namespace QuoteAdvantage.Tests
 			{
 				WebHost.SetAppSetting("QuoteAdvantage.CrmSdk.CrmService", url);
 			}
+		}
+
+		[Fact]
+		public void Validate_TakesAnItemWhoseOnlyRuleLinksAnotherAsTheSelection()
+		{
+			QuoteDetail helmet = Item("AC-HELMET");
+			helmet.ConfigRuleFileName = "TestRules.xml";
+			Product p = eng.LoadProductFromProductNumber("AC-LOCK", quote.PriceLevelId);
+			p.CategoryId = "LOCK";
+			eng.UpdateLineItems(quote, helmet, new ArrayList { p }, eng.LoadOrganization());
+
+			Assert.Equal("SV-FIT", ((QuoteDetail)Item("AC-LOCK").GetChildItemList()[0]).ProductNumber);
+			eng.ValidateQuoteDetail(helmet);
 		}
 
 		[Fact]

@@ -105,6 +105,8 @@ namespace QuoteAdvantage.Tests
 
 			page = PostBack(page, "", "txtTargetPrice", "1072", "btnUpdateValues", "Update Values");
 			Assert.Equal("20.000", page.Fields["txtPercentageDiscount"]);
+			page = PostBack(page, "", "txtPercentageDiscount", "10", "btnUpdateValues", "Update Values");
+			Assert.Equal("1206.00", page.Fields["txtTargetPrice"]);
 
 			page = PostBack(page, "lnkCancel");
 			Assert.Equal(302, page.Status);
@@ -124,6 +126,8 @@ namespace QuoteAdvantage.Tests
 			page = PostBack(page, "chkShowPrices", "chkShowPrices", "on");
 			Assert.Contains("$450.00", page.Html);
 			Assert.Contains("$1340.00", page.Html);
+
+			Assert.Contains("$1340.00", Get(web.Url("PrintQuote.aspx?QuoteId=" + quote.QuoteId), null).Html);
 		}
 
 		[Fact]

@@ -181,9 +181,10 @@ namespace QuoteAdvantage.Tests
 			public Dictionary<string, string> Fields = new Dictionary<string, string>();
 		}
 
-		public static Page Get(string url)
+		/// <summary>Gets the page as a browser sending the language given (none if null) does.</summary>
+		public static Page Get(string url, string language = "en-US")
 		{
-			return Send(url, null);
+			return Send(url, null, language);
 		}
 
 		/// <summary>Posts the page's form back: its fields (hidden, text, checked boxes) with the
@@ -202,14 +203,15 @@ namespace QuoteAdvantage.Tests
 			StringBuilder body = new StringBuilder();
 			foreach (KeyValuePair<string, string> field in fields)
 				body.Append(HttpUtility.UrlEncode(field.Key) + "=" + HttpUtility.UrlEncode(field.Value) + "&");
-			return Send(page.Url, body.ToString());
+			return Send(page.Url, body.ToString(), "en-US");
 		}
 
-		static Page Send(string url, string body)
+		static Page Send(string url, string body, string language)
 		{
 			HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
 			request.AllowAutoRedirect = false;
-			request.Headers["Accept-Language"] = "en-US";
+			if (language != null)
+				request.Headers["Accept-Language"] = language;
 			request.Timeout = 120000;
 			if (body != null)
 			{
