@@ -4564,6 +4564,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 			{
 				rowsEnum.MoveNext();
 				row = rowsEnum.Current;
+				if (row == null)
+				{
+					Layout.Grid.lastSearchedCell = null;
+					return false;
+				}
 				if (rowsEnum.Current != Layout.Grid.lastSearchedCell.Row)
 					retFindNext = FindRowsBck(rowsEnum);
 			}

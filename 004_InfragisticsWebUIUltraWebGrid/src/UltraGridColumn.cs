@@ -2704,7 +2704,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			UltraWebGrid currentGrid = Band.Layout.Grid;
 			// With no previous match, or one in another band, FindNext acts as a new Find.
-			if (currentGrid.lastSearchedCell == null || !currentGrid.lastSearchedCell.Row.Band.Equals(Band))
+			if (currentGrid.lastSearchedCell == null || currentGrid.lastSearchedCell.Row.Band != Band)
 				return Find(currentGrid.lookingString, currentGrid.backwardSearch, currentGrid.findExact);
 
 			if (currentGrid.lookingString == null)
@@ -2716,13 +2716,15 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// move to the row of the last found cell
 				rowsEnum.MoveNext();
 				currentRow = rowsEnum.Current;
-				// The enumerator is moved forward to the previous match. The match must still be
-				// among this band's rows, or the loop runs past the end.
-				while ( currentRow != currentGrid.lastSearchedCell.Row )
+				// The enumerator is moved forward to the previous match. A match no longer among
+				// this band's rows starts a new Find.
+				while ( currentRow != null && currentRow != currentGrid.lastSearchedCell.Row )
 				{
 					rowsEnum.MoveNext();
 					currentRow = rowsEnum.Current;
 				}
+				if (currentRow == null)
+					return Find(currentGrid.lookingString, currentGrid.backwardSearch, currentGrid.findExact);
 
 				rowsEnum.MoveNext();
 				currentRow = rowsEnum.Current;
@@ -2819,6 +2821,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 			{
 				rowsEnum.MoveNext();
 				tempRow = rowsEnum.Current;
+				if (tempRow == null)
+				{
+					Band.Layout.Grid.lastSearchedCell = null;
+					return false;
+				}
 				if (rowsEnum.Current != Band.Layout.Grid.lastSearchedCell.Row)
 					found = FindRowsBck(rowsEnum);
 				else
