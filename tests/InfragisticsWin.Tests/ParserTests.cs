@@ -31,6 +31,11 @@ public class ParserTests
 		Assert.Equal( 1, font.FontSize );
 		Assert.True( font.IsFontSizeRelative );
 		Assert.Empty( root.ChildNodes[ 8 ].ChildNodes );
+
+		string written = Parse( "<font color='#0a0b0c'>f</font>" ).GetText( false );
+		NodeFont back = new NodeFont();
+		back.ReadAttribute( "color", written.Split( '=', '>' )[ 2 ] );
+		Assert.Equal( Color.FromArgb( 10, 11, 12 ), back.Color );
 	}
 
 	[Fact]

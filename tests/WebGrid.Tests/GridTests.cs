@@ -1,5 +1,7 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.Serialization;
+using System.Threading.Tasks;
 using System.Web.UI;
 using Infragistics.WebUI.UltraWebGrid;
 using Xunit;
@@ -28,6 +30,20 @@ namespace WebGrid.Tests
 			UltraGridRow r = new UltraGridRow(values);
 			rows.Add(r, true, false);
 			return r;
+		}
+
+		// A grid made without its constructor (and so without the licence check), for searches and state.
+		private static UltraWebGrid BareGrid()
+		{
+			return (UltraWebGrid)FormatterServices.GetUninitializedObject(typeof(UltraWebGrid));
+		}
+
+		// Runs a search with a time limit, so a search that never ends fails the test.
+		private static string Text(Func<UltraGridCell> search)
+		{
+			Task<UltraGridCell> t = Task.Run(search);
+			Assert.True(t.Wait(5000), "search did not end");
+			return t.Result == null ? null : t.Result.Text;
 		}
 
 		[Fact]
@@ -110,6 +126,34 @@ namespace WebGrid.Tests
 		}
 
 		[Fact]
+		public void ColumnDecodesOnlyEncodedContentAndSavesItsFormulaErrorStyle()
+		{
+			UltraGridColumn col = new UltraGridColumn();
+			Assert.Equal("a&amp;b", col.ConvertFromBrowserFriendly("a&amp;b"));
+			col.HTMLEncodeContent = true;
+			Assert.Equal("<b>a&b</b>", col.ConvertFromBrowserFriendly(col.ConvertToBrowserFriendly("<b>a&b</b>")));
+
+			((IStateManager)col).TrackViewState();
+			col.FormulaErrorStyle.CssClass = "err";
+			UltraGridColumn back = new UltraGridColumn();
+			((IStateManager)back).LoadViewState(((IStateManager)col).SaveViewState());
+			Assert.Equal("err", back.FormulaErrorStyle.CssClass);
+		}
+
+		[Fact]
+		public void ResetFormulaClearsTheStoredAndThePendingFormula()
+		{
+			ColumnFooter footer = new ColumnFooter();
+			footer.Formula = "sum([Price])";
+			footer.OnInit();
+			Assert.Equal("sum([Price])", footer.Formula);
+			footer.ResetFormula();
+			Assert.Null(footer.Formula);
+			footer.OnInit();
+			Assert.Null(footer.Formula);
+		}
+
+		[Fact]
 		public void RowsSortBySortedColumnsAndIndicator()
 		{
 			UltraGridLayout lo = Layout();
@@ -143,6 +187,50 @@ namespace WebGrid.Tests
 			Assert.Equal("Bicycle", back[0].Cells[0].Text);
 			Assert.Equal(5, back[0].Cells[1].Value);
 			Assert.Equal(42, back[0].DataKey);
+		}
+
+		[Fact]
+		public void FindNextStartsAgainWhenTheRowOfTheLastHitIsGone()
+		{
+			UltraGridLayout lo = Layout();
+			lo.Grid = BareGrid();
+			UltraGridBand parts = lo.Bands[1];
+			UltraGridColumn part = parts.Columns["Part"];
+			UltraGridRow[] owners = new UltraGridRow[5];
+			for (int i = 0; i < owners.Length; i++)
+			{
+				owners[i] = Row(lo.Rows, "Item" + i, 1m);
+				owners[i].Rows.Band = parts;
+				Row(owners[i].Rows, "Wheel " + i);
+			}
+
+			Assert.Equal("Wheel 0", parts.Find("wheel", false, false).Text);
+			lo.Rows.Remove(owners[0]);
+			Assert.Equal("Wheel 1", Text(() => parts.FindNext()));
+			lo.Rows.Remove(owners[1]);
+			Assert.Equal("Wheel 2", Text(() => part.FindNext()));
+
+			Assert.Equal("Wheel 4", parts.Find("wheel", true, false).Text);
+			lo.Rows.Remove(owners[4]);
+			Assert.Equal("Wheel 3", Text(() => parts.FindNext()));
+			lo.Rows.Remove(owners[3]);
+			Assert.Equal("Wheel 2", Text(() => part.FindNext()));
+		}
+
+		[Fact]
+		public void LayoutStateKeepsTheActiveRowWhenItsStateBagWasNeverUsed()
+		{
+			UltraGridLayout lo = Layout();
+			lo.Grid = BareGrid();
+			((IStateManager)lo).TrackViewState();
+			Row(lo.Rows, "Bike", 1m);
+			lo.ActiveRow = Row(lo.Rows, "Car", 2m);
+			object state = ((IStateManager)lo).SaveViewState();
+
+			UltraGridLayout back = new UltraGridLayout();
+			((IStateManager)back).LoadViewState(state);
+			back.RestoreActiveRow();
+			Assert.Equal("Car", back.ActiveRow.Cells[0].Text);
 		}
 
 		[Fact]

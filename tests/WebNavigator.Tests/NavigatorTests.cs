@@ -1,9 +1,32 @@
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Xml;
 using Infragistics.WebUI.UltraWebNavigator;
 using Xunit;
+
+/// <summary>
+/// A tree declared outside any namespace that notes the NodeChecked calls; Bare() makes one
+/// without the constructor, which checks the licence.
+/// </summary>
+class CheckTree : UltraWebTree
+{
+	internal string Seen = "";
+
+	public override void OnNodeChecked(Node node, bool oldChecked)
+	{
+		this.Seen += node.Text + " was " + oldChecked + ";";
+	}
+
+	internal static CheckTree Bare()
+	{
+		CheckTree tree = (CheckTree)FormatterServices.GetUninitializedObject(typeof(CheckTree));
+		tree.rp = new RenderProps();
+		return tree;
+	}
+}
 
 public class NavigatorTests
 {
@@ -31,6 +54,16 @@ public class NavigatorTests
 		Assert.Equal("_1_2", nodes[0].Nodes[1].GetIdString());
 		Assert.Same(nodes[0], nodes[0].Nodes[0].Parent);
 		Assert.Null(nodes[5]);
+	}
+
+	[Fact]
+	public void NodeOutsideAnyCollectionExpandsAndCollapses()
+	{
+		Node node = new Node();
+		node.Expand(false);
+		Assert.True(node.Expanded);
+		node.Collapse(true);
+		Assert.False(node.Expanded);
 	}
 
 	[Fact]
@@ -62,5 +95,21 @@ public class NavigatorTests
 		events.Clear();
 		ClientStateXmlParser.ProcessXmlData(null, doc.DocumentElement, node, true, events);
 		Assert.Empty(events);
+	}
+
+	[Fact]
+	public void PostedChecksReportTheStateBeforeTheChange()
+	{
+		CheckTree tree = CheckTree.Bare();
+		Nodes nodes = Sample();
+		XmlDocument doc = new XmlDocument();
+		doc.LoadXml("<Nodes><Node_1 Checked='true' /><Node_2 Checked='false' /></Nodes>");
+		nodes[1].Checked = true;
+		ArrayList events = new ArrayList();
+		ClientStateXmlParser.ProcessXmlData(tree, doc.DocumentElement.ChildNodes[0], nodes[0], true, events);
+		ClientStateXmlParser.ProcessXmlData(tree, doc.DocumentElement.ChildNodes[1], nodes[1], true, events);
+		typeof(UltraWebTree).GetField("eventList", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(tree, events);
+		tree.RaisePostDataChangedEvent();
+		Assert.Equal("Bikes was False;Parts was True;", tree.Seen);
 	}
 }

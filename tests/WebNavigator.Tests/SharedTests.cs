@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Reflection;
 using System.Text;
 using System.Web.UI.WebControls;
 using Infragistics.WebUI.CalcEngine;
@@ -59,6 +60,13 @@ public class SharedTests
 		Assert.Equal("/ig_common/20061/scripts/ig_shared.js", ClientScript.JS_Common_Path);
 		string s = ClientScript.RegisterScriptBlock(new System.Web.UI.Control(), typeof(SharedTests), "k", new StringBuilder("f();"), true, 0);
 		Assert.Equal("<script type='text/javascript'>f();</script>", s);
+	}
+
+	[Fact]
+	public void InfragisticsBaseTypeIsFoundForATypeOutsideAnyNamespace()
+	{
+		MethodInfo find = typeof(ClientScript).GetMethod("GetInfragisticsBaseControlType", BindingFlags.NonPublic | BindingFlags.Static);
+		Assert.Same(typeof(Infragistics.WebUI.UltraWebNavigator.UltraWebTree), find.Invoke(null, new object[] { CheckTree.Bare() }));
 	}
 
 	[Fact]
