@@ -921,49 +921,49 @@ namespace QuoteAdvantageEditor
                 Infragistics.Win.UltraWinTree.UltraTreeNode node = ctlTree.SelectedNodes[0];
                 XmlNode xmlnode = (XmlNode)node.DataKey;
                 XmlNode previousNode = xmlnode.PreviousSibling;
-                XmlNode previousNoder = null;
-                Infragistics.Win.UltraWinTree.TreeNodesCollection xtree;
-                XmlNode mynodey = null;
+                XmlNode previousComment = null;
+                Infragistics.Win.UltraWinTree.TreeNodesCollection siblingTreeNodes;
+                XmlNode parentXmlNode = null;
                 if (node.Parent == null)
                 {
                     // parent is root, can't use owner document because of comment at top of XML file
-                    mynodey = xmlnode.OwnerDocument.DocumentElement;
-                    xtree = ctlTree.Nodes;
+                    parentXmlNode = xmlnode.OwnerDocument.DocumentElement;
+                    siblingTreeNodes = ctlTree.Nodes;
                 }
                 else
                 {
-                    mynodey = xmlnode.ParentNode;
-                    xtree = node.ParentNodesCollection;
+                    parentXmlNode = xmlnode.ParentNode;
+                    siblingTreeNodes = node.ParentNodesCollection;
                 }
 
                 if (previousNode.NodeType == XmlNodeType.Comment)
                 {
-                    previousNoder = previousNode;
+                    previousComment = previousNode;
                     previousNode = previousNode.PreviousSibling;
                 }
 				
                 if (previousNode != null)
                 {
                     // update the XML
-                    XmlNode xmlnode1 = mynodey.RemoveChild(xmlnode);
-                    if (previousNoder != null)
+                    XmlNode movedXmlNode = parentXmlNode.RemoveChild(xmlnode);
+                    if (previousComment != null)
                     {
-                        XmlNode xmlnode2 = mynodey.RemoveChild(previousNoder);
-                        mynodey.InsertBefore(xmlnode1, previousNode);
-                        if (previousNoder != null)
+                        XmlNode movedComment = parentXmlNode.RemoveChild(previousComment);
+                        parentXmlNode.InsertBefore(movedXmlNode, previousNode);
+                        if (previousComment != null)
                         {
-                            mynodey.InsertBefore(xmlnode2, xmlnode1);
+                            parentXmlNode.InsertBefore(movedComment, movedXmlNode);
                         }
                     }
                     else
                     {
-                        mynodey.InsertBefore(xmlnode1, previousNode);
+                        parentXmlNode.InsertBefore(movedXmlNode, previousNode);
                     }
 
                     // update the tree
                     int nIndex = node.Index;
-                    xtree.RemoveAt(nIndex);
-                    xtree.Insert(nIndex-1, node);
+                    siblingTreeNodes.RemoveAt(nIndex);
+                    siblingTreeNodes.Insert(nIndex-1, node);
                     ctlTree.ActiveNode = node;
                 }
                 bNeedSave = true;
@@ -981,49 +981,49 @@ namespace QuoteAdvantageEditor
                 Infragistics.Win.UltraWinTree.UltraTreeNode node = ctlTree.SelectedNodes[0];
                 XmlNode xmlnode = (XmlNode)node.DataKey;
                 XmlNode nextNode = xmlnode.NextSibling;
-                XmlNode nextNoder = null;
-                Infragistics.Win.UltraWinTree.TreeNodesCollection xtree;
-                XmlNode mynodey = null;
+                XmlNode nextComment = null;
+                Infragistics.Win.UltraWinTree.TreeNodesCollection siblingTreeNodes;
+                XmlNode parentXmlNode = null;
                 if (node.Parent == null)
                 {
                     // parent is root, can't use owner document because of comment at top of XML file
-                    mynodey = xmlnode.OwnerDocument.DocumentElement;
-                    xtree = ctlTree.Nodes;
+                    parentXmlNode = xmlnode.OwnerDocument.DocumentElement;
+                    siblingTreeNodes = ctlTree.Nodes;
                 }
                 else
                 {
-                    mynodey = xmlnode.ParentNode;
-                    xtree = node.ParentNodesCollection;
+                    parentXmlNode = xmlnode.ParentNode;
+                    siblingTreeNodes = node.ParentNodesCollection;
                 }
 
                 if (nextNode.NodeType == XmlNodeType.Comment)
                 {
-                    nextNoder = nextNode;
+                    nextComment = nextNode;
                     nextNode = nextNode.NextSibling;
                 }				
 
                 if (nextNode != null)
                 {
                     // update the XML
-                    XmlNode xmlnode1 = mynodey.RemoveChild(xmlnode);
-                    if (nextNoder != null)
+                    XmlNode movedXmlNode = parentXmlNode.RemoveChild(xmlnode);
+                    if (nextComment != null)
                     {
-                        XmlNode xmlnode2 = mynodey.RemoveChild(nextNoder);
-                        mynodey.InsertAfter(xmlnode1, nextNode);
-                        if (nextNoder != null)
+                        XmlNode movedComment = parentXmlNode.RemoveChild(nextComment);
+                        parentXmlNode.InsertAfter(movedXmlNode, nextNode);
+                        if (nextComment != null)
                         {
-                            mynodey.InsertAfter(xmlnode2, xmlnode1);
+                            parentXmlNode.InsertAfter(movedComment, movedXmlNode);
                         }
                     }
                     else
                     {
-                        mynodey.InsertAfter(xmlnode1, nextNode);
+                        parentXmlNode.InsertAfter(movedXmlNode, nextNode);
                     }
 
                     // update the tree
                     int nIndex = node.Index;
-                    xtree.RemoveAt(nIndex);
-                    xtree.Insert(nIndex+1, node);
+                    siblingTreeNodes.RemoveAt(nIndex);
+                    siblingTreeNodes.Insert(nIndex+1, node);
                     ctlTree.ActiveNode = node;
                 }
                 bNeedSave = true;
