@@ -51,10 +51,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// present and string.Empty if it is absent, so callers never get null for a
 				// handler that was never set. The cast throws InvalidCastException if something
 				// other than a string was stored under the key.
-				object objBeginRowTemplateOpen = ViewState["AfterXmlHttpResponseProcessed"];
-				if (objBeginRowTemplateOpen != null)
+				object objAfterXmlHttpResponseProcessed = ViewState["AfterXmlHttpResponseProcessed"];
+				if (objAfterXmlHttpResponseProcessed != null)
 				{
-					return (string) objBeginRowTemplateOpen;
+					return (string) objAfterXmlHttpResponseProcessed;
 				}
 				else
 				{
@@ -88,10 +88,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			get
 			{	
-				object objBeginRowTemplateOpen = ViewState["BeforeXmlHttpRequest"];
-				if (objBeginRowTemplateOpen != null)
+				object objBeforeXmlHttpRequest = ViewState["BeforeXmlHttpRequest"];
+				if (objBeforeXmlHttpRequest != null)
 				{
-					return (string) objBeginRowTemplateOpen;
+					return (string) objBeforeXmlHttpRequest;
 				}
 				else
 				{
@@ -122,10 +122,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 			{	
 				// The key drops the "Handler" suffix of the property name. Code that reads this
 				// state directly must use "AfterRowUpdate".
-				object objBeginRowTemplateOpen = ViewState["AfterRowUpdate"];
-				if (objBeginRowTemplateOpen != null)
+				object objAfterRowUpdate = ViewState["AfterRowUpdate"];
+				if (objAfterRowUpdate != null)
 				{
-					return (string) objBeginRowTemplateOpen;
+					return (string) objAfterRowUpdate;
 				}
 				else
 				{
@@ -156,10 +156,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 			get
 			{	
 				// The key is "BeforeRowUpdate", without the property's "Handler" suffix.
-				object objBeginRowTemplateOpen = ViewState["BeforeRowUpdate"];
-				if (objBeginRowTemplateOpen != null)
+				object objBeforeRowUpdate = ViewState["BeforeRowUpdate"];
+				if (objBeforeRowUpdate != null)
 				{
-					return (string) objBeginRowTemplateOpen;
+					return (string) objBeforeRowUpdate;
 				}
 				else
 				{
@@ -491,12 +491,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			get
 			{	
-				object objBeginRowTemplateClose = ViewState["AfterRowTemplateClose"];
-				// The local variable name does not match the key; the key "AfterRowTemplateClose"
-				// is what is read.
-				if (objBeginRowTemplateClose != null)
+				object objAfterRowTemplateClose = ViewState["AfterRowTemplateClose"];
+				if (objAfterRowTemplateClose != null)
 				{
-					return (string) objBeginRowTemplateClose;
+					return (string) objAfterRowTemplateClose;
 				}
 				else
 				{
@@ -526,12 +524,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			get
 			{	
-				object objBeginRowTemplateOpen = ViewState["AfterRowTemplateOpen"];
-				// The local variable name is shared with other template properties, but only the
-				// key "AfterRowTemplateOpen" matters.
-				if (objBeginRowTemplateOpen != null)
+				object objAfterRowTemplateOpen = ViewState["AfterRowTemplateOpen"];
+				if (objAfterRowTemplateOpen != null)
 				{
-					return (string) objBeginRowTemplateOpen;
+					return (string) objAfterRowTemplateOpen;
 				}
 				else
 				{
@@ -1025,12 +1021,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			get
 			{	
-				// The local variable name does not match the key; the key "BeforeRowTemplateClose"
-				// is what is read.
-				object objBeginRowTemplateClose = ViewState["BeforeRowTemplateClose"];
-				if (objBeginRowTemplateClose != null)
+				object objBeforeRowTemplateClose = ViewState["BeforeRowTemplateClose"];
+				if (objBeforeRowTemplateClose != null)
 				{
-					return (string) objBeginRowTemplateClose;
+					return (string) objBeforeRowTemplateClose;
 				}
 				else
 				{
@@ -1062,10 +1056,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 			{	
 				// The key "BeforeRowTemplateOpen" is read here. The event's argument list adds
 				// templateId after rowId.
-				object objBeginRowTemplateOpen = ViewState["BeforeRowTemplateOpen"];
-				if (objBeginRowTemplateOpen != null)
+				object objBeforeRowTemplateOpen = ViewState["BeforeRowTemplateOpen"];
+				if (objBeforeRowTemplateOpen != null)
 				{
-					return (string) objBeginRowTemplateOpen;
+					return (string) objBeforeRowTemplateOpen;
 				}
 				else
 				{
