@@ -204,11 +204,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get 
             {
-                object darow = ViewState["text"];
+                object stored = ViewState["text"];
 
-                if( darow != null ) 
+                if( stored != null ) 
 				{
-					return ( string )darow;
+					return ( string )stored;
 				}            
 
                 return null;
@@ -236,11 +236,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get 
 			{
-                object darow = ViewState["tooltip"];
+                object stored = ViewState["tooltip"];
 
-                if (darow != null)
+                if (stored != null)
 				{
-					return ( string )darow;
+					return ( string )stored;
 				}
             
                 return null;
@@ -257,11 +257,11 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get 
             {
-                object darow = ViewState["checkbox"];
+                object stored = ViewState["checkbox"];
 
-                if( darow != null ) 
+                if( stored != null ) 
                 {
-                    return ( CheckBoxes )darow;
+                    return ( CheckBoxes )stored;
                 }
                 return CheckBoxes.NotSet;
 			}
@@ -276,27 +276,27 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get 
             {
-                object darow = ViewState["check"];
+                object stored = ViewState["check"];
 
 
                 // When the stored value is a DataRowView, the flag is read live from the bound
                 // data: the row found at DataPath on DataItem is indexed by the stored row's table
                 // DisplayExpression. If that lookup yields null, the stored DataRowView itself is
                 // cast to bool.
-                if (null != DataItem && null != DataPath && darow is System.Data.DataRowView)
+                if (null != DataItem && null != DataPath && stored is System.Data.DataRowView)
                 {
                     object parentDarow = System.Web.UI.DataBinder.Eval(DataItem, DataPath);
                     if (null != parentDarow)
-                        darow = ((System.Data.DataRowView)parentDarow).Row[((System.Data.DataRowView)darow).Row.Table.DisplayExpression];
+                        stored = ((System.Data.DataRowView)parentDarow).Row[((System.Data.DataRowView)stored).Row.Table.DisplayExpression];
 
-                    return (bool)darow;
+                    return (bool)stored;
                 }
 
-                if (darow == null)
+                if (stored == null)
 				{
 					return false;
 				}
-				return ( bool )darow;
+				return ( bool )stored;
             }
 			set 
             {
@@ -309,24 +309,24 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get 
             {
-                object darow = ViewState["enabled"];
+                object stored = ViewState["enabled"];
 
                 // Same live lookup into the bound data as for Checked; the default with nothing
                 // stored is true rather than false.
-                if (null != DataItem && null != DataPath && darow is System.Data.DataRowView)
+                if (null != DataItem && null != DataPath && stored is System.Data.DataRowView)
                 {
                     object parentDarow = System.Web.UI.DataBinder.Eval(DataItem, DataPath);
                     if (null != parentDarow)
-                        darow = ((System.Data.DataRowView)parentDarow).Row[((System.Data.DataRowView)darow).Row.Table.DisplayExpression];
+                        stored = ((System.Data.DataRowView)parentDarow).Row[((System.Data.DataRowView)stored).Row.Table.DisplayExpression];
 
-                    return (bool)darow;
+                    return (bool)stored;
                 }
 
-                if (darow == null)
+                if (stored == null)
 				{
 					return true;
 				}
-				return ( bool )darow;
+				return ( bool )stored;
             }
 			set 
             {
@@ -339,22 +339,22 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get 
             {
-                object darow = ViewState["hidden"];
+                object stored = ViewState["hidden"];
 
                 // Same live lookup into the bound data as for Checked.
-                if (null != DataItem && null != DataPath && darow is System.Data.DataRowView)
+                if (null != DataItem && null != DataPath && stored is System.Data.DataRowView)
                 {
                     object parentDarow = System.Web.UI.DataBinder.Eval(DataItem, DataPath);
                     if (null != parentDarow)
-                        darow = ((System.Data.DataRowView)parentDarow).Row[((System.Data.DataRowView)darow).Row.Table.DisplayExpression];
+                        stored = ((System.Data.DataRowView)parentDarow).Row[((System.Data.DataRowView)stored).Row.Table.DisplayExpression];
 
-                    return (bool)darow;
+                    return (bool)stored;
                 }
-                if (darow == null)
+                if (stored == null)
 				{
 					return false;
 				}
-				return ( bool )darow;
+				return ( bool )stored;
             }
 			set 
 			{
@@ -367,13 +367,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get 
             {
-                object darow = ViewState[ "cssClass" ];
+                object stored = ViewState[ "cssClass" ];
 
-                if (darow == null)
+                if (stored == null)
 				{
 					return null;
 				}
-				return ( string )darow;
+				return ( string )stored;
 			}
 			set 
 			{
@@ -386,13 +386,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get 
             {
-                object darow = ViewState["islandClass"];
+                object stored = ViewState["islandClass"];
 
-                if (darow == null)
+                if (stored == null)
 				{
 					return string.Empty;
 				}
-				return ( string )darow;
+				return ( string )stored;
 			}
 			set
 			{
@@ -409,13 +409,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
         {
             get
             {
-                object darow = ViewState["hoverClass"];
+                object stored = ViewState["hoverClass"];
 
-                if (darow == null)
+                if (stored == null)
                 {
                     return string.Empty;
                 }
-                return (string)darow;
+                return (string)stored;
             }
             set
             {
@@ -429,13 +429,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		{
 			get 
             {
-                object darow = ViewState["hiliteClass"];
+                object stored = ViewState["hiliteClass"];
 
-                if (darow == null)
+                if (stored == null)
 				{
 					return string.Empty;
 				}
-				return ( string )darow;
+				return ( string )stored;
 			}
 			set
 			{
