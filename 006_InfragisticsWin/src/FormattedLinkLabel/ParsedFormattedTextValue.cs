@@ -310,7 +310,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		
 		private NodeRoot		root		= null;
 		private string			document	= null;
-		private XmlTextReader	rr			= null;
+		private XmlTextReader	reader		= null;
 
 		#endregion // Private Variables
 
@@ -414,7 +414,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 		{
 			// Tags are matched case-insensitively, and any name not listed becomes an unknown
 			// node, so unfamiliar markup still keeps its place and children in the tree.
-			string tag = this.rr.Name.ToLower( );
+			string tag = this.reader.Name.ToLower( );
 
 			NodeBase node = null;
 
@@ -432,12 +432,12 @@ namespace Infragistics.Win.FormattedLinkLabel
 				default :	node = new NodeUnknown( );		break;
 			}
 
-			if ( this.rr.HasAttributes )
+			if ( this.reader.HasAttributes )
 			{
-				node.ReadAttributes( this.rr );
+				node.ReadAttributes( this.reader );
 				// ReadAttributes leaves the reader on an attribute; moving back to the element is
 				// needed before Parse checks IsEmptyElement.
-				this.rr.MoveToElement( );
+				this.reader.MoveToElement( );
 			}
 
 			return node;
@@ -460,19 +460,19 @@ namespace Infragistics.Win.FormattedLinkLabel
 			// XmlNodeType.Element makes the reader take the value as a fragment, so several
 			// top-level elements and bare text may sit side by side without a single enclosing
 			// root.
-			rr = new XmlTextReader( document, XmlNodeType.Element, null );
+			reader = new XmlTextReader( document, XmlNodeType.Element, null );
 			// With no resolver, nothing outside the string is fetched while reading.
-			rr.XmlResolver = null;
-			rr.Normalization = true;
+			reader.XmlResolver = null;
+			reader.Normalization = true;
 			// All whitespace is reported, so a space between two tags becomes its own text node
 			// instead of being dropped.
-			rr.WhitespaceHandling = WhitespaceHandling.All;
+			reader.WhitespaceHandling = WhitespaceHandling.All;
 
 			NodeBase currentNode = root;
 
-			while ( rr.Read( ) )
+			while ( reader.Read( ) )
 			{
-				switch ( rr.NodeType )
+				switch ( reader.NodeType )
 				{
 					case XmlNodeType.Text:
 					case XmlNodeType.CDATA:
@@ -480,7 +480,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 					case XmlNodeType.SignificantWhitespace:
 						// CDATA text is kept exactly as written; every other kind of text has its
 						// whitespace collapsed by NormalizeString.
-						AddTextNode( currentNode, rr.Value, XmlNodeType.CDATA != rr.NodeType );
+						AddTextNode( currentNode, reader.Value, XmlNodeType.CDATA != reader.NodeType );
 						break;
 
 					case XmlNodeType.Element:
@@ -491,7 +491,7 @@ namespace Infragistics.Win.FormattedLinkLabel
 						// Only an element with content becomes the new parent; a self-closed
 						// element such as <br/> stays a leaf, and later siblings go to the same
 						// parent.
-						if ( false == rr.IsEmptyElement )
+						if ( false == reader.IsEmptyElement )
 							currentNode = nextNode;
 
 						break;
