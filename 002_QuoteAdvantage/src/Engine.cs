@@ -426,20 +426,20 @@ namespace QuoteAdvantage
 			
 			if (objChildItem == null)
 			{
-				Product			objProduct2 = LoadProductFromProductNumber(strLinkedItem, objParentItem.QuoteOwner.PriceLevelId);
+				Product			objLinkedProduct = LoadProductFromProductNumber(strLinkedItem, objParentItem.QuoteOwner.PriceLevelId);
 				string			strUnitOfMeasureId = objRule.Attributes["uom"].Value;
 				Guid			unitOfMeasureId;
 
 				if (strUnitOfMeasureId == "")
 				{
-					unitOfMeasureId = objProduct2.DefaultUnitOfMeasureId;
+					unitOfMeasureId = objLinkedProduct.DefaultUnitOfMeasureId;
 				}
 				else
 				{
 					unitOfMeasureId = new Guid(strUnitOfMeasureId);
 				}
 				
-				AddChildProduct(objQuote, objProduct, objProduct2, strConfigCategoryId, unitOfMeasureId);
+				AddChildProduct(objQuote, objProduct, objLinkedProduct, strConfigCategoryId, unitOfMeasureId);
 			}
 		}
 
