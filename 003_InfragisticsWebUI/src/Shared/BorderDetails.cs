@@ -15,36 +15,36 @@ namespace Infragistics.WebUI.Shared
 
 		public BorderDetails(bool trackViewState) : base(trackViewState) {}
 
-		private Color C(string key) { object o = ViewState[key]; return o is Color ? (Color)o : Color.Empty; }
-		private Unit U(string key) { object o = ViewState[key]; return o is Unit ? (Unit)o : Unit.Empty; }
-		private BorderStyle S(string key) { object o = ViewState[key]; return o is BorderStyle ? (BorderStyle)o : BorderStyle.NotSet; }
+		private Color GetColor(string key) { object o = ViewState[key]; return o is Color ? (Color)o : Color.Empty; }
+		private Unit GetUnit(string key) { object o = ViewState[key]; return o is Unit ? (Unit)o : Unit.Empty; }
+		private BorderStyle GetBorderStyle(string key) { object o = ViewState[key]; return o is BorderStyle ? (BorderStyle)o : BorderStyle.NotSet; }
 
 		[NotifyParentProperty(true), DefaultValue(typeof(Color), "")]
-		public Color ColorLeft { get { return C("CL"); } set { ViewState["CL"] = value; } }
+		public Color ColorLeft { get { return GetColor("CL"); } set { ViewState["CL"] = value; } }
 		[NotifyParentProperty(true), DefaultValue(typeof(Color), "")]
-		public Color ColorTop { get { return C("CT"); } set { ViewState["CT"] = value; } }
+		public Color ColorTop { get { return GetColor("CT"); } set { ViewState["CT"] = value; } }
 		[NotifyParentProperty(true), DefaultValue(typeof(Color), "")]
-		public Color ColorRight { get { return C("CR"); } set { ViewState["CR"] = value; } }
+		public Color ColorRight { get { return GetColor("CR"); } set { ViewState["CR"] = value; } }
 		[NotifyParentProperty(true), DefaultValue(typeof(Color), "")]
-		public Color ColorBottom { get { return C("CB"); } set { ViewState["CB"] = value; } }
+		public Color ColorBottom { get { return GetColor("CB"); } set { ViewState["CB"] = value; } }
 
 		[NotifyParentProperty(true), DefaultValue(typeof(Unit), "")]
-		public Unit WidthLeft { get { return U("WL"); } set { ViewState["WL"] = value; } }
+		public Unit WidthLeft { get { return GetUnit("WL"); } set { ViewState["WL"] = value; } }
 		[NotifyParentProperty(true), DefaultValue(typeof(Unit), "")]
-		public Unit WidthTop { get { return U("WT"); } set { ViewState["WT"] = value; } }
+		public Unit WidthTop { get { return GetUnit("WT"); } set { ViewState["WT"] = value; } }
 		[NotifyParentProperty(true), DefaultValue(typeof(Unit), "")]
-		public Unit WidthRight { get { return U("WR"); } set { ViewState["WR"] = value; } }
+		public Unit WidthRight { get { return GetUnit("WR"); } set { ViewState["WR"] = value; } }
 		[NotifyParentProperty(true), DefaultValue(typeof(Unit), "")]
-		public Unit WidthBottom { get { return U("WB"); } set { ViewState["WB"] = value; } }
+		public Unit WidthBottom { get { return GetUnit("WB"); } set { ViewState["WB"] = value; } }
 
 		[NotifyParentProperty(true), DefaultValue(BorderStyle.NotSet)]
-		public BorderStyle StyleLeft { get { return S("SL"); } set { ViewState["SL"] = value; } }
+		public BorderStyle StyleLeft { get { return GetBorderStyle("SL"); } set { ViewState["SL"] = value; } }
 		[NotifyParentProperty(true), DefaultValue(BorderStyle.NotSet)]
-		public BorderStyle StyleTop { get { return S("ST"); } set { ViewState["ST"] = value; } }
+		public BorderStyle StyleTop { get { return GetBorderStyle("ST"); } set { ViewState["ST"] = value; } }
 		[NotifyParentProperty(true), DefaultValue(BorderStyle.NotSet)]
-		public BorderStyle StyleRight { get { return S("SR"); } set { ViewState["SR"] = value; } }
+		public BorderStyle StyleRight { get { return GetBorderStyle("SR"); } set { ViewState["SR"] = value; } }
 		[NotifyParentProperty(true), DefaultValue(BorderStyle.NotSet)]
-		public BorderStyle StyleBottom { get { return S("SB"); } set { ViewState["SB"] = value; } }
+		public BorderStyle StyleBottom { get { return GetBorderStyle("SB"); } set { ViewState["SB"] = value; } }
 
 		/// <summary>
 		/// Sets each side value this object has not set from the source.
