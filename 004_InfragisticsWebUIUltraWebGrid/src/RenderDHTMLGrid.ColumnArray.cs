@@ -315,12 +315,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 					// validator. It counts only if the ID matches, the naming container matches,
 					// and both Enabled and EnableClientScript are true. A name listed twice
 					// produces its ClientID twice.
-					for ( int i2 = 0; i2 < lo.Grid.Page.Validators.Count; i2++ )
+					for ( int pageValidatorIndex = 0; pageValidatorIndex < lo.Grid.Page.Validators.Count; pageValidatorIndex++ )
 					{
-						if ( lo.Grid.Page.Validators[i2] is BaseValidator )
+						if ( lo.Grid.Page.Validators[pageValidatorIndex] is BaseValidator )
 						{
 							System.Web.UI.WebControls.BaseValidator val = 
-								(System.Web.UI.WebControls.BaseValidator) lo.Grid.Page.Validators[ i2 ];
+								(System.Web.UI.WebControls.BaseValidator) lo.Grid.Page.Validators[ pageValidatorIndex ];
 							// Also make sure the Validator exists in the same NamingContainer.
 							if ( ((ValidatorItem)col.Validators[valIndex]).Value == val.ID &&
 								((Control)lo.Grid).NamingContainer.ID == val.NamingContainer.ID &&

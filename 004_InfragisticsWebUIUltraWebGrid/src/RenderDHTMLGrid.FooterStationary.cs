@@ -56,12 +56,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 			}
 
 			int groupByIndent = 0;
-			int i0;
+			int sortedIndex;
 			// Adds one indentation per leading group-by column of the first band and stops at the
 			// first column that is not group-by.
-			for (i0=0; i0<lo.Bands[0].SortedColumns.Count; i0++)
+			for (sortedIndex=0; sortedIndex<lo.Bands[0].SortedColumns.Count; sortedIndex++)
 			{
-				if (lo.Bands[0].SortedColumns[i0].IsGroupByColumn )
+				if (lo.Bands[0].SortedColumns[sortedIndex].IsGroupByColumn )
 					groupByIndent += lo.Bands[0].IndentationResolved;
 				else 
 					break;
@@ -298,9 +298,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 				bool first = lo.UseFixedHeaders;
 
 				//render footers
-				foreach (UltraGridColumn ch1 in lo.Bands[0].Columns)
+				foreach (UltraGridColumn column in lo.Bands[0].Columns)
 				{
-					if (!ch1.Header.IsFixed)
+					if (!column.Header.IsFixed)
 					{
 						//open first col (wrapper for fixed headers)
 						if (first)
@@ -308,7 +308,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 							// The colspan counts columns from this index to the end, hidden and
 							// server-only ones included.
 							siwl ("<th" + 
-								" colspan='" + (ch1.Band.Columns.Count - ch1.Index).ToString() + "' style='text-align:left;vertical-align:top;" + 
+								" colspan='" + (column.Band.Columns.Count - column.Index).ToString() + "' style='text-align:left;vertical-align:top;" + 
 								"width:100%" + "'>");
 							indent();
 							siwl("<div id='" + lo.Name + "_drs' style='" + 
@@ -327,9 +327,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 							indent();
 							#region Render columns
                                 
-							for (int i=ch1.Index;i<ch1.Band.Columns.Count;i++)
+							for (int i=column.Index;i<column.Band.Columns.Count;i++)
 							{
-								UltraGridColumn c = ch1.Band.Columns[i];
+								UltraGridColumn c = column.Band.Columns[i];
 								if (!c.ServerOnly && !c.Hidden)
 									if (!c.IsGroupByColumn || c.Band.GroupByColumnsHiddenResolved == GroupByColumnsHidden.No)
 									{
@@ -338,9 +338,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 									}
 							} 
 
-							for (int i=ch1.Index;i<ch1.Band.Columns.Count;i++)
+							for (int i=column.Index;i<column.Band.Columns.Count;i++)
 							{
-								UltraGridColumn c = ch1.Band.Columns[i];
+								UltraGridColumn c = column.Band.Columns[i];
 								if (!c.ServerOnly && c.Hidden)
 									if (!c.IsGroupByColumn || c.Band.GroupByColumnsHiddenResolved == GroupByColumnsHidden.No)
 										siwl("<col width='1px' style='display:none;' />");
@@ -357,7 +357,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						}								
 					}
 					//draw footer
-					this.RenderColumnFooter(lo.Rows,ch1);
+					this.RenderColumnFooter(lo.Rows,column);
 				}
 
 				//close container

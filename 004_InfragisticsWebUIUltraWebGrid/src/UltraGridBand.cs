@@ -4101,8 +4101,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 					// text or the count goes in its place.
 					i = pat.IndexOf("]", k);
 					string patt = pat.Substring(0, k);
-					string patt1 = pat.Substring(i + 1, pat.Length - i - 1);
-					pat = patt + (sepCount.Length == 0 ? count.ToString() : sepCount) + patt1;
+					string textAfterTag = pat.Substring(i + 1, pat.Length - i - 1);
+					pat = patt + (sepCount.Length == 0 ? count.ToString() : sepCount) + textAfterTag;
 				}
 			}
 

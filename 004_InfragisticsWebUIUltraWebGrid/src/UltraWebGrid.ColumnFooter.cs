@@ -741,17 +741,17 @@ namespace Infragistics.WebUI.UltraWebGrid
             }
             else
             {
-                string res1 = string.Empty;
+                string footerText = string.Empty;
                 if (grid.currentRows != null && column != null)
-                    res1 = grid.currentRows.GetFooterText(column.Index);
+                    footerText = grid.currentRows.GetFooterText(column.Index);
 
                 // For a cell without a column, a non-empty caption replaces the empty text.
                 if (column == null && this.Caption != null && this.Caption.Length > 0)
-                    res1 = this.Caption;
+                    footerText = this.Caption;
 
                 // Empty text or a single space becomes &nbsp; so the cell still renders with
                 // content.
-                if (res1 != null && (res1.Length == 0 || res1.Equals(" ") == true))
+                if (footerText != null && (footerText.Length == 0 || footerText.Equals(" ") == true))
                     res.Append("&nbsp;");
                 else
                 {
@@ -760,7 +760,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                     {
                         res.Append("<nobr>");
                     }
-                    res.Append(res1);
+                    res.Append(footerText);
                     if (column != null && column.FooterStyleMerged.Wrap == false)
                     {
                         res.Append("</nobr>");

@@ -166,13 +166,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 		internal UltraGridColumn ResolveColumnLevel(string level)
 		{
 			string[] levels;
-			int l0, l1;
+			int bandIndex, columnIndex;
 
 			// The path is "band_column". Non-numeric parts make int.Parse throw.
 			levels = level.Split('_');
-			l0 = int.Parse(levels[0]);
-			l1 = int.Parse(levels[1]);
-			if (l0 < this.Bands.Count && l1 < this.Bands[l0].Columns.Count)
+			bandIndex = int.Parse(levels[0]);
+			columnIndex = int.Parse(levels[1]);
+			if (bandIndex < this.Bands.Count && columnIndex < this.Bands[bandIndex].Columns.Count)
 			{
 				return (DisplayLayout.Bands[(int.Parse(levels[0]))].Columns[(int.Parse(levels[1]))]);
 			}

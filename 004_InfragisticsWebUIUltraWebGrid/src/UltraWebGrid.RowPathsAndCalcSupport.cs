@@ -280,14 +280,14 @@ namespace Infragistics.WebUI.UltraWebGrid
                 if (path.Length < 3)
                     return null;
 
-                string[] path1 = new string[path.Length - 2];
+                string[] trimmedPath = new string[path.Length - 2];
 
-                for(int i = 0, j = path1.Length; i<j; i++)
+                for(int i = 0, j = trimmedPath.Length; i<j; i++)
                 {
-                    path1[i] = path[i+2];
+                    trimmedPath[i] = path[i+2];
                 }
                 
-                path = path1;
+                path = trimmedPath;
             }
 
             return path;

@@ -633,8 +633,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 							}
 							// The header action and sort indicator are saved so a cancelled group
 							// can restore them.
-							HeaderClickAction temp1 = column.HeaderClickAction;
-							SortIndicator temp2 = column.SortIndicator;
+							HeaderClickAction savedHeaderClickAction = column.HeaderClickAction;
+							SortIndicator savedSortIndicator = column.SortIndicator;
 							column.HeaderClickAction = HeaderClickAction.SortMulti;
 							if ( column.SortIndicator == SortIndicator.None || column.SortIndicator == SortIndicator.Disabled )
 							{
@@ -663,8 +663,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 								{
 									band.SortedColumns.Insert( temp, column );	
 								}
-								column.HeaderClickAction = temp1 ;
-								column.SortIndicator = temp2; 
+								column.HeaderClickAction = savedHeaderClickAction ;
+								column.SortIndicator = savedSortIndicator; 
 
                                 // With internal rows management, break leaves the switch. This
                                 // skips PerformGroupRows and any move part of the argument.
