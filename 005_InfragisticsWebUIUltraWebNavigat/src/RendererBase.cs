@@ -340,30 +340,30 @@ namespace Infragistics.WebUI.UltraWebNavigator
 				sb.Append(newLine);
 			}
 
-			Style s1;
+			Style imageStyle;
 
 			// "None" means no image. A bare file name with no path separator or "/" is prefixed
 			// with imageDirectory; anything containing a path is used as given.
 			if(style.BackgroundImage != null && style.BackgroundImage.Length > 0)
 			{
-				string s2 = style.BackgroundImage;
-				if(s2 != "None")
+				string backgroundImage = style.BackgroundImage;
+				if(backgroundImage != "None")
 				{
-					s1 = new Style();
+					imageStyle = new Style();
 
 					if(style.BackgroundImage.IndexOf(
 						Path.DirectorySeparatorChar) == -1 &&
 						style.BackgroundImage.IndexOf("/") == -1)
 					{
-						s1.BackgroundImage = imageDirectory +  s2;
+						imageStyle.BackgroundImage = imageDirectory +  backgroundImage;
 					}
 					else
-						s1.BackgroundImage = s2;
+						imageStyle.BackgroundImage = backgroundImage;
 
 					// The temporary Style is rendered through the base writeStyles overload and
 					// disposed straight away, since it only carries the resolved image path.
-					sb.Append(this.writeStyles(s1, newLine));
-					s1.Dispose();
+					sb.Append(this.writeStyles(imageStyle, newLine));
+					imageStyle.Dispose();
 				}
 			}
 

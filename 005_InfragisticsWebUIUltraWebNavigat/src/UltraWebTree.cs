@@ -2162,13 +2162,13 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			String sBrowserVer	 = this.Page.Request.Browser.Version;
 			String[] verSplit = sBrowserVer.Split((char)'.');
 
-			int iVer1 = 0; int iVer2 = 0;
+			int majorVersion = 0; int minorVersion = 0;
 			try
 			{
 				if (verSplit.Length > 0)	// major version
-					iVer1 = System.Convert.ToInt32(verSplit[0]);
+					majorVersion = System.Convert.ToInt32(verSplit[0]);
 				if (verSplit.Length > 1)	// minor version
-					iVer2 = System.Convert.ToInt32(verSplit[1]);
+					minorVersion = System.Convert.ToInt32(verSplit[1]);
 			}
 			catch (System.InvalidCastException)
 			{
@@ -2177,7 +2177,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			{
 			}
 
-			if (sBrowserType == "IE" && iVer1 == 5 && iVer2 == 1) // if Mac, use Hierarchical treeid
+			if (sBrowserType == "IE" && majorVersion == 5 && minorVersion == 1) // if Mac, use Hierarchical treeid
 				this.WebTreeTarget = WebTreeTarget.HierarchicalTree;
 
 			// Setup render stuff before rendering
