@@ -400,13 +400,13 @@ namespace Infragistics.WebUI.Shared.Util
 				object item = DocType.InvokeMember("ProjectItem", 
 					flags, 
 					null, DTE, new object[0]);
-				object obj4 = DTE_Type.InvokeMember("ContainingProject", 
+				object containingProject = DTE_Type.InvokeMember("ContainingProject", 
 					flags, 
 					null, item, new object[0]);
 
 				string projectPath = (string)DTE_Type2.InvokeMember("FileName", 
 					flags, 
-					null, obj4, new object[0]);
+					null, containingProject, new object[0]);
 
 				// Everything from the first '.' onward is dropped, so a project file such as
 				// "C:\Web\Site.csproj" becomes "C:\Web\Site"; a dot earlier in a folder name cuts
