@@ -627,10 +627,10 @@ namespace QuoteAdvantage
 
 					if (nodeCategory != null)
 					{
-						XmlNode		nodeItem = (XmlNode)nodeCategory.SelectSingleNode("Item[@productId='" + objParentItem.ProductNumber + "']");
+						XmlNode		nodeItem = nodeCategory.SelectSingleNode("Item[@productId='" + objParentItem.ProductNumber + "']");
 						if (nodeItem != null)
 						{
-							XmlAttribute	attrRuleFile = (XmlAttribute)nodeItem.Attributes["ruleFileName"];
+							XmlAttribute	attrRuleFile = nodeItem.Attributes["ruleFileName"];
 
 							if (attrRuleFile != null)
 							{
@@ -806,7 +806,7 @@ namespace QuoteAdvantage
 			doc.Load(strPath);
 
 			XmlNode			objNodeRoot = doc.DocumentElement;
-			XmlNode			nodeCategory = ((XmlNode)doc).SelectSingleNode("//Category[@categoryId='" + strCategoryId + "']");
+			XmlNode			nodeCategory = doc.SelectSingleNode("//Category[@categoryId='" + strCategoryId + "']");
 
 			if (nodeCategory != null)
 			{
