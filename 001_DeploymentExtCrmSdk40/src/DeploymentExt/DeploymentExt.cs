@@ -144,8 +144,8 @@ namespace DeploymentExt
             token.AuthenticationType = 0;  /*0 is AD authentication */
             token.OrganizationName = strOrganizationName;
 
-            service.Url = (string)strUrl;  /* pass in explicitly to function */
-            service.CrmAuthenticationTokenValue = (CrmSdk40.CrmAuthenticationToken)token;
+            service.Url = strUrl;  /* pass in explicitly to function */
+            service.CrmAuthenticationTokenValue = token;
 
             service.Credentials = GetCredentials ( service.Url );
                         
@@ -192,8 +192,8 @@ namespace DeploymentExt
             token.OrganizationName = strOrganizationName;
 
             CrmService service = new CrmService();
-            service.Url = (string)strUrl;  /* pass in explicitly to function */
-            service.CrmAuthenticationTokenValue = (CrmSdk40.CrmAuthenticationToken)token;
+            service.Url = strUrl;  /* pass in explicitly to function */
+            service.CrmAuthenticationTokenValue = token;
             service.Credentials = GetCredentials ( service.Url  );
             /// New Request
             ExportXmlRequest xmlRequest = new ExportXmlRequest();
@@ -269,8 +269,8 @@ namespace DeploymentExt
             
             /// Pass token to your service proxy or Web service wrapper instance
             CrmService service = new CrmService();
-            service.Url = (string)strUrl;  /* pass in explicitly to function */
-            service.CrmAuthenticationTokenValue = (CrmSdk40.CrmAuthenticationToken)token;
+            service.Url = strUrl;  /* pass in explicitly to function */
+            service.CrmAuthenticationTokenValue = token;
             service.Credentials = GetCredentials ( service.Url );
 
             /// New Request
@@ -320,8 +320,8 @@ namespace DeploymentExt
 
          /// Pass token to your service proxy or Web service wrapper instance
          CrmService service = new CrmService();
-         service.Url = (string)strUrl;  /* pass in explicitly to function */
-         service.CrmAuthenticationTokenValue = (CrmSdk40.CrmAuthenticationToken)token;
+         service.Url = strUrl;  /* pass in explicitly to function */
+         service.CrmAuthenticationTokenValue = token;
          service.Credentials = GetCredentials ( service.Url );
 
          /// New Request
