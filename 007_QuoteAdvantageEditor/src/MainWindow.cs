@@ -1581,12 +1581,12 @@ namespace QuoteAdvantageEditor
 				if (node.Parent == null)
 				{
 					parent = catNode.OwnerDocument.SelectSingleNode("//CategoryList");
-					oldCollection = (Infragistics.Win.UltraWinTree.TreeNodesCollection)ctlCategoryList.Nodes;
+					oldCollection = ctlCategoryList.Nodes;
 				}
 				else
 				{
 					parent = catNode.ParentNode;
-					oldCollection = (Infragistics.Win.UltraWinTree.TreeNodesCollection)node.ParentNodesCollection;
+					oldCollection = node.ParentNodesCollection;
 				}
 
 				// If sibling is a comment then get it too.
@@ -1601,7 +1601,7 @@ namespace QuoteAdvantageEditor
 				// stays where it is.
 				if (prevSibling != null)
 				{
-					XmlNode catNodeReturned = parent.RemoveChild((XmlNode)catNode);
+					XmlNode catNodeReturned = parent.RemoveChild(catNode);
 					XmlNode commentReturned;
 					// A comment directly above the category moves with it. The category goes in
 					// front of the earlier sibling, and the comment is put back immediately above
@@ -1609,15 +1609,15 @@ namespace QuoteAdvantageEditor
 					if (comment != null)
 					{
 						commentReturned = parent.RemoveChild(comment);
-						parent.InsertBefore((XmlNode)catNodeReturned, prevSibling);
+						parent.InsertBefore(catNodeReturned, prevSibling);
 
 						if (comment != null)
 						{
-							parent.InsertBefore((XmlNode)commentReturned, catNodeReturned);
+							parent.InsertBefore(commentReturned, catNodeReturned);
 						}
 					}
 					else 
-						parent.InsertBefore((XmlNode)catNodeReturned, prevSibling);
+						parent.InsertBefore(catNodeReturned, prevSibling);
 
 					// Index must be read before RemoveAt. A node at index 2 is removed and
 					// reinserted at 1, so the tree matches the XML without a full redraw.
@@ -1648,12 +1648,12 @@ namespace QuoteAdvantageEditor
 				if (node.Parent == null)
 				{
 					parent = catNode.OwnerDocument.SelectSingleNode("//CategoryList");
-					oldCollection = (Infragistics.Win.UltraWinTree.TreeNodesCollection)ctlCategoryList.Nodes;
+					oldCollection = ctlCategoryList.Nodes;
 				}
 				else
 				{
 					parent = catNode.ParentNode;
-					oldCollection = (Infragistics.Win.UltraWinTree.TreeNodesCollection)node.ParentNodesCollection;
+					oldCollection = node.ParentNodesCollection;
 				}
 
 				// If next sibling is a comment then get it too.
@@ -1667,7 +1667,7 @@ namespace QuoteAdvantageEditor
 				// when choosing the sibling to pass, and nothing moves if no node follows it.
 				if (nextSibling != null)
 				{
-					XmlNode catNodeReturned = parent.RemoveChild((XmlNode)catNode);
+					XmlNode catNodeReturned = parent.RemoveChild(catNode);
 					XmlNode commentReturned;
 					if (comment != null)
 					{
@@ -1675,15 +1675,15 @@ namespace QuoteAdvantageEditor
 						// was below it is put back immediately after it, so it stays below the
 						// category.
 						commentReturned = parent.RemoveChild(comment);
-						parent.InsertAfter((XmlNode)catNodeReturned, nextSibling);
+						parent.InsertAfter(catNodeReturned, nextSibling);
 
 						if (comment != null)
 						{
-							parent.InsertAfter((XmlNode)commentReturned, catNodeReturned);
+							parent.InsertAfter(commentReturned, catNodeReturned);
 						}
 					}
 					else 
-						parent.InsertAfter((XmlNode)catNodeReturned, nextSibling);
+						parent.InsertAfter(catNodeReturned, nextSibling);
 
 					// For example, a node at index 1 is removed and reinserted at 2, matching the
 					// one-step XML move.
@@ -1726,7 +1726,7 @@ namespace QuoteAdvantageEditor
 
 				if (parent != null)
 				{
-					XmlNode catNodeReturned = parent.RemoveChild((XmlNode)catNode);
+					XmlNode catNodeReturned = parent.RemoveChild(catNode);
 					XmlNode commentReturned;
 
 					if (comment != null)
@@ -1734,16 +1734,16 @@ namespace QuoteAdvantageEditor
 						commentReturned = parent.RemoveChild(comment);
 						// The category becomes the next sibling of its former parent inside the
 						// grandparent, and the comment that followed it is kept right after it.
-						parent.ParentNode.InsertAfter((XmlNode)catNodeReturned, parent);
+						parent.ParentNode.InsertAfter(catNodeReturned, parent);
 
 						if (comment != null)
 						{
-							parent.ParentNode.InsertAfter((XmlNode)commentReturned, catNodeReturned);
+							parent.ParentNode.InsertAfter(commentReturned, catNodeReturned);
 						}
 					}
 					else 
 					{
-						parent.ParentNode.InsertAfter((XmlNode)catNodeReturned, parent);
+						parent.ParentNode.InsertAfter(catNodeReturned, parent);
 					}
 
 					// Places the tree node directly after its old parent among that parent's
@@ -1793,7 +1793,7 @@ namespace QuoteAdvantageEditor
 
 					if (prevSibling != null)
 					{
-						XmlNode catNodeReturned = parent.RemoveChild((XmlNode)catNode);
+						XmlNode catNodeReturned = parent.RemoveChild(catNode);
 						XmlNode commentReturned;
 						if (comment != null)
 						{
@@ -1801,18 +1801,18 @@ namespace QuoteAdvantageEditor
 							// The category becomes the first child of the earlier sibling. If that
 							// sibling has no children, InsertBefore with a null reference appends,
 							// which gives the same result.
-							prevSibling.InsertBefore((XmlNode)catNodeReturned, prevSibling.FirstChild);
+							prevSibling.InsertBefore(catNodeReturned, prevSibling.FirstChild);
 							
 
 							if (comment != null)
 							{
 								// The comment that sat above the category follows it into the new
 								// parent, just after it.
-								prevSibling.InsertAfter((XmlNode)commentReturned, catNodeReturned);
+								prevSibling.InsertAfter(commentReturned, catNodeReturned);
 							}
 						}
 						else 
-							prevSibling.InsertBefore((XmlNode)catNodeReturned, prevSibling.FirstChild);
+							prevSibling.InsertBefore(catNodeReturned, prevSibling.FirstChild);
 
 						// The previous tree sibling must be read before the node leaves its
 						// collection. Inserting at index 0 matches the XML position as first
