@@ -1312,9 +1312,9 @@ namespace Infragistics.WebUI.UltraWebGrid
 				string value =  this.Band.Layout.NullTextDefault;
 
 				if ( this.NullText != null && this.NullText.Length > 0 )
-					value = (string)this.NullText;
+					value = this.NullText;
 				else if ( this.Band.NullText != null && this.Band.NullText.Length > 0 )
-					value = (string)this.Band.NullText;
+					value = this.Band.NullText;
 
 				return value;
 			}
