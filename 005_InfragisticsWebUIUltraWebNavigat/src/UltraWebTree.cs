@@ -3199,7 +3199,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 			if (args[1] == "Dropped")
 			{
 				string sourceControlName = args[2];				
-				string nodeData = (string)HttpUtility.UrlDecode(args[3]);
+				string nodeData = HttpUtility.UrlDecode(args[3]);
 				OnNodeDropped(n, sourceControlName, nodeData);
 			}
 		}
