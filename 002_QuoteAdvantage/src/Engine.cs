@@ -167,8 +167,7 @@ namespace QuoteAdvantage
 				// This assumes the SOAP fault carries a Detail element.
 				strMessage = "ErrorMessage: " + ex.Message + " " + ex.Detail.OuterXml + " Source: " + ex.Source;
 				
-				ProductConfigException  oe = new ProductConfigException("Unable to Add Product. " + strMessage, ex);
-				throw oe;
+				throw new ProductConfigException("Unable to Add Product. " + strMessage, ex);
 							
 			}
 			
@@ -2012,8 +2011,7 @@ namespace QuoteAdvantage
 
 				strMessage = "ErrorMessage: " + ex.Message + " " + ex.Detail.OuterXml + " Source: " + ex.Source;
 				
-				ProductConfigException  oe = new ProductConfigException("Unable to Update Quote Detail. " + strMessage, ex);
-				throw oe;
+				throw new ProductConfigException("Unable to Update Quote Detail. " + strMessage, ex);
 							
 			}
 		}
@@ -2038,8 +2036,7 @@ namespace QuoteAdvantage
 
 				strMessage = "ErrorMessage: " + ex.Message + " " + ex.Detail.OuterXml + " Source: " + ex.Source;
 				
-				ProductConfigException  oe = new ProductConfigException("Unable to Update Quote. " + strMessage, ex);
-				throw oe;
+				throw new ProductConfigException("Unable to Update Quote. " + strMessage, ex);
 							
 			}
 		}
