@@ -279,8 +279,7 @@ namespace Infragistics.WebUI.Shared.Util
 		{
 			if (ConfigSettings != null && 0 < ConfigSettings.Count)
 			{
-				string dir = (ConfigSettings["javaScriptDirectory"] as string);
-				return dir;
+				return (ConfigSettings["javaScriptDirectory"] as string);
 			}
 			return null;
 		}
