@@ -164,8 +164,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 		/// <returns>A reference to the base style.</returns>
 		protected override System.Web.UI.WebControls.Style CreateControlStyle()
 		{
-			System.Web.UI.WebControls.Style style = rp.Style;
-			return style;
+			return rp.Style;
 		}
 
 		/// <summary>
