@@ -966,9 +966,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				ColumnsCollection cols = (ColumnsCollection)this.PrimaryCollection;
 
 				// Index is looked up each time, so it is -1 after removal and changes after Move.
-				int index = cols.IndexOf(this);
-
-				return index;
+				return cols.IndexOf(this);
 			}
 		}
 		#endregion Index
@@ -1373,8 +1371,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 		internal Unit GetWidthResolved()
 		{
-			Unit width = this.WidthResolved;
-			return width;
+			return this.WidthResolved;
 		}
 
 		#endregion

@@ -302,8 +302,7 @@ namespace Infragistics.WebUI.UltraWebGrid
         {
             get
             {
-                UltraGridLayout layout = null == this.Column ? null : this.Column.Band.Layout;
-                return layout;
+                return null == this.Column ? null : this.Column.Band.Layout;
             }
         }
 

@@ -839,8 +839,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 
             if (null != baseState || null != gridState)
             {
-                object[] allStates = new object[] { baseState, gridState };
-                return allStates;
+                return new object[] { baseState, gridState };
             }
 
             return null;

@@ -1089,8 +1089,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeRows()
 		{
-			bool result = lo != null && DisplayLayout.Rows.Count >0 ;
-			return result;
+			return lo != null && DisplayLayout.Rows.Count >0 ;
 		}
 
 		/// <summary>
@@ -1134,8 +1133,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		[EditorBrowsable(EditorBrowsableState.Never)]
 		protected bool ShouldSerializeColumns()
 		{
-			bool result = (lo != null && DisplayLayout.Bands[0] != null && DisplayLayout.Bands[0].Columns != null && DisplayLayout.Bands[0].Columns.Count > 0 );
-			return result;
+			return (lo != null && DisplayLayout.Bands[0] != null && DisplayLayout.Bands[0].Columns != null && DisplayLayout.Bands[0].Columns.Count > 0 );
 		}
 
 		/// <summary>
@@ -1192,8 +1190,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		protected bool ShouldSerializeBands()
 		{
 			// Bands are serialized only when there is more than the single default band.
-			bool result = lo != null && DisplayLayout.Bands.Count > 1;
-			return result;
+			return lo != null && DisplayLayout.Bands.Count > 1;
 		}
 
 		/// <summary>

@@ -117,8 +117,7 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 				return null;
 			}
 
-			UltraGridBand result = band.PrimaryCollection.GetItem( band.Index + 1 ) as UltraGridBand;
-			return result;
+			return band.PrimaryCollection.GetItem( band.Index + 1 ) as UltraGridBand;
 		}
 		#endregion //Private Methods
 	}
