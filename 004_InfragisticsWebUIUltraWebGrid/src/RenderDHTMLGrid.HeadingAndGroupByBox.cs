@@ -398,8 +398,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 					">");
 				this.indent();
 
-				string s4social = "";
-
 				for (l=0; l<elements.Count; l++)
 				{
 					this.siw("<tr>");
@@ -433,7 +431,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 							{
 								w("<table width='100%' height='100%' border='0' cellpadding='0' cellspacing='0'"+(lo.Section508Compliant?" summary=''":"")+
 									" style='font-size:XX-Small;'><tr height=\"50%\">" +
-									"<td width=\"50%\"" + s4social + ">&nbsp;</td><td" + s4social +
+									"<td width=\"50%\">&nbsp;</td><td" +
 									" style='border-style:" + lo.GroupByBox.ButtonConnectorStyle.ToString() + ";" +
 									(lo.GroupByBox.ButtonConnectorColor == System.Drawing.Color.Empty || 
 									lo.GroupByBox.ButtonConnectorColor == System.Drawing.Color.Transparent ? "" :
@@ -441,7 +439,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 									"border-left-width:1px;border-top-width:0px;" +
 									"border-right-width:0px;border-bottom-width:1px;'>&nbsp;" +
 									"</td></tr><tr>" +
-									"<td" + s4social + "></td><td" + s4social + "></td></tr></table>");
+									"<td></td><td></td></tr></table>");
 							}
 							this.w("</td>");
 						}
