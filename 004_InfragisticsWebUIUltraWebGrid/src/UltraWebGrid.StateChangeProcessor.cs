@@ -686,13 +686,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 							{
 								// The remove and insert are written to view state as change
 								// triplets, so that the reordering survives the next postback.
-								collection.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(2, 0u, 0));
-								collection.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(1, (uint)movedRow.Index, 0));
+								collection.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(UltraWebGrid.UltraGridTrackedOperations.MOVE, 0u, 0));
+								collection.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(UltraWebGrid.UltraGridTrackedOperations.REMOVE, (uint)movedRow.Index, 0));
 							}
 							collection.InternalRemove(movedRow);
 							if (((IStateManager)collection).IsTrackingViewState)
 							{
-								collection.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(0, (uint)dropIndex, 0));
+								collection.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(UltraWebGrid.UltraGridTrackedOperations.ADD, (uint)dropIndex, 0));
 								movedRow.SetDirty();
 							}
 							collection.InternalInsert(dropIndex, movedRow);
@@ -718,13 +718,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 
 						if (((IStateManager)rows).IsTrackingViewState)
 						{
-							rows.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(2, 0u, 0));
-							rows.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(1, (uint)row.Index, 0));
+							rows.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(UltraWebGrid.UltraGridTrackedOperations.MOVE, 0u, 0));
+							rows.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(UltraWebGrid.UltraGridTrackedOperations.REMOVE, (uint)row.Index, 0));
 						}
 						rows.InternalRemove(row);
 						if (((IStateManager)rows).IsTrackingViewState)
 						{
-							rows.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(0, (uint)moveTo, 0));
+							rows.RecordChange(UltraWebGrid.CreateCollectionChangeTriplet(UltraWebGrid.UltraGridTrackedOperations.ADD, (uint)moveTo, 0));
 							row.SetDirty();
 						}
 						rows.InternalInsert(moveTo, row);
