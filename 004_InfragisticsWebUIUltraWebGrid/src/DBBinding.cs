@@ -1134,7 +1134,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			// matched by position further down instead of rebuilt.
 			if ((this.grid.DisplayLayout.LoadOnDemand != LoadOnDemand.Automatic) &&
 				(this.grid.DisplayLayout.LoadOnDemand != LoadOnDemand.Xml || grid.IsXmlHttpRequest) ||
-				(this.grid.DisplayLayout.LoadOnDemand == LoadOnDemand.Xml && this.grid.DisplayLayout.Pager.AllowPaging) )// fix for highcheck #598102
+				(this.grid.DisplayLayout.LoadOnDemand == LoadOnDemand.Xml && this.grid.DisplayLayout.Pager.AllowPaging) )
 			{
 				rows.Clear(true);
 			}

@@ -23,7 +23,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			// getting additional styles
 			this.wl(newLine);
 			this.iwl("<style type=\"text/css\">");
-			// #2327 Providing a more generic way to style the add new box button
+			// Providing a more generic way to style the add new box button
 			if (this.lo.HasAddNewBox && this.addNewIncl)
 			{
 				this.RenderCSSClass(this.lo.AddNewBox.ButtonStyleMerged, this.addNewBoxButtonClassStr);
@@ -78,7 +78,6 @@ namespace Infragistics.WebUI.UltraWebGrid
                 {
                   case UltraGridLines.None:
                     {
-                      // Fire20031247
                       // no borders for normal row select postback
                       styleRow.Append(" border-left-width:0px;");
                       styleRow.Append(this.lo.CompactRendering ? "" : "\n ");
@@ -92,7 +91,6 @@ namespace Infragistics.WebUI.UltraWebGrid
                     }
                   case UltraGridLines.Horizontal:
                     {
-                      // Fire20031247
                       // no borders for normal row select postback
                       styleRow.Append(" border-left-width:0px;");
                       styleRow.Append(this.lo.CompactRendering ? "" : "\n ");
@@ -102,7 +100,6 @@ namespace Infragistics.WebUI.UltraWebGrid
                     }
                   case UltraGridLines.Vertical:
                     {
-                      // Fire20031247
                       // no borders for normal row select postback
                       styleRow.Append(" border-top-width:0px;");
                       styleRow.Append(this.lo.CompactRendering ? "" : "\n ");

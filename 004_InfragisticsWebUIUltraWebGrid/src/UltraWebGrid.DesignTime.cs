@@ -725,7 +725,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								if(this.Grid.OnPageIndexChanged(currentPage,pageToGoToIndex))
 								{
 									
-									this.Grid.ResetRowsOld(); // BR03294
+									this.Grid.ResetRowsOld();
 									this.DisplayLayout.Pager.CurrentPageIndex = pageToGoToIndex;
 								}
 							}
@@ -781,7 +781,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 						pageIndex =this.DisplayLayout.Pager.CurrentPageIndex;
 						
 						
-						// BR03294
 						this.Grid.ResetRowsOld();
 						//
 
@@ -811,7 +810,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 								stateChange.OldValue!=null && !stateChange.OldValue.Equals(cell.Value) ||  //undo of canceleditmode not calling the updatecell event
 	                            ((stateChange.OldValue == null && stateChange.OldValue != cell.Value)))) 
 							{
-								// BR29765
 								this.Grid.OnUpdateCell(cell,stateChange.OldValue);
 								this.Grid.OnUpdateCellBatch(cell,stateChange.OldValue);
 
@@ -1020,7 +1018,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 							if(cancel)
 								row.ParentCollection.Remove(row);
 							else
-								//trakcer#2209
 								this.Grid.gridUpdated = true;
 						}
 
@@ -1069,7 +1066,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						dCell.DataChanged = true;
 					}
 					grow.DataChanged = DataChanged.Added;
-					// Bugfix #2338 Also need to check for First Row on next page
+					// Also need to check for First Row on next page
 					if(parentCollection.Band.Index == 0 && this.DisplayLayout.EnableInternalRowsManagement && this.DisplayLayout.Pager.AllowPaging && (this.DisplayLayout.Pager.CurrentPageIndex * this.DisplayLayout.Pager.PageSize) < parentCollection.Count && this.FirstRowOnNextPage != null)
 						parentCollection.Insert(this.FirstRowOnNextPage.Index, grow, true);
 					else

@@ -227,7 +227,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 		{
 			get
 			{
-				//Bug 23521 UltraWebGrid/WebCombo is not setting remote resources properly
+				//UltraWebGrid/WebCombo is not setting remote resources properly
 				//in UltraWebCombo
 				if (DisplayLayout.ImageUrls.grid == null)
 					DisplayLayout.ImageUrls.grid = this;
@@ -321,7 +321,6 @@ namespace Infragistics.WebUI.UltraWebGrid
             }
 			else
 			{
-                // UWG1295
                 // Moved the PerformGroupRows call from the handling customer postback rtn. event type
                 // code in PerformClientPostbackStateChanges to here because it actually messed up the
                 // hidden field contents by writing out the sort orders of the bands. Because
@@ -335,7 +334,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// Footer formulas are prepared only on a full render, not on an XmlHttpRequest.
 				this.ReadyFooterFormulas();
 
-                // UWG2043			
                 // Added EnsureCalculated method to IUltraCalcManager which needs to be called
                 // in PreRender.
                 //
@@ -346,7 +344,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                 int validatorCount = DisplayLayout.Grid.Page.Validators.Count;
 
 
-				// UWG1521 - moved from Render
+				// moved from Render
 				if ( this.Page != null )
 				{
 					// Registering for both postback data and postback events lets the grid read
@@ -360,7 +358,6 @@ namespace Infragistics.WebUI.UltraWebGrid
                     // any particular aspect of the grid itself)
                     this.renderer.RenderGeneralJavaScript( this.Page );
 
-					// UWG2013
 					// Initialize the name since it may have changed.
 					//
 					lo.Name = this.GetGridName( );
@@ -434,7 +431,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			// by the regrouping below.
 			UltraGridRow activeRow = this.DisplayLayout.ActiveRow is GroupByRow ? null : this.DisplayLayout.ActiveRow;
 
-			// UWG1895
 			// Suspend the calc manager notifications because sorting the rows will cause the row collection
 			// and cell value changed notifications to be sent which will result in extensive formula 
 			// re-evaluations.
@@ -449,7 +445,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.DisplayLayout.ActiveRow = activeRow;
 			this.DisplayLayout.ActiveCell = activeCell;
 
-			// UWG1546
 			// If something has been changed in the grid that required the pagecount
 			// to be recalculated, we need to recalculate the pagecount.			
 			//
@@ -459,14 +454,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 			// sets it.
 			this.NeedPerformGroupRows = false;
 
-			// UWG1895
 			// Resume the calc manager notifications.
 			//
 			if ( this.DisplayLayout.HasCalcReference )
 			{
 				this.DisplayLayout.ResumeCalcManagerNotifications( );
 
-				// UWG1898
 				// UltraGridBand's CalculatedReference will automatically call
 				// VerifyGroupLevelFooterFormulas for each GroupByBand.
 				// 
@@ -610,7 +603,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// lands on the first row of the next group.
 				i = j - 1;
 
-				// UWG1928
 				// Preserve the view state of the rows collection we are adding while tracking.
 				//
 				newRows.Add( groupByRow, false, false );
@@ -677,7 +669,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 			//
 			column.BumpGroupByHierarchyVersion( );
 
-            // UWG1928
             // Preserve the view state of the rows collection we are adding while tracking.
             //
             if ( rows.IsTrackingViewState )
@@ -729,13 +720,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 		/// <param name="output">Passed in the HTML output stream so this component can write the appropriate HTML to be rendered on the client </param>
 		protected override void Render(HtmlTextWriter output)
 		{
-			// UWG2013
 			// Initialize the name here since it may have changed since the object was
 			// constructed.
 			//
 			// --------------------------------------------------------------------------
 			string gridName = this.GetGridName();
-			// UWG1799
 			// Don't reset the name after a postback. The name gets recalculated and
 			// could be different each time the page gets loaded. Because we set this.Name
 			// to null in Reset, this would only be an issue client side when the
@@ -1019,8 +1008,8 @@ namespace Infragistics.WebUI.UltraWebGrid
             if (this.doNotClearDataSource && this.DataSource == null)
                 return;
 
-			// bug 25607: clear out any managed state (Controls)
-			// bug 25936: clear out all managed and unmanaged state
+			// clear out any managed state (Controls)
+			// clear out all managed and unmanaged state
             this.Controls.Clear();
 	        this.ClearChildViewState();
 
@@ -1030,7 +1019,6 @@ namespace Infragistics.WebUI.UltraWebGrid
 	        // indicate that we have called CreateChildControls
 	        this.ChildControlsCreated = true;
 
-            // UWG2196
             // Previously the calcreferences were cleared because the complete
             // constructed child controls are cleared.
             //

@@ -324,7 +324,7 @@ namespace Infragistics.WebUI.UltraWebGrid
             // array in place.
             rowPath = rp;
 
-            #region SCG01331
+            #region Pending added and deleted rows
 
             // addedRowsLevels is a flat list of pairs, holding the joined path string followed by
             // the row added for it. A path that names a freshly added row is answered from here
@@ -350,7 +350,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                         rowPath[rowPath.Length - 1] = (int.Parse(rowPath[rowPath.Length - 1]) - 1).ToString();
                 }
             }
-            #endregion //SCG01331
+            #endregion //Pending added and deleted rows
 
             int rpLength = rowPath.Length;
             UltraGridRow row = null;
