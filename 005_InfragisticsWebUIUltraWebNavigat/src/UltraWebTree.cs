@@ -2482,7 +2482,7 @@ namespace Infragistics.WebUI.UltraWebNavigator
 						if (fileFlags == FileFlags.StylesAndItems)
 							this.ReadXmlFile(fileUrl, true, true);
 
-						// If Page was null (Case 102526 - when Props set 
+						// If Page was null (when Props set 
 						// in code, not designer
 						this.Nodes.setControl(this);
 				}
