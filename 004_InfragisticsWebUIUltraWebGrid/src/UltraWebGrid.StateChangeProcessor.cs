@@ -312,7 +312,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				if (!stateChange.FireEvent && Grid.EnableViewState && Grid.Rows.Count > 0) return;
 
 				// The value is colon-separated. parts[0] is "group" or otherwise ungroup. In the
-				// seven-part form, parts[3] is the after flag, parts[4] is "col" or "band", and
+				// seven-part form, parts[3] is the before flag, parts[4] is "col" or "band", and
 				// parts[6] is the target column index. parts[1] and parts[5] must match for
 				// positional targeting.
 				string[] parts = RenderDHTMLGrid.UrlDecode(stateChange.Value).Split(':');
@@ -619,10 +619,10 @@ namespace Infragistics.WebUI.UltraWebGrid
 				else
 				{
 					UltraGridColumn dropOnColumn = null;
-					bool moveAfter = false;
+					bool moveBefore = false;
 					int x;
 					
-					moveAfter = parts[3].Equals("true");
+					moveBefore = parts[3].Equals("true");
 					x = int.Parse(parts[2]);
 					newIndex = int.Parse(parts[5]);
 					if (newIndex < 0 || newIndex >= column.Band.Columns.Count)
@@ -632,11 +632,11 @@ namespace Infragistics.WebUI.UltraWebGrid
 					if (dropOnColumn == null)
 						return;
 					
-					// Worked value: dropping after column 5 while moving from index 2 gives moveTo
-					// 4. Dropping before column 5 from index 7 gives moveTo 6, because removing
+					// Worked value: dropping before column 5 while moving from index 2 gives moveTo
+					// 4. Dropping after column 5 from index 7 gives moveTo 6, because removing
 					// the column shifts the indexes.
 					moveTo = dropOnColumn.Index + (column.Index < dropOnColumn.Index ?
-						moveAfter ? -1 : 0 : moveAfter ? 0 : 1);
+						moveBefore ? -1 : 0 : moveBefore ? 0 : 1);
 				}
 
 				if (moveTo < 0 || moveTo >= column.Band.Columns.Count)
