@@ -21,17 +21,7 @@ namespace QuoteAdvantage
 			}
 
 			// Sets up the thread's culture based upon the user's language
-			if (Request.UserLanguages != null && Request.UserLanguages.Length > 0)
-			{
-				try
-				{
-					System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(Request.UserLanguages[0]);
-					System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(Request.UserLanguages[0]);
-				}
-				catch (ArgumentException)
-				{
-				}
-			}
+			Global.SetCulture(Request);
 
 			m_mgrResource = new ResourceManager("QuoteAdvantage.strings", typeof(CustomDiscount).Assembly);
 

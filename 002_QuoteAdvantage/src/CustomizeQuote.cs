@@ -106,17 +106,7 @@ namespace QuoteAdvantage
             }
 
             // sets the page locale settings
-            if (Request.UserLanguages != null && Request.UserLanguages.Length > 0)
-            {
-                try
-                {
-                    System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(Request.UserLanguages[0]);
-                    System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(Request.UserLanguages[0]);
-                }
-                catch (ArgumentException)
-                {
-                }
-            }
+            Global.SetCulture(Request);
 
             // sets the locale-specific resources
             m_mgrResource = new ResourceManager("QuoteAdvantage.strings", typeof(CustomizeQuote).Assembly);

@@ -40,6 +40,24 @@ namespace QuoteAdvantage
 
 		}
 
+		/// <summary>
+		/// Sets the thread's culture from the browser's first language. A request without a
+		/// language, or with one the runtime does not know, keeps the default culture.
+		/// </summary>
+		internal static void SetCulture(HttpRequest request)
+		{
+			if (request.UserLanguages == null || request.UserLanguages.Length == 0)
+				return;
+			try
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture(request.UserLanguages[0]);
+				System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo(request.UserLanguages[0]);
+			}
+			catch (ArgumentException)
+			{
+			}
+		}
+
 		protected void Application_AuthenticateRequest(Object sender, EventArgs e)
 		{
 
