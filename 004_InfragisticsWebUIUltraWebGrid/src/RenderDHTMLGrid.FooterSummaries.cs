@@ -181,6 +181,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						case "System.Int64":
 						case "System.UInt64":
 							long simpleAVG = 0;
+							int simpleCount = 0;
 							for (int i=0; i< count; i++)
 							{
 								UltraGridRow iRow = GetNGRow(rows, i);
@@ -190,6 +191,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 									try
 									{
 										temp = Convert.ToInt64(iRow.GetCellValue(column));
+										simpleCount++;
 									}
 									catch(InvalidCastException e){}
 									catch(ArgumentException e){}
@@ -200,11 +202,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 									simpleAVG += temp;
 								}
 							}
-							simpleAVG = simpleAVG/count;
-							summary = FormatValueByColumn(column, simpleAVG);
+							if (simpleCount != 0)
+								summary = FormatValueByColumn(column, simpleAVG/simpleCount);
 							break;
 						case "System.Decimal":
 							decimal decimalAVG = (decimal)0;
+							int decimalCount = 0;
 							for (int i=0; i < count; i++)
 							{
 								UltraGridRow iRow = GetNGRow(rows, i);
@@ -214,6 +217,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 									try
 									{
 										temp = Convert.ToDecimal(iRow.GetCellValue(column), ci);
+										decimalCount++;
 									}
 									catch(InvalidCastException e){}
 									catch(ArgumentException e){}
@@ -224,11 +228,12 @@ namespace Infragistics.WebUI.UltraWebGrid
 									decimalAVG += temp;
 								}
 							}
-							decimalAVG = decimalAVG/count;
-							summary = FormatValueByColumn(column, decimalAVG);
+							if (decimalCount != 0)
+								summary = FormatValueByColumn(column, decimalAVG/decimalCount);
 							break;
 						case "System.Single":
 							float singleAVG = 0;
+							int singleCount = 0;
 							for (int i=0; i < count; i++)
 							{
 								UltraGridRow iRow = GetNGRow(rows, i);
@@ -238,6 +243,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 									try
 									{
 										temp = Convert.ToSingle(iRow.GetCellValue(column), ci);
+										singleCount++;
 									}
 									catch(InvalidCastException e){}
 									catch(ArgumentException e){}
@@ -248,12 +254,13 @@ namespace Infragistics.WebUI.UltraWebGrid
 									singleAVG += temp;
 								}
 							}
-							singleAVG = singleAVG/count;
-							summary = FormatValueByColumn(column, singleAVG);
+							if (singleCount != 0)
+								summary = FormatValueByColumn(column, singleAVG/singleCount);
 							break;
 						case "System.String":
 						case "System.Double":
 							double doubleAVG = 0;
+							int doubleCount = 0;
 							for (int i=0; i < count; i++)
 							{
 								UltraGridRow iRow = GetNGRow(rows, i);
@@ -263,6 +270,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 									try
 									{
 										temp = Convert.ToDouble(iRow.GetCellValue(column), ci);
+										doubleCount++;
 									}
 									catch(InvalidCastException e){}
 									catch(ArgumentException e){}
@@ -273,8 +281,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 									doubleAVG += temp;
 								}
 							}
-							doubleAVG = doubleAVG/count;
-							summary = FormatValueByColumn(column, doubleAVG);
+							if (doubleCount != 0)
+								summary = FormatValueByColumn(column, doubleAVG/doubleCount);
 							break;
 						case "System.DateTime":
 							decimal decimalDateAVG = (decimal)0;
@@ -326,7 +334,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								UltraGridRow iRow = GetNGRow(rows, i);
 								if (iRow != null && iRow.GetCellValue(column) != null)
 								{
-									long temp = 0;
+									long temp = Int64.MaxValue;
 									try
 									{
 										temp = Convert.ToInt64(iRow.GetCellValue(column));
@@ -351,7 +359,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								UltraGridRow iRow = GetNGRow(rows, i);
 								if (iRow != null && iRow.GetCellValue(column) != null)
 								{
-									decimal temp = (decimal)0;
+									decimal temp = Decimal.MaxValue;
 									try
 									{
 										temp = Convert.ToDecimal(iRow.GetCellValue(column), ci);
@@ -376,7 +384,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								UltraGridRow iRow = GetNGRow(rows, i);
 								if (iRow != null && iRow.GetCellValue(column) != null)
 								{
-									float temp = 0;
+									float temp = Single.MaxValue;
 									try
 									{
 										temp = Convert.ToSingle(iRow.GetCellValue(column), ci);
@@ -402,7 +410,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								UltraGridRow iRow = GetNGRow(rows, i);
 								if (iRow != null && iRow.GetCellValue(column) != null)
 								{
-									double temp = 0;
+									double temp = Double.MaxValue;
 									object value = iRow.GetCellValue(column);
 									try
 									{
@@ -466,7 +474,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								UltraGridRow iRow = GetNGRow(rows, i);
 								if (iRow != null && iRow.GetCellValue(column) != null)
 								{
-									long temp = 0;
+									long temp = Int64.MinValue;
 									try
 									{
 										temp = Convert.ToInt64(iRow.GetCellValue(column));
@@ -491,7 +499,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								UltraGridRow iRow = GetNGRow(rows, i);
 								if (iRow != null && iRow.GetCellValue(column) != null)
 								{
-									decimal temp = (decimal)0;
+									decimal temp = Decimal.MinValue;
 									try
 									{
 										temp = Convert.ToDecimal(iRow.GetCellValue(column), ci);
@@ -516,7 +524,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								UltraGridRow iRow = GetNGRow(rows, i);
 								if (iRow != null && iRow.GetCellValue(column) != null)
 								{
-									float temp = 0;
+									float temp = Single.MinValue;
 									try
 									{
 										temp = Convert.ToSingle(iRow.GetCellValue(column), ci);
@@ -542,7 +550,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 								UltraGridRow iRow = GetNGRow(rows, i);
 								if (iRow != null && iRow.GetCellValue(column) != null)
 								{
-									double temp = 0;
+									double temp = Double.MinValue;
 									object value = iRow.GetCellValue(column);
 									try
 									{
@@ -817,7 +825,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			RenderCellText(cell);
 			RenderCellAfterText(cell);
 			
-			swl("");
+			swl("</td>");
 		}			
 			
 			

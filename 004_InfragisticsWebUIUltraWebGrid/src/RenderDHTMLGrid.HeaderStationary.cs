@@ -267,7 +267,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                         " />");
                     }
 					
-					this.swl("");
+					this.swl("</th>");
                 }
 
                 if (lo.Bands[0].RowSelectorsResolved != RowSelectors.No)
@@ -335,7 +335,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                             " />");
 					}
 					
-					this.swl("");
+					this.swl("</th>");
                 }
 
                 if ( !currentBand.HeaderLayout.IsDefault() )
@@ -497,8 +497,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 				// Section 508 compliance 
 				sbTooltip.Append(" title=\"" + 
 								 string.Format(
-									SR.GetString("Section508ColumnHeaderTooltipFormat", column.Index + 1, column.ConvertToBrowserFriendly(column.Header.Caption)) + "\""
-								 ));
+									SR.GetString("Section508ColumnHeaderTooltipFormat"), column.Index + 1, column.ConvertToBrowserFriendly(column.Header.Caption)) + "\""
+								 );
 			}      
 
             res.Append(" columnNo='" + column.Index + "'");

@@ -585,7 +585,7 @@ namespace Infragistics.WebUI.UltraWebGrid
                         lo.Section508Compliant ? " alt=''" : "");
                 }
 
-                siw("");
+                siw("</td>");
             }
 
             if (row.Band.RowSelectorsResolved != RowSelectors.No)
@@ -621,28 +621,28 @@ namespace Infragistics.WebUI.UltraWebGrid
 					if (numbering > -1)
 						w(numbering.ToString());
 
-					siw("");
+					siw("</td>");
 				}
                 else if (row.IsAddNewRow)
                 {
                     wf("<img src='{0}' border='0' imgType='newRow'{1} />",
                         newRowImg, lo.Section508Compliant ? " alt=''" : "");
 
-                    siw("");
+                    siw("</td>");
                 }
                 else if (lo.ImageUrls.RowLabelBlankImage != "ig_tblBlank.gif")
                 {
                     wf("<img src='{0}' border='0' imgType='blank'{1} />",
                         lo.ImageUrls.RowLabelBlankImageResolved, lo.Section508Compliant ? " alt=''" : "");
 
-                    siw("");
+                    siw("</td>");
                 }
                 else
                 {
                     wf("<img src='{0}' border='0' imgType='blank' style='visibility:hidden;'{1} />",
                         lo.ImageUrls.BlankImageResolved, lo.Section508Compliant ? " alt=''" : "");
 
-                    siw("");
+                    siw("</td>");
                 }
 
                 #endregion

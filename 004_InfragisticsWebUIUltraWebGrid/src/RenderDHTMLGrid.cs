@@ -290,9 +290,9 @@ namespace Infragistics.WebUI.UltraWebGrid {
 
 			//write the table div
 			RenderTableDiv( );			
-			w("");
+			w("</td>");
 
-			swl( "");
+			swl( "</tr>");
 
 			RenderStatusLineArea();
 			

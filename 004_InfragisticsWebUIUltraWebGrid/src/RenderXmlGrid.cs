@@ -345,7 +345,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			
 			if (layout.FrameStyle.Height.IsEmpty)
 			{
-				if (layout.GroupByBox.Style.Height.IsEmpty)
+				if (!layout.GroupByBox.Style.Height.IsEmpty)
 					writer.Write(layout.GroupByBox.Style.Height.ToString());
 			}
 			else if (layout.GroupByBox.Style.Height.IsEmpty)
@@ -1371,7 +1371,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 						column.HasCellStyle && column.CellStyle.Wrap);
 				}
 
-				this.swl( "" );
+				this.swl( "]]></Ct>" );
 			}
 
 			this.outdent();
@@ -2301,7 +2301,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 			this.w((row.Index + (row.Band.Index == 0 ? lo.Grid.indexToStart : 0)).ToString());
 
 			UltraGridColumn Column = row.Column;
-			string colId = string.Format("{0}c_{1}_{2}",lo.Name ,Column.Band.Index, Column.Index);
+			string colId = string.Format("{0}_c_{1}_{2}",lo.Name ,Column.Band.Index, Column.Index);
 
 			this.w( "\" ref=\"" + colId );
 

@@ -628,7 +628,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 				this.NextText = passin.NextText;
 			if (passin.PageCount != 1)
 				this.PageCount = passin.PageCount;
-			if (passin.Alignment != PagerAlignment.Left)
+			if (passin.Alignment != PagerAlignment.Right)
 				this.Alignment = passin.Alignment;
 			if (passin.PagerAppearance != PagerAppearance.Bottom)
 				this.PagerAppearance = passin.PagerAppearance;
@@ -815,7 +815,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					{
 						string[] toSplit = patternBuilder.ToString(indexOfPatt + 1, indexOfEndPatt - indexOfPatt - 1).Split(':');
 						if(toSplit.Length > 1)
-							patternBuilder.Replace(patternBuilder.ToString(indexOfPatt , indexOfEndPatt - indexOfPatt + 1), RenderLink(toSplit[1], toSplit[toSplit.Length== 2?1:2]));
+							patternBuilder.Replace(patternBuilder.ToString(indexOfPatt , indexOfEndPatt - indexOfPatt + 1), RenderLink(toSplit[1], toSplit[toSplit.Length== 2?1:2]), indexOfPatt, indexOfEndPatt - indexOfPatt + 1);
 					}
 					indexOfPage = check.IndexOf(pagePattern, indexOfPage + 1);
 				}
@@ -874,8 +874,8 @@ namespace Infragistics.WebUI.UltraWebGrid
 			render.w(">");
 
 			render.w(this.RenderPagerLabels(render));
-			render.siw("");
-			render.swl("");
+			render.siw("</td>");
+			render.swl("</tr>");
 		}
 		#endregion//RenderPager
 
@@ -1039,7 +1039,7 @@ namespace Infragistics.WebUI.UltraWebGrid
 					{
 						string[] toSplit = patternBuilder.ToString(indexOfPatt + 1, indexOfEndPatt - indexOfPatt - 1).Split(':');
 						if(toSplit.Length > 1)
-							patternBuilder.Replace(patternBuilder.ToString(indexOfPatt , indexOfEndPatt - indexOfPatt + 1), this.RenderLink(toSplit[1], toSplit[toSplit.Length== 2?1:2]));
+							patternBuilder.Replace(patternBuilder.ToString(indexOfPatt , indexOfEndPatt - indexOfPatt + 1), this.RenderLink(toSplit[1], toSplit[toSplit.Length== 2?1:2]), indexOfPatt, indexOfEndPatt - indexOfPatt + 1);
 					}
 					indexOfPage = check.IndexOf(pagePattern, indexOfPage + 1);
 				}

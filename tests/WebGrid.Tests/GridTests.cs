@@ -1,9 +1,11 @@
 using System;
 using System.ComponentModel;
+using System.Reflection;
 using System.Runtime.Serialization;
 using System.Threading.Tasks;
 using System.Web.UI;
 using Infragistics.WebUI.UltraWebGrid;
+using Infragistics.WebUI.UltraWebGrid.UltraCalc;
 using Xunit;
 
 namespace WebGrid.Tests
@@ -333,6 +335,101 @@ namespace WebGrid.Tests
 			Assert.True(back.Bands[0].Columns["Price"].Hidden);
 			Assert.Equal("Car", back.Rows[0].Cells[0].Text);
 			Assert.Equal("Wheel", back.Rows[0].Rows[0].Cells[0].Text);
+		}
+
+		// What the renderer writes while render runs.
+		private static string Render(GridRendererBase r, Action render)
+		{
+			System.IO.StringWriter sw = new System.IO.StringWriter();
+			r.o = new HtmlTextWriter(sw);
+			render();
+			return sw.ToString();
+		}
+
+		[Fact]
+		public void DhtmlRendererClosesItsCellsAndRowsAndFormatsTheHeaderTooltipOnce()
+		{
+			UltraGridLayout lo = Layout();
+			Row(lo.Rows, "Bike", 1m);
+			UltraWebGrid grid = BareGrid();
+			grid.mRendererConsumer = new RendererConsumerBase();
+			grid.DisplayLayout = lo;
+			lo.Pager.AllowPaging = true;
+			RenderDHTMLGrid r = new RenderDHTMLGrid(lo);
+			string html = Render(r, () => { typeof(RenderDHTMLGrid).GetMethod("PreBuildAll", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(r, null); r.RenderTableFrame(); });
+			Assert.Contains("Bike</td>", html);
+			Assert.Matches("<td id='_l0'[^>]*><img [^>]*/>\\s*</td>", html);
+			Assert.Matches("</div>\\s*</td></tr>\\s*<tr", html);
+			Assert.Matches("_pager\"[^<]*</td></tr>", html);
+
+			lo.Section508Compliant = true;
+			UltraGridColumn name = lo.Bands[0].Columns["Name"];
+			name.Header.Caption = "Size {cm}";
+			System.Text.StringBuilder sb = new System.Text.StringBuilder();
+			r.RenderColumnHeaderPreArea(sb, name);
+			Assert.Contains("title=\"Column 1: Size {cm}\"", sb.ToString());
+		}
+
+		[Fact]
+		public void XmlRendererClosesHeaderTextAndWritesGroupByHeightAndColumnIds()
+		{
+			UltraGridLayout lo = Layout();
+			lo.Grid = BareGrid();
+			lo.Name = "G";
+			RenderXmlGrid r = new RenderXmlGrid(lo);
+			BindingFlags any = BindingFlags.Instance | BindingFlags.NonPublic;
+			string header = Render(r, () => typeof(RenderXmlGrid).GetMethod("WriteColumnHeaderContent", any).Invoke(r, new object[] { r.o, lo.Bands[0].Columns[0] }));
+			Assert.Contains("Name]]></Ct>", header);
+
+			lo.GroupByBox.Style.Height = System.Web.UI.WebControls.Unit.Pixel(30);
+			string box = Render(r, () => typeof(RenderXmlGrid).GetMethod("WriteGroupByBox", any).Invoke(r, new object[] { r.o, lo }));
+			Assert.StartsWith("<GroupByBox height='30px'", box);
+
+			GroupByRow group = new GroupByRow();
+			group.Column = lo.Bands[0].Columns[1];
+			lo.Rows.Add(group, true, false);
+			string row = Render(r, () => typeof(RenderXmlGrid).GetMethod("WriteGroupByRow", any).Invoke(r, new object[] { r.o, group, 0 }));
+			Assert.Contains("ref=\"G_c_0_1\"", row);
+		}
+
+		[Fact]
+		public void FooterMinAndAverageSkipCellsWithoutANumber()
+		{
+			UltraGridLayout lo = Layout();
+			UltraGridColumn qty = lo.Bands[0].Columns["Price"];
+			qty.DataType = "System.Int32";
+			Row(lo.Rows, "A", 4);
+			Row(lo.Rows, "B", null);
+			Row(lo.Rows, "C", "many");
+			Row(lo.Rows, "D", 8);
+			Assert.Equal("4", RenderDHTMLGrid.ColumnFooterSummary(lo.Rows, qty, SummaryInfo.Min));
+			Assert.Equal("6", RenderDHTMLGrid.ColumnFooterSummary(lo.Rows, qty, SummaryInfo.Avg));
+		}
+
+		[Fact]
+		public void PagerCopiesLeftAlignmentAndRendersARepeatedPageLink()
+		{
+			Pager left = new Pager();
+			left.Alignment = PagerAlignment.Left;
+			Assert.Equal(PagerAlignment.Left, new Pager().CopyFromSerializable(left).Alignment);
+
+			UltraGridLayout lo = Layout();
+			Pager pager = lo.Pager;
+			pager.PageCount = 3;
+			pager.Pattern = "[page:2:Two] | [page:2:Two]";
+			string labels = pager.RenderPagerLabels(new RenderDHTMLGrid(lo));
+			Assert.Equal(2, labels.Split(new string[] { ">Two</a>" }, StringSplitOptions.None).Length - 1);
+		}
+
+		[Fact]
+		public void FormulaBandNamesResolveOnlyToChildBands()
+		{
+			UltraGridLayout lo = Layout();
+			lo.Bands[0].Key = "Items";
+			lo.Bands[1].Key = "Parts";
+			RowsCollectionReference rows = new RowsCollectionReference(lo.Rows);
+			Assert.IsType<NestedReference>(rows.FindItem("parts"));
+			Assert.IsNotType<NestedReference>(rows.FindItem("items"));
 		}
 	}
 }

@@ -221,7 +221,7 @@ namespace Infragistics.WebUI.UltraWebGrid.UltraCalc
 				for( int i = 0, count = bands.Count; i < count; i++ )
 				{					
 					UltraGridBand band = bands[i];
-					if ( null != band && band.NormalizedCalcReferenceName == name )
+					if ( null != band && band.ParentBand == this.Band && band.NormalizedCalcReferenceName == name )
 					{
 						foundBand = band;
 						break;						
