@@ -48,12 +48,15 @@ public class NavigatorTests
 	}
 
 	[Fact]
-	public void NodesGiveIdsAndNullOutOfRange()
+	public void NodesGiveIdsCopyToAnArrayAndNullOutOfRange()
 	{
 		Nodes nodes = Sample();
 		Assert.Equal("_1_2", nodes[0].Nodes[1].GetIdString());
 		Assert.Same(nodes[0], nodes[0].Nodes[0].Parent);
 		Assert.Null(nodes[5]);
+		Leaf[] copy = new Leaf[3];
+		nodes.CopyTo(copy, 1);
+		Assert.Same(nodes[1], copy[2]);
 	}
 
 	[Fact]
