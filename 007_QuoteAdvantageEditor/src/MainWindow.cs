@@ -791,6 +791,9 @@ namespace QuoteAdvantageEditor
 				Cursor ccur = System.Windows.Forms.Cursor.Current;
 				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
+				// Pending changes to the open list are saved first if the user wants them.
+				if (bNeedSave && MessageBox.Show(this, "Would you like to save your changes?", "QuoteAdvantage Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
+					SaveChanges();
 				strCategoryListFileName = dlg.FileName;
 				// Only a file that loads is remembered as the most recent folder.
 				if ( LoadCategoryList() == true )
@@ -1282,6 +1285,9 @@ namespace QuoteAdvantageEditor
 						}
 						dlgquick.Dispose();
 					}
+					// The list is read again from its file, so pending changes are saved first if the user wants them.
+					else if (bNeedSave && MessageBox.Show(this, "Would you like to save your changes?", "QuoteAdvantage Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
+						SaveChanges();
 					this.Update();
 					LoadCategoryList();
 				}
@@ -1290,9 +1296,10 @@ namespace QuoteAdvantageEditor
 					// Inform the user that the connection failed.
 					MessageBox.Show(this, "Error connecting to Microsoft CRM\r\n\r\n" + ex.Message, "QuoteAdvantage Editor");
 					// After a failed connect, the tree, the product list and the document root are
-					// cleared, so no edit acts on the old document.
+					// cleared and nothing is left to save, so no edit or save acts on the old document.
 					this.ctlCategoryList.Nodes.Clear();
 					this.nodeCategoryListRoot =null;
+					this.bNeedSave = false;
 					this.ctlProductList.Items.Clear();
 				}
 			}
@@ -1450,6 +1457,10 @@ namespace QuoteAdvantageEditor
 					return;
 				}
 				
+				// Pending changes to the open list are saved first if the user wants them.
+				if (bNeedSave && MessageBox.Show(this, "Would you like to save your changes?", "QuoteAdvantage Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
+					SaveChanges();
+
 				Cursor cursorOld = System.Windows.Forms.Cursor.Current;
 				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 

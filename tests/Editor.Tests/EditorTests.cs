@@ -198,6 +198,26 @@ namespace QuoteAdvantage.Tests
 		}
 
 		[Fact]
+		public void SettingsAskToSavePendingChangesBeforeReloadingTheList()
+		{
+			Open();
+			Select("ACC");
+			Call(main, "RemoveCategory");
+			Ui ui = Run(() => Call(main, "UpdateSettings"), f => Click(f, "btnOK"), Answer(DialogResult.OK), Answer(DialogResult.Yes));
+			Assert.Equal("Would you like to save your changes?", ui.Messages[1]);
+			Assert.Equal("BIKES(ROAD,MTB)", Outline(Load("CategoryList.xml").SelectSingleNode("//CategoryList")));
+			Assert.Equal("BIKES(ROAD,MTB)", Categories());
+
+			Select("MTB");
+			Call(main, "RemoveCategory");
+			Run(() => Call(main, "UpdateSettings"),
+				f => { Type(f, "txtWebServerUrl", "http://127.0.0.1:" + ClosedPort() + "/"); Click(f, "btnOK"); },
+				Answer(DialogResult.OK));
+			Assert.Null(Root);
+			Assert.False(NeedSave);
+		}
+
+		[Fact]
 		public void QuickStartRefusesToCreateOverAnExistingList()
 		{
 			QuickStartDlg dlg = new QuickStartDlg();
@@ -231,7 +251,10 @@ namespace QuoteAdvantage.Tests
 
 			string folder = Path.Combine(dir, "new");
 			Directory.CreateDirectory(folder);
-			Run(() => Call(main, "mnuFileNew_Click", null, EventArgs.Empty), Browse(folder));
+			Select("ACC");
+			Call(main, "RemoveCategory");
+			Run(() => Call(main, "mnuFileNew_Click", null, EventArgs.Empty), Browse(folder), Answer(DialogResult.Yes));
+			Assert.Equal("BIKES(ROAD,MTB)", Outline(Load("CategoryList.xml").SelectSingleNode("//CategoryList")));
 
 			Assert.Equal("UNTITLED_1(UNTITLED_3),UNTITLED_2", Categories());
 			Assert.True(File.Exists(Path.Combine(folder, "CategoryList.xml")));
@@ -245,6 +268,8 @@ namespace QuoteAdvantage.Tests
 			string folder = Path.Combine(dir, "other");
 			Directory.CreateDirectory(folder);
 			File.WriteAllText(Path.Combine(folder, "CategoryList.xml"), "<ConfigurationData><CategoryList name=\"Products\"><Category name=\"Tools\" categoryId=\"TOOLS\" /></CategoryList></ConfigurationData>");
+			Select("ACC");
+			Call(main, "RemoveCategory");
 			// The dialog starts in a folder that Mono picks from $HOME's state (its last folder, or a virtual
 			// Desktop whose real folder may be missing), so go to the folder first, as typing a folder does.
 			Run(() => Call(main, "mnuFileOpen_Click", null, EventArgs.Empty), f =>
@@ -257,7 +282,8 @@ namespace QuoteAdvantage.Tests
 				open.PerformClick();
 				name.Text = "CategoryList.xml";
 				open.PerformClick();
-			});
+			}, Answer(DialogResult.Yes));
+			Assert.Equal("BIKES(ROAD,MTB)", Outline(Load(Path.Combine(dir, "CategoryList.xml")).SelectSingleNode("//CategoryList")));
 
 			Assert.Equal("TOOLS", Categories());
 			Assert.Contains("value=\"" + folder + "\"", File.ReadAllText("QuoteAdvantageEditorSettings.xml"));
