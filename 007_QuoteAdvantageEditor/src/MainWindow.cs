@@ -791,9 +791,7 @@ namespace QuoteAdvantageEditor
 				Cursor ccur = System.Windows.Forms.Cursor.Current;
 				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
 
-				// Pending changes to the open list are saved first if the user wants them.
-				if (bNeedSave && MessageBox.Show(this, "Would you like to save your changes?", "QuoteAdvantage Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
-					SaveChanges();
+				OfferToSaveChanges();
 				strCategoryListFileName = dlg.FileName;
 				// Only a file that loads is remembered as the most recent folder.
 				if ( LoadCategoryList() == true )
@@ -1285,9 +1283,9 @@ namespace QuoteAdvantageEditor
 						}
 						dlgquick.Dispose();
 					}
-					// The list is read again from its file, so pending changes are saved first if the user wants them.
-					else if (bNeedSave && MessageBox.Show(this, "Would you like to save your changes?", "QuoteAdvantage Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
-						SaveChanges();
+					// The list is read again from its file.
+					else
+						OfferToSaveChanges();
 					this.Update();
 					LoadCategoryList();
 				}
@@ -1457,9 +1455,7 @@ namespace QuoteAdvantageEditor
 					return;
 				}
 				
-				// Pending changes to the open list are saved first if the user wants them.
-				if (bNeedSave && MessageBox.Show(this, "Would you like to save your changes?", "QuoteAdvantage Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
-					SaveChanges();
+				OfferToSaveChanges();
 
 				Cursor cursorOld = System.Windows.Forms.Cursor.Current;
 				System.Windows.Forms.Cursor.Current = Cursors.WaitCursor;
@@ -1533,6 +1529,15 @@ namespace QuoteAdvantageEditor
 			}
 
 			return bResult;
+		}
+
+		/// <summary>
+		/// Before the open list is replaced or read again, pending changes are saved if the user wants them.
+		/// </summary>
+		private void OfferToSaveChanges()
+		{
+			if (bNeedSave && MessageBox.Show(this, "Would you like to save your changes?", "QuoteAdvantage Editor", MessageBoxButtons.YesNo) == DialogResult.Yes)
+				SaveChanges();
 		}
 
 		private void CreateNewRuleFile(string strRuleFileNameFullPath)
